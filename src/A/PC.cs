@@ -1,0 +1,154 @@
+using System;
+using System.Net;
+
+namespace A
+{
+	internal sealed class PC
+	{
+		private int channelId;
+		private nint voiceChannel;
+		private string serverHostname;
+		private IPAddress serverIp;
+		private int serverPort;
+		private string roomName;
+		private string callsign;
+		private RC status;
+		private VC.TC enumeratePlayerListCallback;
+
+		internal int ChannelID
+		{
+			get
+			{
+				return channelId;
+			}
+			set
+			{
+				channelId = value;
+			}
+		}
+
+		internal nint VoiceChannel
+		{
+			get
+			{
+				return voiceChannel;
+			}
+			set
+			{
+				voiceChannel = value;
+			}
+		}
+
+		internal string ServerHostname
+		{
+			get
+			{
+				return serverHostname;
+			}
+			set
+			{
+				serverHostname = value;
+			}
+		}
+
+		internal IPAddress ServerIP
+		{
+			get
+			{
+				return serverIp;
+			}
+			set
+			{
+				serverIp = value;
+			}
+		}
+
+		internal int ServerPort
+		{
+			get
+			{
+				return serverPort;
+			}
+			set
+			{
+				serverPort = value;
+			}
+		}
+
+		internal string RoomName
+		{
+			get
+			{
+				return roomName;
+			}
+			set
+			{
+				roomName = value;
+			}
+		}
+
+		internal string Callsign
+		{
+			get
+			{
+				return callsign;
+			}
+			set
+			{
+				callsign = value;
+			}
+		}
+
+		internal RC Status
+		{
+			get
+			{
+				return status;
+			}
+			set
+			{
+				status = value;
+			}
+		}
+
+		internal VC.TC EnumeratePlayerListCallback
+		{
+			get
+			{
+				return enumeratePlayerListCallback;
+			}
+			set
+			{
+				enumeratePlayerListCallback = value;
+			}
+		}
+
+		public override bool Equals(object obj)
+		{
+			PC pC = obj as PC;
+			if (pC == null)
+			{
+				return false;
+			}
+			if (!QY.A(QZ.B(pC), QZ.A(this)))
+			{
+				return false;
+			}
+			int num = PZ.B(pC);
+			if (!OZ.A(ref num, PZ.A(this)))
+			{
+				return false;
+			}
+			if (!MZ.A(NZ.B(pC), NZ.A(this), StringComparison.CurrentCultureIgnoreCase))
+			{
+				return false;
+			}
+			return true;
+		}
+
+		public override int GetHashCode()
+		{
+			return RZ.A(SZ.A(TZ.A(ZF.A(8423), NI.A(QZ.A(this)), PZ.A(this), NZ.A(this))));
+		}
+	}
+}

@@ -1,0 +1,1206 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+
+namespace A
+{
+	public sealed partial class VC : IDisposable
+	{
+		internal struct SC
+		{
+			public short Index;
+
+			public short Flags;
+
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 257)]
+			public string Nickname;
+
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 129)]
+			public string ClientName;
+
+			public short Version;
+
+			public short Reserved;
+
+			public int Address;
+		}
+
+		public delegate void TC(string playerName);
+
+		private const int DefaultFlags = 0;
+
+		private const short DefaultChannelFormat = 2;
+
+		private const ushort AlternatePort = 3293;
+
+		private const ushort DefaultPort = 3782;
+
+		private const int Bus1 = 1;
+
+		private const int Bus2 = 2;
+
+		private const int Bus3 = 3;
+
+		private const int Bus4 = 4;
+
+		private const int Bus5 = 5;
+
+		private const int Bus6 = 6;
+
+		private const int Bus7 = 7;
+
+		private const int Bus8 = 8;
+
+		private const int Bus9 = 9;
+
+		private const int Bus10 = 10;
+
+		private const float QualityThreshold = 0.6f;
+
+		private int nextId = 1;
+
+		private EventHandler<OC> channelConnected;
+
+		private EventHandler<OC> channelDisconnected;
+
+		private EventHandler<OC> channelEventC;
+
+		private EventHandler<OC> channelEventD;
+
+		private nint broadcastPlayer;
+
+		private nint mixer;
+
+		private nint headset;
+
+		private nint speaker;
+
+		private nint transport;
+
+		private nint recorder;
+
+		private List<string> inputDeviceNames;
+
+		private List<string> outputDeviceNames;
+
+		private Dictionary<int, PC> channels;
+
+		private Dictionary<int, AD.WC> channelCallbacks;
+
+		private bool initialized;
+
+		private int pttKey;
+
+		private bool receiveOnSpeaker;
+
+		private bool linesOnSpeaker;
+
+		private bool sharedLineOnSpeaker;
+
+		private bool receiveLineOnSpeaker;
+
+		private bool allOnSpeaker;
+
+		private bool listenLineOnSpeaker;
+
+		private bool conditionalSpeaker;
+
+		private object syncRoot = new object();
+
+		private Dictionary<int, nint> lines;
+
+		private bool broadcastIsolated;
+
+		private bool receiveLineMuted;
+
+		public bool IsInitialized
+		{
+			get
+			{
+				return initialized;
+			}
+		}
+
+		public bool ReceiveOnSpeaker
+		{
+			get
+			{
+				return receiveOnSpeaker;
+			}
+			set
+			{
+				if (receiveOnSpeaker != value)
+				{
+					receiveOnSpeaker = value;
+					UpdateRouting();
+				}
+			}
+		}
+
+		public bool LinesOnSpeaker
+		{
+			get
+			{
+				return linesOnSpeaker;
+			}
+			set
+			{
+				if (linesOnSpeaker != value)
+				{
+					linesOnSpeaker = value;
+					UpdateRouting();
+				}
+			}
+		}
+
+		public bool SharedLineOnSpeaker
+		{
+			get
+			{
+				return sharedLineOnSpeaker;
+			}
+			set
+			{
+				if (sharedLineOnSpeaker != value)
+				{
+					sharedLineOnSpeaker = value;
+					UpdateRouting();
+				}
+			}
+		}
+
+		public bool ReceiveLineOnSpeaker
+		{
+			get
+			{
+				return receiveLineOnSpeaker;
+			}
+			set
+			{
+				if (receiveLineOnSpeaker != value)
+				{
+					receiveLineOnSpeaker = value;
+					UpdateRouting();
+				}
+			}
+		}
+
+		public bool AllOnSpeaker
+		{
+			get
+			{
+				return allOnSpeaker;
+			}
+			set
+			{
+				if (allOnSpeaker != value)
+				{
+					allOnSpeaker = value;
+					UpdateRouting();
+				}
+			}
+		}
+
+		public bool ListenLineOnSpeaker
+		{
+			get
+			{
+				return listenLineOnSpeaker;
+			}
+			set
+			{
+				if (listenLineOnSpeaker != value)
+				{
+					listenLineOnSpeaker = value;
+					UpdateRouting();
+				}
+			}
+		}
+
+		public bool ConditionalSpeaker
+		{
+			get
+			{
+				return conditionalSpeaker;
+			}
+			set
+			{
+				if (conditionalSpeaker != value)
+				{
+					conditionalSpeaker = value;
+					UpdateRouting();
+				}
+			}
+		}
+
+		public bool BroadcastIsolated
+		{
+			get
+			{
+				return broadcastIsolated;
+			}
+			set
+			{
+				if (broadcastIsolated != value)
+				{
+					broadcastIsolated = value;
+					UpdateRouting();
+				}
+			}
+		}
+
+		public bool ReceiveLineMuted
+		{
+			get
+			{
+				return receiveLineMuted;
+			}
+			set
+			{
+				if (receiveLineMuted != value)
+				{
+					receiveLineMuted = value;
+					UpdateRouting();
+				}
+			}
+		}
+
+		public event EventHandler<OC> ChannelConnected
+		{
+			add
+			{
+				EventHandler<OC> eventHandler = channelConnected;
+				EventHandler<OC> eventHandler2;
+				do
+				{
+					eventHandler2 = eventHandler;
+					EventHandler<OC> value2 = (EventHandler<OC>)CQ.A(eventHandler2, value);
+					eventHandler = Interlocked.CompareExchange(ref channelConnected, value2, eventHandler2);
+				}
+				while (eventHandler != eventHandler2);
+			}
+			remove
+			{
+				EventHandler<OC> eventHandler = channelConnected;
+				EventHandler<OC> eventHandler2;
+				do
+				{
+					eventHandler2 = eventHandler;
+					EventHandler<OC> value2 = (EventHandler<OC>)DQ.A(eventHandler2, value);
+					eventHandler = Interlocked.CompareExchange(ref channelConnected, value2, eventHandler2);
+				}
+				while (eventHandler != eventHandler2);
+			}
+		}
+
+		public event EventHandler<OC> ChannelDisconnected
+		{
+			add
+			{
+				EventHandler<OC> eventHandler = channelDisconnected;
+				EventHandler<OC> eventHandler2;
+				do
+				{
+					eventHandler2 = eventHandler;
+					EventHandler<OC> value2 = (EventHandler<OC>)CQ.A(eventHandler2, value);
+					eventHandler = Interlocked.CompareExchange(ref channelDisconnected, value2, eventHandler2);
+				}
+				while (eventHandler != eventHandler2);
+			}
+			remove
+			{
+				EventHandler<OC> eventHandler = channelDisconnected;
+				EventHandler<OC> eventHandler2;
+				do
+				{
+					eventHandler2 = eventHandler;
+					EventHandler<OC> value2 = (EventHandler<OC>)DQ.A(eventHandler2, value);
+					eventHandler = Interlocked.CompareExchange(ref channelDisconnected, value2, eventHandler2);
+				}
+				while (eventHandler != eventHandler2);
+			}
+		}
+
+		public event EventHandler<OC> ChannelEventC
+		{
+			add
+			{
+				EventHandler<OC> eventHandler = channelEventC;
+				EventHandler<OC> eventHandler2;
+				do
+				{
+					eventHandler2 = eventHandler;
+					EventHandler<OC> value2 = (EventHandler<OC>)CQ.A(eventHandler2, value);
+					eventHandler = Interlocked.CompareExchange(ref channelEventC, value2, eventHandler2);
+				}
+				while (eventHandler != eventHandler2);
+			}
+			remove
+			{
+				EventHandler<OC> eventHandler = channelEventC;
+				EventHandler<OC> eventHandler2;
+				do
+				{
+					eventHandler2 = eventHandler;
+					EventHandler<OC> value2 = (EventHandler<OC>)DQ.A(eventHandler2, value);
+					eventHandler = Interlocked.CompareExchange(ref channelEventC, value2, eventHandler2);
+				}
+				while (eventHandler != eventHandler2);
+			}
+		}
+
+		public event EventHandler<OC> ChannelEventD
+		{
+			add
+			{
+				EventHandler<OC> eventHandler = channelEventD;
+				EventHandler<OC> eventHandler2;
+				do
+				{
+					eventHandler2 = eventHandler;
+					EventHandler<OC> value2 = (EventHandler<OC>)CQ.A(eventHandler2, value);
+					eventHandler = Interlocked.CompareExchange(ref channelEventD, value2, eventHandler2);
+				}
+				while (eventHandler != eventHandler2);
+			}
+			remove
+			{
+				EventHandler<OC> eventHandler = channelEventD;
+				EventHandler<OC> eventHandler2;
+				do
+				{
+					eventHandler2 = eventHandler;
+					EventHandler<OC> value2 = (EventHandler<OC>)DQ.A(eventHandler2, value);
+					eventHandler = Interlocked.CompareExchange(ref channelEventD, value2, eventHandler2);
+				}
+				while (eventHandler != eventHandler2);
+			}
+		}
+
+		public VC()
+		{
+			initialized = false;
+			channels = new Dictionary<int, PC>();
+			channelCallbacks = new Dictionary<int, AD.WC>();
+			lines = new Dictionary<int, nint>();
+		}
+
+		public void Poll()
+		{
+			BeforePoll();
+			if (initialized)
+			{
+				AD.A();
+			}
+		}
+
+		public void Close()
+		{
+			D();
+		}
+
+		private int NextId()
+		{
+			return nextId++;
+		}
+
+		public double GetVersion()
+		{
+			return AD.B();
+		}
+
+		private void AddInputDevice(StringBuilder name, nint userData)
+		{
+			inputDeviceNames.Add(NI.A(name));
+		}
+
+		private void AddOutputDevice(StringBuilder name, nint userData)
+		{
+			outputDeviceNames.Add(NI.A(name));
+		}
+
+		public void GetAudioDevices(out string[] inputDevices, out string[] outputDevices)
+		{
+			inputDeviceNames = BQ.A();
+			outputDeviceNames = BQ.A();
+			AD.ZC a = new AD.ZC(AddInputDevice);
+			AD.ZC b = new AD.ZC(AddOutputDevice);
+			AD.C(speaker, a, IntPtr.Zero, b, IntPtr.Zero, out var _, out var _);
+			inputDevices = WZ.A(inputDeviceNames);
+			outputDevices = WZ.A(outputDeviceNames);
+		}
+
+		public bool SetHeadsetInputDevice(int deviceIndex)
+		{
+			int num = AD.btb(headset);
+			if (num == 0)
+			{
+				return false;
+			}
+			AD.A(headset, (short)deviceIndex);
+			return true;
+		}
+
+		public bool SetHeadsetOutputDevice(int deviceIndex)
+		{
+			int num = AD.bte(headset);
+			if (num == 0)
+			{
+				return false;
+			}
+			AD.B(headset, (short)deviceIndex);
+			return true;
+		}
+
+		public bool SetSpeakerOutputDevice(int deviceIndex)
+		{
+			int num = AD.bte(speaker);
+			if (num == 0)
+			{
+				return false;
+			}
+			AD.B(speaker, (short)deviceIndex);
+			return true;
+		}
+
+		public void SetHeadsetVolume(float volume)
+		{
+			AD.A(headset, volume);
+		}
+
+		public void SetSpeakerVolume(float volume)
+		{
+			AD.A(speaker, volume);
+		}
+
+		public void SetMicrophoneGain(float gain)
+		{
+			AD.C(headset, gain);
+		}
+
+		public void SetDeviceOptions(bool headsetEnabled, bool speakerEnabled)
+		{
+			int num = AD.A(headset, headsetEnabled ? 1 : 0);
+			nint handle = speaker;
+			int format;
+			if (!speakerEnabled)
+			{
+				format = 0;
+			}
+			else
+			{
+				format = 1;
+			}
+			num = AD.A(handle, format);
+		}
+
+		public int ConnectChannelByUrl(string url, string callsign)
+		{
+			return ConnectChannelByUrl(url, 3782, callsign);
+		}
+
+		public int ConnectChannelByUrl(string url, int port, string callsign)
+		{
+			if (!OO.A(url, ZF.A(8667)))
+			{
+				url = FG.A(ZF.A(8684), url);
+			}
+			Uri uri = AY.A(url);
+			string @do = BAB.A(uri);
+			char[] separator = new char[1] { '/' };
+			string credPath = AAB.A(@do, separator);
+			int resolvedPort = ((!YZ.A(uri)) ? XZ.A(uri) : 3782);
+			return ConnectChannel(ZZ.A(uri), resolvedPort, credPath, callsign);
+		}
+
+		public int ConnectChannel(string host, string roomName, string callsign)
+		{
+			return ConnectChannel(host, 3782, roomName, callsign);
+		}
+
+		public int ConnectChannel(string host, int port, string roomName, string callsign)
+		{
+			if (!initialized)
+			{
+				throw UZ.A(ZF.A(8701));
+			}
+			IPAddress serverIp;
+			try
+			{
+				IPHostEntry iPHostEntry = TL.A(host);
+				serverIp = SL.A(iPHostEntry)[0];
+			}
+			catch
+			{
+				return 0;
+			}
+			PC pC = new PC();
+			QAB.A(pC, host);
+			PAB.A(pC, serverIp);
+			OAB.A(pC, (port == 0) ? 3782 : port);
+			NAB.A(pC, roomName);
+			MAB.A(pC, callsign);
+			PC uv = pC;
+			lock (syncRoot)
+			{
+				if (LAB.A(channels, uv))
+				{
+					return Enumerable.First(Enumerable.Select(Enumerable.Where(KAB.A(channels), (PC p) => QY.A(p, uv)), GetChannelId));
+				}
+				JAB.A(uv, NextId());
+				IAB.A(channels, CAB.A(uv), uv);
+				HAB.A(channelCallbacks, CAB.A(uv), new AD.WC(OnChannelStatus));
+				EAB.A(uv, AD.A(NI.A(QZ.B(uv)), (ushort)PZ.B(uv), NZ.B(uv), GAB.A(uv), 0, 0, "", transport, FAB.A(channelCallbacks, CAB.A(uv)), FW.A(CAB.A(uv))));
+			}
+			int num = AD.A(DAB.A(uv), 0, mixer, VZ.A(DAB.A(uv)));
+			num = AD.A(mixer, VZ.A(DAB.A(uv)), DAB.A(uv), 0);
+			return CAB.A(uv);
+		}
+
+		public void JoinChannel(int channelId)
+		{
+			if (!UAB.A(channels, channelId))
+			{
+				throw TAB.A(ZF.A(8742));
+			}
+			nint handle = DAB.A(SAB.A(channels, channelId));
+			RAB.A(SAB.A(channels, channelId), RC.B);
+			int num = AD.I(handle);
+		}
+
+		public void LeaveChannel(int channelId)
+		{
+			if (!UAB.A(channels, channelId))
+			{
+				throw TAB.A(ZF.A(8742));
+			}
+			nint handle = DAB.A(SAB.A(channels, channelId));
+			int num = AD.D(mixer, VZ.A(handle), 2, 0);
+			num = AD.D(mixer, VZ.A(handle), 1, 0);
+			num = AD.D(mixer, 8, VZ.A(handle), 0);
+			RAB.A(SAB.A(channels, channelId), RC.C);
+			num = AD.J(handle);
+		}
+
+		public void SetChannelRouting(int channelId, bool transmit, bool receivePrimary, bool receiveSecondary)
+		{
+			if (!UAB.A(channels, channelId))
+			{
+				throw TAB.A(ZF.A(8742));
+			}
+			if (transmit && !receivePrimary && !receiveSecondary)
+			{
+				throw TAB.A(ZF.A(8821));
+			}
+			nint handle = DAB.A(SAB.A(channels, channelId));
+			int num = AD.D(mixer, 8, VZ.A(handle), transmit ? 1 : 0);
+			num = AD.D(mixer, VZ.A(handle), 2, receivePrimary ? 1 : 0);
+			num = AD.D(mixer, VZ.A(handle), 1, receiveSecondary ? 1 : 0);
+		}
+
+		private void OnChannelStatus(nint channel, nint statusCode, nint userData)
+		{
+			int num = VZ.A(userData);
+			QC qC = (QC)VZ.A(statusCode);
+			QC qC2 = qC;
+			switch (qC2)
+			{
+			default:
+				return;
+			case QC.A:
+				RAB.A(SAB.A(channels, num), RC.D);
+				OnChannelConnected(num);
+				return;
+			case QC.B:
+				RAB.A(SAB.A(channels, num), RC.A);
+				OnChannelDisconnected(num);
+				return;
+			case QC.C:
+				OnChannelEventC(num);
+				return;
+			case QC.D:
+				OnChannelEventD(num);
+				return;
+			}
+		}
+
+		public void StartBroadcast(string filePath)
+		{
+			if (!WJ.A(filePath))
+			{
+				int num = AD.R(broadcastPlayer);
+				num = AD.S(broadcastPlayer);
+				num = AD.btk(broadcastPlayer, filePath);
+				num = AD.D(mixer, VZ.A(broadcastPlayer), 8, 1);
+				num = AD.E(broadcastPlayer, 1);
+			}
+		}
+
+		public void StopBroadcast()
+		{
+			int num = AD.R(broadcastPlayer);
+		}
+
+		private void OnChannelConnected(int channelId)
+		{
+			if (channelConnected != null)
+			{
+				EventHandler<OC> eventHandler = channelConnected;
+				VC sender = this;
+				OC oC = new OC();
+				WAB.A(oC, channelId);
+				VAB.A(eventHandler, sender, oC);
+			}
+		}
+
+		private void OnChannelDisconnected(int channelId)
+		{
+			if (channelDisconnected != null)
+			{
+				EventHandler<OC> eventHandler = channelDisconnected;
+				VC sender = this;
+				OC oC = new OC();
+				WAB.A(oC, channelId);
+				VAB.A(eventHandler, sender, oC);
+			}
+		}
+
+		private void OnChannelEventC(int channelId)
+		{
+			if (channelEventC != null)
+			{
+				EventHandler<OC> eventHandler = channelEventC;
+				VC sender = this;
+				OC oC = new OC();
+				WAB.A(oC, channelId);
+				VAB.A(eventHandler, sender, oC);
+			}
+		}
+
+		private void OnChannelEventD(int channelId)
+		{
+			if (channelEventD != null)
+			{
+				EventHandler<OC> eventHandler = channelEventD;
+				VC sender = this;
+				OC oC = new OC();
+				WAB.A(oC, channelId);
+				VAB.A(eventHandler, sender, oC);
+			}
+		}
+
+		[Obsolete("This method is deprecated. Use ConfigurePTT() instead.")]
+		public void SetPttKey(int key)
+		{
+			pttKey = key;
+		}
+
+		public void LegacyConfigure(int value, string text, int option)
+		{
+		}
+
+		private void BeforePoll()
+		{
+		}
+
+		public void SetMicrophoneMuted(bool muted)
+		{
+			int num = AD.D(mixer, VZ.A(headset), 9, (!muted) ? 1 : 0);
+		}
+
+		public LC GetChannelStatus(int channelId)
+		{
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (!UAB.A(channels, channelId))
+				{
+					return LC.A;
+				}
+				nint handle = DAB.A(SAB.A(channels, channelId));
+				LC lC = LC.A;
+				bool flag = AD.F(mixer, VZ.A(handle), 1) != 0;
+				bool flag2 = AD.F(mixer, VZ.A(handle), 2) != 0;
+				bool flag3 = AD.F(mixer, 8, VZ.A(handle)) != 0;
+				if (flag || flag2)
+				{
+					lC |= LC.B;
+				}
+				if (flag3)
+				{
+					lC |= LC.C;
+				}
+				float num = AD.btf(mixer, VZ.A(handle));
+				float num2 = AD.btg(mixer, VZ.A(handle));
+				if (num < 0.6f && (double)num != -1.0)
+				{
+					lC |= LC.H;
+				}
+				if (num2 < 0.6f && (double)num2 != -1.0)
+				{
+					lC |= LC.I;
+				}
+				switch (XAB.A(SAB.A(channels, channelId)))
+				{
+				case RC.A:
+					break;
+				case RC.B:
+					lC |= LC.D;
+					break;
+				case RC.D:
+					lC |= LC.F;
+					break;
+				case RC.C:
+					lC |= LC.E;
+					break;
+				}
+				return lC;
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		public ushort GetLocalPort()
+		{
+			if (!YAB.A(transport, IntPtr.Zero))
+			{
+				return AD.B(transport);
+			}
+			return 0;
+		}
+
+		public void StartHeadset()
+		{
+			int num = AD.D(headset);
+		}
+
+		public void StopHeadset()
+		{
+			int num = AD.E(headset);
+		}
+
+		public void StartRecording(string filePath)
+		{
+			int num = AD.F(headset);
+			if (!WJ.A(filePath))
+			{
+				num = AD.D(mixer, VZ.A(headset), VZ.A(recorder), 1);
+				num = AD.A(recorder, filePath);
+				num = AD.M(recorder);
+			}
+		}
+
+		public NC StopRecording()
+		{
+			int num = AD.D(mixer, VZ.A(headset), VZ.A(recorder), 0);
+			num = AD.N(recorder);
+			return (NC)AD.C(headset);
+		}
+
+		public void StartPlayback()
+		{
+			int num = AD.D(mixer, VZ.A(recorder), VZ.A(headset), 1);
+			num = AD.D(mixer, VZ.A(recorder), VZ.A(speaker), 0);
+			num = AD.C(recorder, 0);
+		}
+
+		public void StopPlayback()
+		{
+			int num = AD.D(mixer, VZ.A(recorder), VZ.A(headset), 0);
+			num = AD.D(mixer, VZ.A(recorder), VZ.A(speaker), 0);
+			num = AD.O(recorder);
+		}
+
+		public float GetInputLevel()
+		{
+			return AD.btc(headset);
+		}
+
+		public void EnumeratePlayers(int channelId, TC callback)
+		{
+			if (!UAB.A(channels, channelId))
+			{
+				throw TAB.A(ZF.A(8742));
+			}
+			ZAB.A(SAB.A(channels, channelId), callback);
+			nint handle = DAB.A(SAB.A(channels, channelId));
+			StringBuilder sbNick = NJ.A();
+			short pflags;
+			StringBuilder sbClientName = NJ.A();
+			AD.A(handle, new AD.XC(OnPlayerEnumerated), sbNick, out pflags, sbClientName, FW.A(channelId));
+		}
+
+		private void OnPlayerEnumerated(nint channel, short playerId, string playerName, uint address, ushort port, int flags, float quality, nint userData)
+		{
+			if (!WJ.A(playerName))
+			{
+				int num = VZ.A(userData);
+				ABB.A(BBB.A(SAB.A(channels, num)), playerName);
+			}
+		}
+
+		private static uint IpToUInt32(string address)
+		{
+			try
+			{
+				IPAddress iPAddress = GBB.A(address);
+				byte[] array = FBB.A(iPAddress);
+				return (uint)((array[0] << 24) | (array[1] << 16) | (array[2] << 8) | array[3]);
+			}
+			catch (System.Exception)
+			{
+				return 0u;
+			}
+		}
+
+		public void Dispose()
+		{
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				Dictionary<int, PC>.ValueCollection.Enumerator enumerator = EBB.A(KAB.A(channels));
+				try
+				{
+					while (CBB.A(ref enumerator))
+					{
+						PC current = DBB.A(ref enumerator);
+						AD.H(DAB.A(current));
+					}
+				}
+				finally
+				{
+					((IDisposable)enumerator).Dispose();
+				}
+				int num = AD.L(recorder);
+				num = AD.btd(speaker);
+				num = AD.btd(headset);
+				num = AD.P(mixer);
+				num = AD.A(transport);
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		private void UpdateRouting()
+		{
+			bool flag = (conditionalSpeaker && broadcastIsolated) || receiveOnSpeaker || allOnSpeaker;
+			bool flag2 = linesOnSpeaker || listenLineOnSpeaker || allOnSpeaker;
+			bool flag3 = linesOnSpeaker || sharedLineOnSpeaker || allOnSpeaker;
+			bool flag4 = linesOnSpeaker || receiveLineOnSpeaker || allOnSpeaker;
+			int num = AD.D(mixer, 2, VZ.A(headset), (!flag) ? 1 : 0);
+			num = AD.D(mixer, 2, VZ.A(speaker), flag ? 1 : 0);
+			num = AD.D(mixer, 3, VZ.A(headset), (!flag2) ? 1 : 0);
+			num = AD.D(mixer, 3, VZ.A(speaker), flag2 ? 1 : 0);
+			num = AD.D(mixer, 4, VZ.A(headset), (!flag3) ? 1 : 0);
+			num = AD.D(mixer, 4, VZ.A(speaker), flag3 ? 1 : 0);
+			num = AD.D(mixer, 5, VZ.A(headset), (!flag4 && !receiveLineMuted) ? 1 : 0);
+			nint handle = mixer;
+			int a = 5;
+			int handle2 = VZ.A(speaker);
+			int format;
+			if (!flag4 || receiveLineMuted)
+			{
+				format = 0;
+			}
+			else
+			{
+				format = 1;
+			}
+			num = AD.D(handle, a, handle2, format);
+			num = AD.D(mixer, 6, 8, broadcastIsolated ? 0 : 1);
+		}
+
+		public int ConnectSharedLine(string host, int port, string selfName, string airportName)
+		{
+			if (!initialized)
+			{
+				throw UZ.A(ZF.A(8701));
+			}
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (YAB.A(transport, IntPtr.Zero))
+				{
+					return 0;
+				}
+				string selfAccount = FG.A(ZF.A(8926), selfName);
+				string airportAccount = FG.A(ZF.A(8926), airportName);
+				nint num = AD.A(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
+				int num2 = NextId();
+				HBB.A(lines, num2, num);
+				int num3 = AD.A(num, 0, mixer, VZ.A(num));
+				num3 = AD.A(mixer, VZ.A(num), num, 0);
+				num3 = AD.D(mixer, 7, VZ.A(num), 1);
+				num3 = AD.D(mixer, VZ.A(num), 4, 1);
+				UpdateRouting();
+				return num2;
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		public int ConnectListenLine(string host, int port, string selfName, string airportName)
+		{
+			if (!initialized)
+			{
+				throw UZ.A(ZF.A(8701));
+			}
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (YAB.A(transport, IntPtr.Zero))
+				{
+					return 0;
+				}
+				string selfAccount = FG.A(ZF.A(8937), selfName);
+				string airportAccount = FG.A(ZF.A(8937), airportName);
+				nint num = AD.A(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
+				int num2 = NextId();
+				HBB.A(lines, num2, num);
+				int num3 = AD.A(num, 0, mixer, VZ.A(num));
+				num3 = AD.A(mixer, VZ.A(num), num, 0);
+				num3 = AD.D(mixer, VZ.A(num), 3, 1);
+				num3 = AD.D(mixer, 7, VZ.A(num), 1);
+				UpdateRouting();
+				return num2;
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		public int ConnectTalkLine(string host, int port, string selfName, string airportName)
+		{
+			if (!initialized)
+			{
+				throw UZ.A(ZF.A(8701));
+			}
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (YAB.A(transport, IntPtr.Zero))
+				{
+					return 0;
+				}
+				string selfAccount = FG.A(ZF.A(8937), selfName);
+				string airportAccount = FG.A(ZF.A(8937), airportName);
+				nint num = AD.A(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
+				int num2 = NextId();
+				HBB.A(lines, num2, num);
+				int num3 = AD.A(num, 0, mixer, VZ.A(num));
+				num3 = AD.A(mixer, VZ.A(num), num, 0);
+				num3 = AD.D(mixer, 9, VZ.A(num), 1);
+				num3 = AD.D(mixer, 1, VZ.A(num), 1);
+				num3 = AD.D(mixer, 2, VZ.A(num), 1);
+				num3 = AD.D(mixer, VZ.A(num), 3, 1);
+				UpdateRouting();
+				return num2;
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		public int ConnectSendLine(string host, int port, string selfName, string airportName)
+		{
+			if (!initialized)
+			{
+				throw UZ.A(ZF.A(8701));
+			}
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (YAB.A(transport, IntPtr.Zero))
+				{
+					return 0;
+				}
+				string selfAccount = FG.A(ZF.A(8948), selfName);
+				string airportAccount = FG.A(ZF.A(8948), airportName);
+				nint num = AD.A(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
+				int num2 = NextId();
+				HBB.A(lines, num2, num);
+				int num3 = AD.A(num, 0, mixer, VZ.A(num));
+				num3 = AD.A(mixer, VZ.A(num), num, 0);
+				num3 = AD.D(mixer, 10, VZ.A(num), 1);
+				UpdateRouting();
+				return num2;
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		public int ConnectReceiveLine(string host, int port, string selfName, string airportName)
+		{
+			if (!initialized)
+			{
+				throw UZ.A(ZF.A(8701));
+			}
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (YAB.A(transport, IntPtr.Zero))
+				{
+					return 0;
+				}
+				string selfAccount = FG.A(ZF.A(8948), selfName);
+				string airportAccount = FG.A(ZF.A(8948), airportName);
+				nint num = AD.A(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
+				int num2 = NextId();
+				HBB.A(lines, num2, num);
+				int num3 = AD.A(num, 0, mixer, VZ.A(num));
+				num3 = AD.A(mixer, VZ.A(num), num, 0);
+				num3 = AD.D(mixer, VZ.A(num), 5, 1);
+				UpdateRouting();
+				return num2;
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		public void DisconnectTalkLine(int lineId)
+		{
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (!KBB.A(lines, lineId))
+				{
+					return;
+				}
+				nint num = JBB.A(lines, lineId);
+				int num2 = AD.D(mixer, 9, VZ.A(num), 0);
+				num2 = AD.D(mixer, 1, VZ.A(num), 0);
+				num2 = AD.D(mixer, 2, VZ.A(num), 0);
+				num2 = AD.D(mixer, 7, VZ.A(num), 0);
+				num2 = AD.D(mixer, VZ.A(num), 3, 0);
+				num2 = AD.A(mixer, VZ.A(num), IntPtr.Zero, 0);
+				num2 = AD.A(num, 0, IntPtr.Zero, 0);
+				num2 = AD.K(num);
+				bool flag = IBB.A(lines, lineId);
+				UpdateRouting();
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		public void DisconnectSharedLine(int lineId)
+		{
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (!KBB.A(lines, lineId))
+				{
+					return;
+				}
+				nint num = JBB.A(lines, lineId);
+				int num2 = AD.D(mixer, 7, VZ.A(num), 0);
+				num2 = AD.D(mixer, VZ.A(num), 4, 0);
+				num2 = AD.A(mixer, VZ.A(num), IntPtr.Zero, 0);
+				num2 = AD.A(num, 0, IntPtr.Zero, 0);
+				num2 = AD.K(num);
+				bool flag = IBB.A(lines, lineId);
+				UpdateRouting();
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		public void DisconnectSendLine(int lineId)
+		{
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (!KBB.A(lines, lineId))
+				{
+					return;
+				}
+				nint num = JBB.A(lines, lineId);
+				int num2 = AD.D(mixer, 10, VZ.A(num), 0);
+				num2 = AD.D(mixer, VZ.A(num), 5, 0);
+				num2 = AD.A(mixer, VZ.A(num), IntPtr.Zero, 0);
+				num2 = AD.A(num, 0, IntPtr.Zero, 0);
+				num2 = AD.K(num);
+				bool flag = IBB.A(lines, lineId);
+				UpdateRouting();
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		public void SuspendSharedLine(int lineId)
+		{
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (!KBB.A(lines, lineId))
+				{
+					return;
+				}
+				int num = AD.D(mixer, 7, VZ.A(JBB.A(lines, lineId)), 0);
+				num = AD.D(mixer, VZ.A(JBB.A(lines, lineId)), 4, 0);
+				UpdateRouting();
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		public void ResumeSharedLine(int lineId)
+		{
+			object obj;
+			RJ.A(obj = syncRoot);
+			try
+			{
+				if (!KBB.A(lines, lineId))
+				{
+					return;
+				}
+				int num = AD.D(mixer, 7, VZ.A(JBB.A(lines, lineId)), 1);
+				num = AD.D(mixer, VZ.A(JBB.A(lines, lineId)), 4, 1);
+				UpdateRouting();
+			}
+			finally
+			{
+				PJ.A(obj);
+			}
+		}
+
+		private static int GetChannelId(PC channel)
+		{
+			return CAB.A(channel);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class ALB
+	{
+		/// <summary>
+		/// Static readonly, fixed once the type is initialized.
+		/// </summary>
+		internal static readonly ALB vy;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class AP
+	{
+		/// <summary>
+		/// Static readonly, fixed after type initialization.
+		/// </summary>
+		internal static readonly AP wg;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class AWB
+	{
+		/// <summary>
+		/// Sealed, so protected internal amounts to internal.
+		/// </summary>
+		protected internal static readonly AWB wv;
+	}
+}

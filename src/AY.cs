@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class AY
+	{
+		/// <summary>
+		/// Readonly static, fixed after initialization.
+		/// </summary>
+		internal static readonly AY wy;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class AYB
+	{
+		/// <summary>
+		/// Sealed class, so this is effectively internal.
+		/// </summary>
+		protected internal static readonly AYB wz;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class BEB
+	{
+		/// <summary>
+		/// Sealed, so access is assembly-wide only.
+		/// </summary>
+		protected internal static readonly BEB xi;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class BL
+	{
+		/// <summary>
+		/// Static readonly; only static initialization can assign it.
+		/// </summary>
+		internal static readonly BL xv;
+	}
+}

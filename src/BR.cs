@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class BR
+	{
+		/// <summary>
+		/// Assignable only by this class's static initialization.
+		/// </summary>
+		internal static readonly BR yh;
+	}
+}

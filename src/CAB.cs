@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class CAB
+	{
+		/// <summary>
+		/// Sealed type, so protected internal means internal.
+		/// </summary>
+		protected internal static readonly CAB yz;
+	}
+}

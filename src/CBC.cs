@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class CBC
+	{
+		/// <summary>
+		/// Static readonly; set only by this class's static initialization.
+		/// </summary>
+		protected internal static readonly CBC zc;
+	}
+}

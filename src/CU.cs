@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class CU
+	{
+		/// <summary>
+		/// Readonly static, fixed once initialized.
+		/// </summary>
+		internal static readonly CU aaj;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class DKB
+	{
+		/// <summary>
+		/// Static readonly field, assignable only in static initialization.
+		/// </summary>
+		internal static readonly DKB abl;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class DVB
+	{
+		/// <summary>
+		/// Static readonly, set only during type initialization.
+		/// </summary>
+		internal static readonly DVB aci;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class EAB
+	{
+		/// <summary>
+		/// protected internal on a sealed class acts as internal.
+		/// </summary>
+		protected internal static readonly EAB acr;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class EAC
+	{
+		/// <summary>
+		/// Static readonly, fixed after type initialization.
+		/// </summary>
+		internal static readonly EAC acs;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class EBC
+	{
+		/// <summary>
+		/// Readonly static, fixed after type initialization.
+		/// </summary>
+		internal static readonly EBC acu;
+	}
+}

@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class EI
+	{
+		/// <summary>
+		/// Readonly static, fixed after initialization.
+		/// </summary>
+		internal static readonly EI ade;
+	}
+}

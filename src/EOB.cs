@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class EOB
+	{
+		/// <summary>
+		/// Readonly static; it cannot be reassigned later.
+		/// </summary>
+		internal static readonly EOB ads;
+	}
+}

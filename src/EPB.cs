@@ -1,0 +1,10 @@
+namespace vATIS
+{
+	internal sealed class EPB
+	{
+		/// <summary>
+		/// Static readonly, assigned only during type initialization.
+		/// </summary>
+		internal static readonly EPB adu;
+	}
+}
