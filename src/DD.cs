@@ -1,4 +1,4 @@
-namespace vATIS
+namespace A
 {
 	/// <summary>
 	/// The values are not contiguous (0, 9, 10, 100). A cast from another int gives an unnamed

@@ -5,10 +5,11 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
+using vATIS.UI;
 
-namespace vatIS
+namespace A
 {
-    public sealed partial class FrmMain : System.Windows.Forms.Form
+    public sealed partial class QF : System.Windows.Forms.Form
     {
         private static readonly int[] DigitWords = { 10640, 24930, 24939, 24942, 24951, 24954, 24967, 24970, 24981, 24984, 24995, 24998, 25007, 25010, 25023, 25026, 25039, 25042, 10632, 25055 };
 
@@ -97,50 +98,50 @@ namespace vatIS
         private void ws_DonePositioning(object sender, RunWorkerCompletedEventArgs e)
         {
             // If no report has arrived yet, leave every output as it was.
-            if (!metarReady)
+            if (!flag1)
                 return;
 
             LetterLookup letter = new LetterLookup();
             letter.Owner = this;
-            txtMetar.Text = rawMetar;
-            string text = Regex.Replace(txtMetar.Text, Str(11959), "");
+            boxMetar.Text = text8;
+            string text = Regex.Replace(boxMetar.Text, Str(11959), "");
             text = text.Replace(Str(12000), "");
 
             // The wind patterns below all write the same label, so the last one that matches wins.
             // Keep the more specific patterns after the general ones.
             Match match = Regex.Match(text, Str(12007));
             if (match.Success)
-                lblConditions.Text = match.Groups[2].Value + Str(4971) + match.Groups[3].Value;
+                lblActTitle.Text = match.Groups[2].Value + Str(4971) + match.Groups[3].Value;
             match = Regex.Match(text, Str(12066));
             if (match.Success)
-                lblWind.Text = match.Groups[1].Value + Str(12095) + match.Groups[2].Value;
+                lblActAirport.Text = match.Groups[1].Value + Str(12095) + match.Groups[2].Value;
             match = Regex.Match(text, Str(12102));
             if (match.Success)
-                lblWind.Text = match.Groups[1].Value + Str(12095) + match.Groups[2].Value + Str(12143) + match.Groups[3].Value;
+                lblActAirport.Text = match.Groups[1].Value + Str(12095) + match.Groups[2].Value + Str(12143) + match.Groups[3].Value;
             match = Regex.Match(text, Str(12146));
             if (match.Success)
-                lblWind.Text = Str(12167) + match.Groups[1].Value;
+                lblActAirport.Text = Str(12167) + match.Groups[1].Value;
             match = Regex.Match(text, Str(12180));
             if (match.Success)
-                lblWind.Text = Str(12167) + match.Groups[1].Value + Str(12143) + match.Groups[2].Value;
+                lblActAirport.Text = Str(12167) + match.Groups[1].Value + Str(12143) + match.Groups[2].Value;
 
-            stationId = StationInfo.GetIdentifier();
-            letterIndex = cmbLetter.SelectedIndex;
+            stationId = KL.A();
+            letterIndex = comboAtis.SelectedIndex;
 
             string transitionText = "";
             // transitionText is set only when the option is on and the level in the report differs
             // from the text box. A failed match yields an empty group value, so it then counts as
             // different unless the box is empty too.
-            if (chkTransition.Checked)
+            if (Label11.Checked)
             {
                 Match level = Regex.Match(text, Str(12213));
-                if (level.Groups[1].Value != txtTransitionLevel.Text)
+                if (level.Groups[1].Value != txtFor.Text)
                     transitionText = Str(12236);
             }
 
             // This flag chooses between two sets of patterns for the rest of the method. The
             // format name is read again further down for a third case.
-            bool primary = AtisFormat.GetName() == Str(10986);
+            bool primary = vATISCore.vShared.EuParse == Str(10986);
             if (primary)
             {
                 string spoken = string.Empty;
@@ -179,17 +180,17 @@ namespace vatIS
                 }
             }
 
-            if (chkMagneticVariation.Checked && (rbVariationWest.Checked || rbVariationEast.Checked) && txtVariation.Text != string.Empty)
+            if (lblPositionWind.Checked && (Label7.Checked || Label6.Checked) && txtPositionWind.Text != string.Empty)
             {
                 Match wind = Regex.Match(text, Str(13181));
                 if (wind.Success && wind.Groups[1].Value != Str(10749) && wind.Groups[2].Value != Str(13234))
                 {
                     double direction = Convert.ToDouble(wind.Groups[1].Value);
                     double speed = Convert.ToDouble(wind.Groups[2].Value);
-                    double variation = Convert.ToDouble(txtVariation.Text);
-                    if (rbVariationEast.Checked)
+                    double variation = Convert.ToDouble(txtPositionWind.Text);
+                    if (Label6.Checked)
                         direction -= variation;
-                    else if (rbVariationWest.Checked)
+                    else if (Label7.Checked)
                         direction += variation;
                     // These two checks wrap the result. Examples: 002 with 5 east gives -3, then
                     // 357. 355 with 10 west gives 365, then 5. 000 gives 360 and stays there. A
@@ -209,10 +210,10 @@ namespace vatIS
                     double direction = Convert.ToDouble(gustWind.Groups[1].Value);
                     double speed = Convert.ToDouble(gustWind.Groups[2].Value);
                     double gust = Convert.ToDouble(gustWind.Groups[3].Value);
-                    double variation = Convert.ToDouble(txtVariation.Text);
-                    if (rbVariationEast.Checked)
+                    double variation = Convert.ToDouble(txtPositionWind.Text);
+                    if (Label6.Checked)
                         direction -= variation;
-                    else if (rbVariationWest.Checked)
+                    else if (Label7.Checked)
                         direction += variation;
                     if (direction < 10d)
                         direction += 360d;
@@ -250,17 +251,17 @@ namespace vatIS
                 text = ReplacePatterns(text, 14631, 15109, 14771, 15174);
 
             letter.Phonetic = "";
-            if (cmbLetter.SelectedItem != null)
+            if (comboAtis.SelectedItem != null)
             {
                 // Off the UI thread, the lookup is handed to letter.Resolve through Invoke. On the
                 // UI thread it is done inline below.
-                if (cmbLetter.InvokeRequired)
+                if (comboAtis.InvokeRequired)
                 {
-                    cmbLetter.Invoke(new MethodInvoker(letter.Resolve));
+                    comboAtis.Invoke(new MethodInvoker(letter.Resolve));
                 }
                 else
                 {
-                    string selected = cmbLetter.SelectedItem.ToString();
+                    string selected = comboAtis.SelectedItem.ToString();
                     if (selected != null)
                     {
                         // LetterKeys and LetterNames are parallel arrays, so the index found in
@@ -275,7 +276,7 @@ namespace vatIS
 
             // This must run after the letter is resolved. Every copy of the station identifier
             // becomes the airport name plus the letter.
-            text = text.Replace(StationInfo.GetIdentifier(), string.Format(Str(15587), airportName, letter.Phonetic));
+            text = text.Replace(KL.A(), string.Format(Str(15587), vATISCore.vShared.facilityName, letter.Phonetic));
             text = text.Replace(Str(15628), "");
             text = Regex.Replace(text, Str(15637), Str(primary ? 15680 : 15701) + transitionText + Str(4971));
             text = ReplacePatterns(text, MetarWords);
@@ -289,7 +290,7 @@ namespace vatIS
 
             // This applies only to one named format. The lowest-ranked height match gets a prefix,
             // and the Count check keeps a null first away from Replace.
-            if (AtisFormat.GetName() == Str(10975))
+            if (vATISCore.vShared.EuParse == Str(10975))
             {
                 MatchCollection heights = Regex.Matches(text, Str(18883));
                 string first = heights.OfType<Match>().Select(ToRankedMatch).OrderBy(RankOf).Select(RankedValue).FirstOrDefault();
@@ -329,9 +330,9 @@ namespace vatIS
             string notams = "";
             // NOTAMs are expanded only when the box has text. Otherwise they add nothing to any
             // output.
-            if (txtNotams.Text != "")
+            if (txtNotamManual.Text != "")
             {
-                notams = string.Format(Str(25066), txtNotams.Text);
+                notams = string.Format(Str(25066), txtNotamManual.Text);
                 notams = Regex.Replace(notams, Str(25115), ExpandNotamMatch);
                 notams = Regex.Replace(notams, Str(25152), ExpandNotamSecondMatch);
                 notams = notams.Replace(Str(10612), "");
@@ -342,12 +343,12 @@ namespace vatIS
             string departures = "";
             string arrivalPhrase = "";
             string departurePhrase = "";
-            int arrivalCount = clbArrivalRunways.CheckedItems.Count;
-            int departureCount = clbDepartureRunways.CheckedItems.Count;
+            int arrivalCount = lstAtisLayout.SelectedItems.Count;
+            int departureCount = lstAtisPresets.SelectedItems.Count;
             if (arrivalCount > 0 || departureCount > 0)
             {
-                IOrderedEnumerable<object> arrivalOrder = clbArrivalRunways.CheckedItems.Cast<object>().OrderBy(ArrivalRunwayKey);
-                IOrderedEnumerable<object> departureOrder = clbDepartureRunways.CheckedItems.Cast<object>().OrderBy(DepartureRunwayKey);
+                IOrderedEnumerable<object> arrivalOrder = lstAtisLayout.SelectedItems.Cast<object>().OrderBy(ArrivalRunwayKey);
+                IOrderedEnumerable<object> departureOrder = lstAtisPresets.SelectedItems.Cast<object>().OrderBy(DepartureRunwayKey);
                 // Items are sorted before comparing, so the same runways ticked in a different
                 // order still count as equal. Equal sets give one combined phrase, otherwise
                 // separate arrival and departure phrases. If only one list has items, the
@@ -357,7 +358,7 @@ namespace vatIS
                     // Split(',') gives one element per comma-separated piece. Only the last
                     // element gets the prefix when more than one runway is checked; with three
                     // runways, only the third does.
-                    string[] runways = string.Join(Str(4966), clbArrivalRunways.CheckedItems.Cast<string>().ToArray()).Split(',');
+                    string[] runways = string.Join(Str(4966), lstAtisLayout.SelectedItems.Cast<string>().ToArray()).Split(',');
                     if (arrivalCount > 1)
                         runways[runways.Length - 1] = Str(30437) + runways[runways.Length - 1];
                     arrivalPhrase = string.Join(Str(30446), runways);
@@ -368,7 +369,7 @@ namespace vatIS
                 {
                     if (arrivalCount > 0)
                     {
-                        string[] runways = string.Join(Str(4966), clbArrivalRunways.CheckedItems.Cast<string>().ToArray()).Split(',');
+                        string[] runways = string.Join(Str(4966), lstAtisLayout.SelectedItems.Cast<string>().ToArray()).Split(',');
                         if (arrivalCount > 1)
                             runways[runways.Length - 1] = Str(30437) + runways[runways.Length - 1];
                         arrivalPhrase = string.Join(Str(30446), runways);
@@ -377,7 +378,7 @@ namespace vatIS
                     }
                     if (departureCount > 0)
                     {
-                        string[] runways = string.Join(Str(4966), clbDepartureRunways.CheckedItems.Cast<string>().ToArray()).Split(',');
+                        string[] runways = string.Join(Str(4966), lstAtisPresets.SelectedItems.Cast<string>().ToArray()).Split(',');
                         if (departureCount > 1)
                             runways[runways.Length - 1] = Str(30437) + runways[runways.Length - 1];
                         departurePhrase = string.Join(Str(30446), runways);
@@ -394,39 +395,39 @@ namespace vatIS
             // optionsText is a field and is reused in the summary. No option gives an empty
             // string, and one option is wrapped alone. With several, the last gets a prefix before
             // joining, so three options put it only on the third.
-            List<string> options = pnlOptions.Controls.OfType<OptionButton>().Where(IsOptionChecked).Select(OptionText).OrderBy(OptionSortKey).ToList();
+            List<string> options = pnlInformation.Controls.OfType<DarkCheckBox>().Where(A).Select(bto).OrderBy(C).ToList();
             if (options.Count == 0)
             {
-                optionsText = "";
+                remarksText = "";
             }
             else if (options.Count == 1)
             {
-                optionsText = Str(4963) + options[0] + Str(11911);
+                remarksText = Str(4963) + options[0] + Str(11911);
             }
             else
             {
                 options[options.Count - 1] = Str(11950) + options[options.Count - 1];
-                optionsText = Str(4963) + string.Join(Str(4966), options.ToArray()) + Str(11911);
+                remarksText = Str(4963) + string.Join(Str(4966), options.ToArray()) + Str(11911);
             }
 
             // Each advisory is empty unless its box is ticked. The outputs list advisories in the
             // order 1, 2, 3, 8, 9, 10, 11, then NOTAMs, 4, 5, contact, 6, 7, 12, not in numeric
             // order.
-            string advisory1 = chkAdvisory1.Checked ? Str(31003) : "";
-            string advisory2 = chkAdvisory2.Checked ? Str(31122) : "";
-            string advisory3 = chkAdvisory3.Checked ? Str(31185) : "";
-            string advisory4 = chkAdvisory4.Checked ? Str(31222) : "";
-            string advisory5 = chkAdvisory5.Checked ? Str(31293) : "";
-            string advisory6 = chkAdvisory6.Checked ? Str(31400) : "";
-            string advisory7 = chkAdvisory7.Checked ? Str(31606) : "";
-            string advisory8 = chkAdvisory8.Checked ? Str(31750) : "";
-            string advisory9 = chkAdvisory9.Checked ? Str(31793) : "";
-            string advisory10 = chkAdvisory10.Checked ? Str(31846) : "";
-            string advisory11 = chkAdvisory11.Checked ? Str(31895) : "";
-            string advisory12 = chkAdvisory12.Checked ? Str(31952) : "";
+            string advisory1 = lblNotamLine1.Checked ? Str(31003) : "";
+            string advisory2 = lblNotamLine2.Checked ? Str(31122) : "";
+            string advisory3 = lblNotamLine3.Checked ? Str(31185) : "";
+            string advisory4 = lblPresetLine3.Checked ? Str(31222) : "";
+            string advisory5 = lblPresetAltLine5.Checked ? Str(31293) : "";
+            string advisory6 = lblPresetAltLine6.Checked ? Str(31400) : "";
+            string advisory7 = lblPresetLine5.Checked ? Str(31606) : "";
+            string advisory8 = lblNotamLine4.Checked ? Str(31750) : "";
+            string advisory9 = lblNotamLine5.Checked ? Str(31793) : "";
+            string advisory10 = lblNotamLine6.Checked ? Str(31846) : "";
+            string advisory11 = lblNotamLine7.Checked ? Str(31895) : "";
+            string advisory12 = lblPresetLine6.Checked ? Str(31952) : "";
             string customAdvisory = "";
-            if (chkCustomAdvisory.Checked)
-                customAdvisory = string.Format(Str(32051), txtCustomAdvisory.Text);
+            if (lblPresetNote.Checked)
+                customAdvisory = string.Format(Str(32051), txtSetting3.Text);
 
             text = text.Replace(Str(32185), "");
 
@@ -434,10 +435,10 @@ namespace vatIS
             string contactPlain = "";
             // Both contact fields must be filled. contactPlain keeps the unexpanded text for the
             // summary.
-            if (chkContact.Checked && txtContactName.Text != string.Empty && txtContactValue.Text != string.Empty)
+            if (lblPresetLine4.Checked && txtSetting1.Text != string.Empty && txtSetting2.Text != string.Empty)
             {
-                contact = string.Format(Str(32188), txtContactName.Text, txtContactValue.Text);
-                contactPlain = string.Format(Str(32188), txtContactName.Text, txtContactValue.Text);
+                contact = string.Format(Str(32188), txtSetting1.Text, txtSetting2.Text);
+                contactPlain = string.Format(Str(32188), txtSetting1.Text, txtSetting2.Text);
                 contact = Regex.Replace(contact, Str(32267), ExpandContactMatch);
             }
 
@@ -475,18 +476,18 @@ namespace vatIS
 
             // The preview and spokenText are built from the same parts in the same order. Change
             // both together.
-            rtbPreview.Text = string.Concat(new string[] { text, optionsText, remarks, departures, arrivals, advisory1, advisory2, advisory3, advisory8, advisory9, advisory10, advisory11, notams, advisory4, advisory5, contact, advisory6, advisory7, advisory12, customAdvisory, Str(primary ? 32867 : 32993), letter.Phonetic, Str(primary ? 32940 : 4971) });
-            rtbPreview.Text = rtbPreview.Text.ToUpper();
+            txtAtisText.Text = string.Concat(new string[] { text, remarksText, remarks, departures, arrivals, advisory1, advisory2, advisory3, advisory8, advisory9, advisory10, advisory11, notams, advisory4, advisory5, contact, advisory6, advisory7, advisory12, customAdvisory, Str(primary ? 32867 : 32993), letter.Phonetic, Str(primary ? 32940 : 4971) });
+            txtAtisText.Text = txtAtisText.Text.ToUpper();
             // These replacements run after upper-casing, so they operate on the upper-cased text.
-            rtbPreview.Text = rtbPreview.Text.Replace(Str(33092), Str(4963));
-            rtbPreview.Text = rtbPreview.Text.Replace(Str(33097), Str(30446));
-            rtbPreview.Text = rtbPreview.Text.Replace(Str(33102), Str(4971));
-            rtbPreview.Text = rtbPreview.Text.Replace(Str(33107), Str(4971));
-            rtbPreview.Text = rtbPreview.Text.Replace(Str(33112), Str(4971));
-            rtbPreview.Text = rtbPreview.Text.Replace(Str(33119), "");
-            rtbPreview.Text = rtbPreview.Text.Replace(Str(10368), "");
-            rtbPreview.Text = rtbPreview.Text.Replace(Str(10612), "");
-            rtbPreview.Text = rtbPreview.Text.Replace(Str(33122), Str(4971));
+            txtAtisText.Text = txtAtisText.Text.Replace(Str(33092), Str(4963));
+            txtAtisText.Text = txtAtisText.Text.Replace(Str(33097), Str(30446));
+            txtAtisText.Text = txtAtisText.Text.Replace(Str(33102), Str(4971));
+            txtAtisText.Text = txtAtisText.Text.Replace(Str(33107), Str(4971));
+            txtAtisText.Text = txtAtisText.Text.Replace(Str(33112), Str(4971));
+            txtAtisText.Text = txtAtisText.Text.Replace(Str(33119), "");
+            txtAtisText.Text = txtAtisText.Text.Replace(Str(10368), "");
+            txtAtisText.Text = txtAtisText.Text.Replace(Str(10612), "");
+            txtAtisText.Text = txtAtisText.Text.Replace(Str(33122), Str(4971));
 
             // This NOTAM expansion runs after the preview is built. It therefore reaches only
             // spokenText and the summary.
@@ -499,19 +500,19 @@ namespace vatIS
             remarks = ReplaceStoredNames(remarks);
             notams = ReplaceStoredNames(notams);
 
-            spokenText = string.Concat(new string[] { text, optionsText, remarks, departures, arrivals, advisory1, advisory2, advisory3, advisory8, advisory9, advisory10, advisory11, notams, advisory4, advisory5, contact, advisory6, advisory7, advisory12, customAdvisory, Str(primary ? 32867 : 32993), letter.Phonetic, Str(primary ? 32940 : 4971) });
+            text11 = string.Concat(new string[] { text, remarksText, remarks, departures, arrivals, advisory1, advisory2, advisory3, advisory8, advisory9, advisory10, advisory11, notams, advisory4, advisory5, contact, advisory6, advisory7, advisory12, customAdvisory, Str(primary ? 32867 : 32993), letter.Phonetic, Str(primary ? 32940 : 4971) });
             // spokenText uses invariant upper-casing, while the preview uses the current culture.
-            spokenText = spokenText.Trim().ToUpperInvariant();
-            spokenText = ReplaceTexts(spokenText, 33092, 4963, 33097, 30446, 33102, 4971, 33107, 4971, 33112, 4971, 33122, 4971, 32185, 4963);
-            spokenText = spokenText.Replace(Str(33119), "");
-            spokenText = spokenText.Replace(Str(10368), "");
-            spokenText = spokenText.Replace(Str(10612), "");
-            spokenText = Regex.Replace(spokenText, Str(24787), Str(4963));
+            text11 = text11.Trim().ToUpperInvariant();
+            text11 = ReplaceTexts(text11, 33092, 4963, 33097, 30446, 33102, 4971, 33107, 4971, 33112, 4971, 33122, 4971, 32185, 4963);
+            text11 = text11.Replace(Str(33119), "");
+            text11 = text11.Replace(Str(10368), "");
+            text11 = text11.Replace(Str(10612), "");
+            text11 = Regex.Replace(text11, Str(24787), Str(4963));
             // The SpokenWords pairs run last, on the fully assembled speech text.
-            spokenText = ReplacePatterns(spokenText, SpokenWords);
+            text11 = ReplacePatterns(text11, SpokenWords);
 
             // The summary starts again from the report box, not from the rewritten text.
-            string metar = Regex.Replace(txtMetar.Text, Str(40341), "");
+            string metar = Regex.Replace(boxMetar.Text, Str(40341), "");
             string timeGroup = string.Empty;
             match = Regex.Match(metar, Str(40374));
             if (match.Success)
@@ -567,8 +568,8 @@ namespace vatIS
             string remarksSpoken = spokenPattern.Replace(txtRemarks.Text.ToUpperInvariant(), SpokenRemarksMatch);
             remarksSpoken = ReplacePatterns(remarksSpoken, 40826, 40861, 40868, 40903, 40910, 40945);
             string notamsSpoken = string.Empty;
-            if (txtNotams.Text != string.Empty)
-                notamsSpoken = Str(40952) + spokenPattern.Replace(txtNotams.Text.ToUpperInvariant(), SpokenNotamMatch) + Str(4971);
+            if (txtNotamManual.Text != string.Empty)
+                notamsSpoken = Str(40952) + spokenPattern.Replace(txtNotamManual.Text.ToUpperInvariant(), SpokenNotamMatch) + Str(4971);
 
             foreach (Match word in Regex.Matches(remarksSpoken, Str(40969)))
             {
@@ -590,33 +591,33 @@ namespace vatIS
                 cloudLayers = cloudLayers + cloud.Value;
 
             string selectedLetter = "";
-            if (cmbLetter.SelectedItem != null)
-                selectedLetter = cmbLetter.SelectedItem.ToString().Trim();
+            if (comboAtis.SelectedItem != null)
+                selectedLetter = comboAtis.SelectedItem.ToString().Trim();
 
             string stationCode = "";
             if (primary)
-                stationCode = StationInfo.GetIdentifier();
+                stationCode = KL.A();
             else
-                stationCode = StationInfo.GetIdentifier().Substring(StationInfo.GetIdentifier().Length - 3);
+                stationCode = KL.A().Substring(KL.A().Length - 3);
 
-            summaryText = string.Format(Str(41006), stationCode, selectedLetter, transitionGroup);
-            summaryText = summaryText + string.Format(Str(41055), timeGroup, windGroup, visibilityGroup, cloudLayers, matchedGroups, extraGroups);
-            summaryText = summaryText + string.Format(Str(41104), temperature, dewPoint, pressureGroup, pressureSpoken);
-            summaryText = summaryText + string.Format(Str(41143), optionsText.ToUpper());
-            summaryText = summaryText + string.Format(Str(41143), departurePhrase.ToUpper().Trim());
-            summaryText = summaryText + string.Format(Str(41143), txtRemarks.Text.Trim());
-            summaryText = summaryText + string.Format(Str(41143), arrivalPhrase.ToUpper().Trim());
-            summaryText = summaryText + string.Format(Str(41055), advisory1.ToUpper().Trim(), advisory2.ToUpper().Trim(), advisory3.ToUpper().Trim(), advisory8.ToUpper().Trim(), advisory9.ToUpper().Trim(), advisory10.ToUpper().Trim());
-            summaryText = summaryText + string.Format(Str(41152), advisory11.ToUpper().Trim(), notamsSpoken.ToUpper(), advisory4.ToUpper().Trim(), advisory5.ToUpper().Trim(), contactPlain.ToUpper().Trim());
-            summaryText = summaryText + string.Format(Str(41193), advisory6.ToUpper().Trim(), advisory7.ToUpper().Trim(), advisory12.ToUpper().Trim(), customAdvisory.ToUpper().Trim()).Trim();
-            summaryText = summaryText + string.Format(Str(primary ? 41226 : 41331), selectedLetter);
-            summaryText = summaryText.Replace(Str(10368), "");
-            summaryText = summaryText.Replace(Str(10612), "");
-            summaryText = summaryText.Replace(Str(33119), "");
-            summaryText = ReplaceTexts(summaryText, 33097, 30446, 33102, 4971, 33107, 4971, 33112, 4971, 10643, 10511);
-            summaryText = Regex.Replace(summaryText, Str(24787), Str(4963));
+            text7 = string.Format(Str(41006), stationCode, selectedLetter, transitionGroup);
+            text7 = text7 + string.Format(Str(41055), timeGroup, windGroup, visibilityGroup, cloudLayers, matchedGroups, extraGroups);
+            text7 = text7 + string.Format(Str(41104), temperature, dewPoint, pressureGroup, pressureSpoken);
+            text7 = text7 + string.Format(Str(41143), remarksText.ToUpper());
+            text7 = text7 + string.Format(Str(41143), departurePhrase.ToUpper().Trim());
+            text7 = text7 + string.Format(Str(41143), txtRemarks.Text.Trim());
+            text7 = text7 + string.Format(Str(41143), arrivalPhrase.ToUpper().Trim());
+            text7 = text7 + string.Format(Str(41055), advisory1.ToUpper().Trim(), advisory2.ToUpper().Trim(), advisory3.ToUpper().Trim(), advisory8.ToUpper().Trim(), advisory9.ToUpper().Trim(), advisory10.ToUpper().Trim());
+            text7 = text7 + string.Format(Str(41152), advisory11.ToUpper().Trim(), notamsSpoken.ToUpper(), advisory4.ToUpper().Trim(), advisory5.ToUpper().Trim(), contactPlain.ToUpper().Trim());
+            text7 = text7 + string.Format(Str(41193), advisory6.ToUpper().Trim(), advisory7.ToUpper().Trim(), advisory12.ToUpper().Trim(), customAdvisory.ToUpper().Trim()).Trim();
+            text7 = text7 + string.Format(Str(primary ? 41226 : 41331), selectedLetter);
+            text7 = text7.Replace(Str(10368), "");
+            text7 = text7.Replace(Str(10612), "");
+            text7 = text7.Replace(Str(33119), "");
+            text7 = ReplaceTexts(text7, 33097, 30446, 33102, 4971, 33107, 4971, 33112, 4971, 10643, 10511);
+            text7 = Regex.Replace(text7, Str(24787), Str(4963));
             // Multiline makes the pattern's anchors apply to each line.
-            summaryText = Regex.Replace(summaryText, Str(41380), "", RegexOptions.Multiline);
+            text7 = Regex.Replace(text7, Str(41380), "", RegexOptions.Multiline);
         }
 
         /// <summary>

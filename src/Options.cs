@@ -36,15 +36,15 @@ namespace vATIS
 
 	public enum PlaybackState : uint
 	{
-		State0 = 0u,
-		State1 = 1u,
-		State2 = 2u,
-		State3 = 3u,
-		State4 = 4u,
-		State5 = 5u,
-		State6 = 6u,
-		State7 = 7u,
-		State8 = 8u
+		A = 0u,
+		B = 1u,
+		C = 2u,
+		D = 3u,
+		E = 4u,
+		F = 5u,
+		G = 6u,
+		H = 7u,
+		I = 8u
 	}
 
 	public enum EntryType
@@ -59,10 +59,10 @@ namespace vATIS
 
 	public enum Priority
 	{
-		Priority0 = 0,
-		Priority1 = 1,
-		Priority2 = 2,
-		Priority3 = 3
+		A = 0,
+		B = 1,
+		C = 2,
+		D = 3
 	}
 
 	[Flags]
@@ -79,16 +79,17 @@ namespace vATIS
 	public enum FeatureFlags
 	{
 		/// <summary>
-		/// Each member is its own bit so they combine with |; the next one must be 128.
+		/// Each member is its own bit so they combine with |; the next one must be 256.
 		/// </summary>
-		None = 0,
-		Feature1 = 1,
-		Feature2 = 2,
-		Feature3 = 4,
-		Feature4 = 8,
-		Feature5 = 16,
-		Feature6 = 32,
-		Feature7 = 64
+		A = 0,
+		B = 1,
+		C = 2,
+		D = 4,
+		E = 8,
+		F = 16,
+		G = 32,
+		H = 64,
+		I = 128
 	}
 
 	public enum StatusLevel
@@ -102,9 +103,9 @@ namespace vATIS
 
 	internal enum ChannelMode : uint
 	{
-		Mode0 = 0u,
-		Mode1 = 1u,
-		Mode2 = 2u,
-		Mode3 = 3u
+		A = 0u,
+		B = 1u,
+		C = 2u,
+		D = 3u
 	}
 }

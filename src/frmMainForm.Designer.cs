@@ -5,16 +5,21 @@ using System.Drawing;
 using System.Windows.Forms;
 using MetroFramework;
 using MetroFramework.Controls;
-namespace vATIS
+using vATIS.UI;
+using FlatPanel = vATIS.UI.BorderedPanel;
+using FlatCheckButton = vATIS.UI.FlatToggleButton;
+using FlatLabel = vATIS.UI.DarkCheckBox;
+using FlatCaption = vATIS.UI.DarkRadioButton;
+namespace A
 {
-    public sealed partial class frmMainForm
+    public sealed partial class QF
         : Form
     {
         [DebuggerNonUserCode()]
         private void InitializeComponent()
         {
             components = new Container();
-            var resources = new ComponentResourceManager(typeof(frmMainForm));
+            var resources = new ComponentResourceManager(typeof(QF));
             comboAtis = new MetroComboBox();
             tmrListener = new System.Windows.Forms.Timer(components);
             tmrDisconnectDelay = new System.Windows.Forms.Timer(components);

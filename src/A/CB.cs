@@ -64,15 +64,15 @@ namespace A
         public CB(string dictionary, uint rate, IB language)
         {
             bsa(dictionary);
-            this.A = language;
-            this.A = rate;
+            this.Speaker = language;
+            this.Rate = rate;
         }
 
         public CB(uint rate, IB language)
         {
             bsa("default");
-            this.A = language;
-            this.A = rate;
+            this.Speaker = language;
+            this.Rate = rate;
         }
 
         /// <summary>
@@ -135,9 +135,9 @@ namespace A
             {
                 // ci must be set while text is spoken, because buffer messages write straight into
                 // it.
-                ci.Write(ch.A(), 0, (int)ch.A);
+                ci.Write(ch.A(), 0, (int)ch.Length);
                 ch.bsd();
-                CB.A(CB.A(cb, ch.A));
+                CB.A(CB.A(cb, ch.Handle));
             }
         }
 

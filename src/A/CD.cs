@@ -18,7 +18,7 @@ namespace A
             this.state = state;
         }
 
-        public T0 Value
+        public T0 A
         {
             get
             {

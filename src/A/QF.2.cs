@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.IO;
@@ -12,18 +13,13 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using vATIS.UI;
 using Metacraft.Vatsim.Network;
 
 namespace A
 {
 	public sealed partial class QF : Form
 	{
-		[DllImport("user32.dll")]
-		public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
-
-		[DllImport("user32.dll")]
-		public static extern bool ReleaseCapture();
-
 		public static string ToSpokenText(string text)
 		{
 			// Letters and digits are split apart, so all digits anywhere in the text form one
@@ -224,48 +220,48 @@ namespace A
 
 		private void Connect()
 		{
-			nx.em.Focus();
+			IcInstance.em.Focus();
 
 			XmlDocument xmlDocument = new XmlDocument();
 			// With no resolver, loading the file never fetches external DTDs or entities.
 			xmlDocument.XmlResolver = null;
-			ta.SelectedIndex = -1;
-			ta.Text = "";
-			SD server = (SD)nx.fe.SelectedItem;
+			comboAtis.SelectedIndex = -1;
+			comboAtis.Text = "";
+			SD server = (SD)IcInstance.fe.SelectedItem;
 			// The connection starts before the profile lookup. Both failure paths below call
 			// oz.C() to drop it again.
-			oz.A(server.Address, 6809);
+			Session.A(server.Address, 6809);
 			try
 			{
 				xmlDocument.Load(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS\\data.xml"));
-				XmlNode xmlNode = xmlDocument.SelectSingleNode("profiles/PROFILE/VATSIM[@ID = '" + Icao + "']");
+				XmlNode xmlNode = xmlDocument.SelectSingleNode("profiles/PROFILE/VATSIM[@ID = '" + KL.A() + "']");
 				if (xmlNode != null)
 				{
-					ok = xmlNode.Attributes["Datafile"].Value;
-					oh = xmlNode.SelectSingleNode("ID").InnerText;
+					text6 = xmlNode.Attributes["Datafile"].Value;
+					text5 = xmlNode.SelectSingleNode("ID").InnerText;
 					// Invariant culture parses coordinates with a dot as the decimal point
 					// whatever the system locale is.
-					oi = double.Parse(xmlNode.SelectSingleNode("Latitude").InnerText, CultureInfo.InvariantCulture);
-					oj = double.Parse(xmlNode.SelectSingleNode("Longitude").InnerText, CultureInfo.InvariantCulture);
+					value1 = double.Parse(xmlNode.SelectSingleNode("Latitude").InnerText, CultureInfo.InvariantCulture);
+					value2 = double.Parse(xmlNode.SelectSingleNode("Longitude").InnerText, CultureInfo.InvariantCulture);
 				}
 				else
 				{
-					ny.A("1744", "42025", true, "4981", 12f);
-					ny.ShowDialog();
-					ta.Text = "";
-					ss.Checked = false;
-					qh.Checked = true;
-					oz.C();
+					TfInstance.A("1744", "42025", true, "4981", 12f);
+					TfInstance.ShowDialog();
+					comboAtis.Text = "";
+					btnDisconnect.Visible = false;
+					btnDeleteVatis.Visible = true;
+					Session.C();
 				}
 			}
 			catch
 			{
-				ny.A("1744", "42025", true, "4981", 12f);
-				ny.ShowDialog();
-				ta.Text = "";
-				qh.Checked = true;
-				ss.Checked = false;
-				oz.C();
+				TfInstance.A("1744", "42025", true, "4981", 12f);
+				TfInstance.ShowDialog();
+				comboAtis.Text = "";
+				btnDeleteVatis.Visible = true;
+				btnDisconnect.Visible = false;
+				Session.C();
 			}
 		}
 
@@ -277,8 +273,8 @@ namespace A
 				TextBox textBox = control as TextBox;
 				ComboBox comboBox = control as ComboBox;
 				RichTextBox richTextBox = control as RichTextBox;
-				XB checkBox = control as XB;
-				BC toggle = control as BC;
+				DarkCheckBox checkBox = control as DarkCheckBox;
+				DarkRadioButton toggle = control as DarkRadioButton;
 				if (textBox != null)
 				{
 					textBox.Clear();
@@ -293,11 +289,11 @@ namespace A
 				}
 				if (checkBox != null)
 				{
-					checkBox.A = false;
+					checkBox.Checked = false;
 				}
 				if (toggle != null)
 				{
-					toggle.A = false;
+					toggle.Checked = false;
 				}
 				if (control.HasChildren)
 				{
@@ -308,35 +304,35 @@ namespace A
 
 		private void OnAtisWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			V form = new V();
-			form.bo.Text = ta.SelectedItem.ToString();
+			FrmVersionStamp form = new FrmVersionStamp();
+			form.lblVersion.Text = comboAtis.SelectedItem.ToString();
 			form.ShowDialog(this);
 		}
 
-		private void OnPublishAtis(object sender, EventArgs e)
+		private void Update_Renamed(object sender, EventArgs e)
 		{
 			// Does nothing unless oz.A is true.
-			if (!oz.A)
+			if (!Session.IsConnected)
 			{
 				return;
 			}
-			if (ow == null)
+			if (text12 == null)
 			{
-				ny.A("1744", "42155", true, "4981", 12f);
-				ny.ShowDialog();
-				pp.SelectTab(ql);
+				TfInstance.A("1744", "42155", true, "4981", 12f);
+				TfInstance.ShowDialog();
+				tabMain.SelectTab(GroupBox3);
 				return;
 			}
 			foreach (string current in vATISCore.vShared.EuroSubscribers)
 			{
-				oz.A(new IF(string.Format("10958", Icao), current, string.Format("42244", Icao, ta.SelectedItem)));
+				Session.A(new IF(string.Format("10958", KL.A()), current, string.Format("42244", KL.A(), comboAtis.SelectedItem)));
 			}
 			foreach (string current2 in vATISCore.vShared.Subscribers)
 			{
-				oz.A(new IF(string.Format("10958", Icao), current2, string.Format("42279", new object[]
+				Session.A(new IF(string.Format("10958", KL.A()), current2, string.Format("42279", new object[]
 				{
-					ta.SelectedItem,
-					Icao,
+					comboAtis.SelectedItem,
+					KL.A(),
 					RunwayNotam,
 					ExtraNotam,
 					AerodromeNotam,
@@ -345,38 +341,38 @@ namespace A
 			}
 			// Clearing ou inside this block lets the qe block below run in the same call when qe
 			// is checked.
-			if (ou)
+			if (flag2)
 			{
 				Invoke(new Action(H));
 				// The IsBusy checks are needed because RunWorkerAsync throws
 				// InvalidOperationException if the worker is already running.
-				if (!pc.IsBusy)
+				if (!backgroundWorker2.IsBusy)
 				{
-					pc.RunWorkerAsync();
+					backgroundWorker2.RunWorkerAsync();
 				}
-				if (!pe.IsBusy)
+				if (!backgroundWorker4.IsBusy)
 				{
-					pe.RunWorkerAsync();
+					backgroundWorker4.RunWorkerAsync();
 				}
-				if (!pf.IsBusy)
+				if (!backgroundWorker5.IsBusy)
 				{
-					pf.RunWorkerAsync();
+					backgroundWorker5.RunWorkerAsync();
 				}
 				SoundPlayer soundPlayer = new SoundPlayer(Properties.Resources.Online);
 				soundPlayer.Play();
-				ou = false;
+				flag2 = false;
 				E();
 				global::A.M.A(this);
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
-					oz.A(new IF(string.Format("10958", Icao), current, string.Format("42244", Icao, ta.SelectedItem)));
+					Session.A(new IF(string.Format("10958", KL.A()), current, string.Format("42244", KL.A(), comboAtis.SelectedItem)));
 				}
 				foreach (string current2 in vATISCore.vShared.Subscribers)
 				{
-					oz.A(new IF(string.Format("10958", Icao), current2, string.Format("42279", new object[]
+					Session.A(new IF(string.Format("10958", KL.A()), current2, string.Format("42279", new object[]
 					{
-						ta.SelectedItem,
-						Icao,
+						comboAtis.SelectedItem,
+						KL.A(),
 						RunwayNotam,
 						ExtraNotam,
 						AerodromeNotam,
@@ -384,43 +380,43 @@ namespace A
 					})));
 				}
 			}
-			if (qe.Checked && !ou)
+			if (btnSettings.Checked && !flag2)
 			{
 				Invoke(new Action(I));
-				if (!pd.IsBusy)
+				if (!backgroundWorker3.IsBusy)
 				{
-					pd.RunWorkerAsync();
+					backgroundWorker3.RunWorkerAsync();
 				}
-				if (!pc.IsBusy)
+				if (!backgroundWorker2.IsBusy)
 				{
-					pc.RunWorkerAsync();
+					backgroundWorker2.RunWorkerAsync();
 				}
-				if (!pe.IsBusy)
+				if (!backgroundWorker4.IsBusy)
 				{
-					pe.RunWorkerAsync();
+					backgroundWorker4.RunWorkerAsync();
 				}
 				E();
 				return;
 			}
-			if (ta.SelectedItem != null)
+			if (comboAtis.SelectedItem != null)
 			{
-				if (!pd.IsBusy)
+				if (!backgroundWorker3.IsBusy)
 				{
-					pd.RunWorkerAsync();
+					backgroundWorker3.RunWorkerAsync();
 				}
 				// This blocks the calling thread for half a second between starting pd and
 				// starting pc.
 				Thread.Sleep(500);
-				if (!pc.IsBusy)
+				if (!backgroundWorker2.IsBusy)
 				{
-					pc.RunWorkerAsync();
+					backgroundWorker2.RunWorkerAsync();
 				}
 			}
 		}
 
 		private void HandleFormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (oz.A)
+			if (Session.IsConnected)
 			{
 				if (MessageBox.Show("vATIS will not go online at the specified time if you don't have it running, are you sure you want to exit?", "42582", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
 				{
@@ -428,8 +424,8 @@ namespace A
 				}
 				else
 				{
-					ox = true;
-					oz.C();
+					flag3 = true;
+					Session.C();
 					Application.Exit();
 				}
 			}
@@ -461,8 +457,8 @@ namespace A
 				// When several Version nodes exist, the values from the last one are kept.
 				foreach (XmlNode xmlNode in xmlNodeList)
 				{
-					oe = xmlNode.SelectSingleNode("VersionName").InnerText;
-					of = xmlNode.SelectSingleNode("42813").InnerText;
+					Text2 = xmlNode.SelectSingleNode("VersionName").InnerText;
+					Text3 = xmlNode.SelectSingleNode("42813").InnerText;
 				}
 			}
 			catch
@@ -472,100 +468,100 @@ namespace A
 
 		public void SaveProfile(bool reload = true, bool publish = true)
 		{
-			if (ow == null && pj)
+			if (text12 == null && flag4)
 			{
 				// pj is false while the controls are being reset, so this block cannot run again
 				// if it is re-entered during that time.
-				pj = false;
-				ny.A("1744", "42820", true, "4981", 11f);
-				ny.ShowDialog();
+				flag4 = false;
+				TfInstance.A("1744", "42820", true, "4981", 11f);
+				TfInstance.ShowDialog();
 				ClearControls(this);
-				qr.Text = "42947";
-				pp.SelectTab(ql);
-				pj = true;
+				txtAddPresetContent.Text = "42947";
+				tabMain.SelectTab(GroupBox3);
+				flag4 = true;
 			}
 			global::A.D d = new global::A.D();
 			// Starts from an empty D when no file exists yet, so the loop below finds no facility
 			// to update.
-			if (File.Exists(oa))
+			if (File.Exists(dataFilePath))
 			{
-				d = global::A.D.A(oa);
+				d = global::A.D.A(dataFilePath);
 			}
 			foreach (vATISCore.vFacility current in d.Facilities)
 			{
-				if (current.ID == Icao)
+				if (current.ID == KL.A())
 				{
 					foreach (vATISCore.vProfile current2 in current.Profiles)
 					{
-						if (current2.Name == ow)
+						if (current2.Name == text12)
 						{
-							current2.VoiceServer = qc.Text;
-							current2.Frequency = qr.Text;
-							current2.DepArrNotice = rr.Text;
-							// Flags are stored as the strings "True" and "False". HandleNotam
-							// compares EuParse against "True".
-							current2.EUParse = tk.A ? "True" : "False";
-							current2.IncludeNoiseAbatement = tb.A ? "True" : "False";
-							current2.IncludeGuidance = rf.A ? "True" : "False";
-							current2.IncludeCloudAbove = rh.A ? "True" : "False";
-							current2.IncludeConditionsWord = rg.A ? "True" : "False";
-							current2.IncludeMilitaryExercise = rd.A ? "True" : "False";
-							current2.IncludeMilitaryNotam = re.A ? "True" : "False";
-							current2.IncludeRvrNotam = ri.A ? "True" : "False";
-							current2.IncludeBirdsaamNotam = rn.A ? "True" : "False";
-							current2.IncludeAccidentsNotam = rm.A ? "True" : "False";
-							current2.IncludeOtherNotam = ro.A ? "True" : "False";
-							current2.IncludeBowMessage = rl.A ? "True" : "False";
-							current2.IncludeWndwsNotam = rk.A ? "True" : "False";
-							current2.IncludeArrFogNotam = rj.A ? "True" : "False";
-							current2.NOTAM = rt.Text;
-							current2.IncludeSid = se.A ? "True" : "False";
-							current2.IncludeStar = sd.A ? "True" : "False";
-							current2.IncludeApproach = sc.A ? "True" : "False";
-							current2.CtcPosition = sl.Text;
-							current2.CtcFreq = sk.Text;
-							current2.IncludeCtc = sb.A ? "True" : "False";
-							current2.IncludeDepFreq = sa.A ? "True" : "False";
-							current2.IncludeContactApp = rz.A ? "True" : "False";
-							current2.IncludeAppFreq = sm.A ? "True" : "False";
-							current2.NormalUpdateTime = sq.Text;
-							current2.IncATandExpApch = sr.A ? "True" : "False";
-							current2.IncludeDepartArr = su.A ? "True" : "False";
-							current2.IncludeContactTwr = st.A ? "True" : "False";
-							current2.MagneticDegrees = sx.Text;
-							current2.IncludeMetar = sh.A ? "True" : "False";
-							current2.HazardousWeatherArea = sj.Text;
-							current2.DepartingRwys = string.Join("30446", qt.Items.Cast<string>().ToArray<string>());
-							current2.ArrivingRwys = string.Join("30446", qq.Items.Cast<string>().ToArray<string>());
+							current2.VoiceServer = txtAddPresetTitle.Text;
+							current2.Frequency = txtAddPresetContent.Text;
+							current2.DepArrNotice = txtRemarks.Text;
+							// Flags are stored as the ZF.A(10986) and ZF.A(10975) strings that R
+							// and HandleNotam compare against.
+							current2.EUParse = Label8.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeNoiseAbatement = lblNotamLine7.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeGuidance = lblHours.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeCloudAbove = lblLastVersion.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeConditionsWord = lblMinutes.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeMilitaryExercise = lblRefresh.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeMilitaryNotam = lblStatus.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeRvrNotam = lblYourVersion.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeBirdsaamNotam = lblNotamLine5.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeAccidentsNotam = lblNotamLine3.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeOtherNotam = lblNotamLine6.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeBowMessage = lblNotamLine2.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeWndwsNotam = lblNotamLine4.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeArrFogNotam = lblNotamLine1.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.NOTAM = txtNotamManual.Text;
+							current2.IncludeSid = lblPresetLine6.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeStar = lblPresetLine5.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeApproach = lblPresetAltLine6.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.CtcPosition = txtSetting1.Text;
+							current2.CtcFreq = txtSetting2.Text;
+							current2.IncludeCtc = lblPresetLine4.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeDepFreq = lblPresetAltLine5.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeContactApp = lblPresetLine3.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeAppFreq = Label11.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.NormalUpdateTime = txtFor.Text;
+							current2.IncATandExpApch = lblPositionWind.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeDepartArr = Label6.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.IncludeContactTwr = Label7.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.MagneticDegrees = txtPositionWind.Text;
+							current2.IncludeMetar = lblPresetNote.Checked ? ZF.A(10986) : ZF.A(10975);
+							current2.HazardousWeatherArea = txtSetting3.Text;
+							current2.DepartingRwys = string.Join("30446", lstAtisPresets.Items.Cast<string>().ToArray<string>());
+							current2.ArrivingRwys = string.Join("30446", lstAtisLayout.Items.Cast<string>().ToArray<string>());
 						}
 					}
 				}
 			}
 			// The file is written only when a profile name is set, even if no profile matched.
-			if (ow != null)
+			if (text12 != null)
 			{
-				d.bru(oa);
+				d.bru(dataFilePath);
 			}
-			if (oz.A)
+			if (Session.IsConnected)
 			{
-				if (publish && !pc.IsBusy)
+				if (publish && !backgroundWorker2.IsBusy)
 				{
-					pc.RunWorkerAsync();
+					backgroundWorker2.RunWorkerAsync();
 				}
 			}
 		}
 
 		private void CheckVersionCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			od = Assembly.GetExecutingAssembly().GetName().Version;
-			if (string.IsNullOrEmpty(oe))
+			Version2 = Assembly.GetExecutingAssembly().GetName().Version;
+			if (string.IsNullOrEmpty(Text2))
 			{
 				return;
 			}
 			// new Version throws on a malformed string. The comparison is by component, so 1.10 is
 			// newer than 1.9.
-			oc = new Version(oe);
-			if (oc > od)
+			Version1 = new Version(Text2);
+			if (Version1 > Version2)
 			{
 				KC updateForm = new KC();
 				updateForm.ShowDialog(this);
@@ -583,31 +579,31 @@ namespace A
 			// Each of these commands disconnects first, then shows its UI on the form's thread.
 			// Other command types are ignored.
 			case FD.B:
-				oz.C();
+				Session.C();
 				Invoke(new Action(J));
 				return;
 			case FD.K:
-				oz.C();
+				Session.C();
 				Invoke(new Action(K));
 				return;
 			case FD.R:
-				oz.C();
+				Session.C();
 				Invoke(new Action(L));
 				return;
 			case FD.H:
-				oz.C();
+				Session.C();
 				Invoke(new Action(M));
 				return;
 			case FD.C:
-				oz.C();
+				Session.C();
 				Invoke(new Action(N));
 				return;
 			case FD.O:
-				oz.C();
+				Session.C();
 				Invoke(new Action(O));
 				return;
 			case FD.M:
-				oz.C();
+				Session.C();
 				Invoke(new Action(P));
 				return;
 			}
@@ -616,12 +612,12 @@ namespace A
 		private void HandlePing(object sender, CD<WE> e)
 		{
 			// The sender's timestamp is echoed back unchanged.
-			oz.A(new AF(string.Format("10958", Icao), e.A.From, e.A.TimeStamp));
+			Session.A(new AF(string.Format("10958", KL.A()), e.A.From, e.A.TimeStamp));
 		}
 
 		private void HandleVersionRequest(object sender, CD<JF> e)
 		{
-			oz.A(new IF(string.Format("10958", Icao), e.A.From, string.Format("8959", "221", oy)));
+			Session.A(new IF(string.Format("10958", KL.A()), e.A.From, string.Format("8959", "221", ClientVersion)));
 		}
 
 		private void HandleNotam(object sender, CD<TE> e)
@@ -631,60 +627,60 @@ namespace A
 			ExtraNotam = "";
 			WeatherNotam = "";
 			// Each NOTAM replaces all four lines, and the previous text is kept in PreviousNotam.
-			PreviousNotam = om;
-			om = e.A.Text;
-			Match match = Regex.Match(om, "C\\. (.+)\\/(.+)");
+			vATISCore.vShared.oldMetar = text8;
+			text8 = e.A.Text;
+			Match match = Regex.Match(text8, "C\\. (.+)\\/(.+)");
 			// When the pattern does not match, group 1 is empty, so the BLW form is used with
 			// empty text.
 			WeatherNotam = (match.Groups[1].Value == "SCT") ? ("CLD/WX " + match.Groups[2].Value) : ("CLD/WX BLW " + match.Groups[2].Value);
-			Match match2 = Regex.Match(om, "43035");
+			Match match2 = Regex.Match(text8, "43035");
 			if (match2.Success)
 			{
 				RunwayNotam = string.Format("43112", match2.Groups[1].Value, match2.Groups[2].Value);
 			}
 			// The matches run in order: match3 and match5 overwrite RunwayNotam, while match4 and
 			// match6 append to it.
-			Match match3 = Regex.Match(om, "43133");
+			Match match3 = Regex.Match(text8, "43133");
 			if (match3.Success)
 			{
 				RunwayNotam = string.Format("43176", match3.Groups[1].Value);
 			}
-			Match match4 = Regex.Match(om, "43185");
+			Match match4 = Regex.Match(text8, "43185");
 			if (match4.Success)
 			{
 				RunwayNotam = RunwayNotam + string.Format("43240", match4.Groups[1].Value);
 			}
-			Match match5 = Regex.Match(om, "43271");
+			Match match5 = Regex.Match(text8, "43271");
 			if (match5.Success)
 			{
 				RunwayNotam = string.Format("43374", match5.Groups[1].Value, match5.Groups[2].Value, match5.Groups[3].Value);
 			}
-			Match match6 = Regex.Match(om, "43413");
+			Match match6 = Regex.Match(text8, "43413");
 			if (match6.Success)
 			{
 				RunwayNotam = RunwayNotam + string.Format("43464", match6.Groups[1].Value, match6.Groups[2].Value);
 			}
-			if (EuParse == "True")
+			if (vATISCore.vShared.EuParse == ZF.A(10986))
 			{
-				Match match7 = Regex.Match(om, "40521");
+				Match match7 = Regex.Match(text8, "40521");
 				AerodromeNotam = string.Format("8145", match7.Groups[1].Value);
 			}
 			else
 			{
-				Match match8 = Regex.Match(om, "43525");
-				match8 = Regex.Match(om, "43592");
+				Match match8 = Regex.Match(text8, "43525");
+				match8 = Regex.Match(text8, "43592");
 				AerodromeNotam = string.Format("43629", match8.Groups[1].Value);
 			}
-			foreach (Match match9 in Regex.Matches(om, "40586"))
+			foreach (Match match9 in Regex.Matches(text8, "40586"))
 			{
 				ExtraNotam = ExtraNotam + string.Format("43640", match9.Groups[1].Value, match9.Groups[2].Value, match9.Groups[3].Value);
 			}
-			oo = true;
+			flag1 = true;
 			// Q runs only when this handler is called off the UI thread. On the UI thread it is
 			// not run at all.
-			if (qp.InvokeRequired)
+			if (boxMetar.InvokeRequired)
 			{
-				qp.Invoke(new MethodInvoker(Q));
+				boxMetar.Invoke(new MethodInvoker(Q));
 			}
 		}
 
@@ -696,7 +692,7 @@ namespace A
 			SoundPlayer soundPlayer = new SoundPlayer(Properties.Resources.Message);
 			soundPlayer.Play();
 			Invoke(new Action(R));
-			oz.C();
+			Session.C();
 			Invoke(new Action(closure.A));
 		}
 
@@ -704,7 +700,7 @@ namespace A
 		{
 			// The rating combo's item order must match the NetworkRating values. With no
 			// selection, the index is -1.
-			NetworkRating networkRating = (NetworkRating)nx.fa.SelectedIndex;
+			NetworkRating networkRating = (NetworkRating)IcInstance.fa.SelectedIndex;
 			switch (e.A.QueryType)
 			{
 			case ClientQueryType.Capabilities:
@@ -712,40 +708,40 @@ namespace A
 				List<string> list = new List<string>();
 				list.Add("43661");
 				list.Add("43680");
-				DE dE = new DE(string.Format("10958", Icao), e.A.From, ClientQueryType.Capabilities, list);
-				oz.A(dE);
+				DE dE = new DE(string.Format("10958", KL.A()), e.A.From, ClientQueryType.Capabilities, list);
+				Session.A(dE);
 				return;
 			}
 			case ClientQueryType.RealName:
 			{
 				List<string> list2 = new List<string>();
-				list2.Add(nx.fc.Text);
-				list2.Add(string.Format("43699", Icao));
+				list2.Add(IcInstance.fc.Text);
+				list2.Add(string.Format("43699", KL.A()));
 				int rating = (int)networkRating;
 				list2.Add(rating.ToString());
-				oz.A(new DE(string.Format("10958", Icao), e.A.From, ClientQueryType.RealName, list2));
+				Session.A(new DE(string.Format("10958", KL.A()), e.A.From, ClientQueryType.RealName, list2));
 				return;
 			}
 			case ClientQueryType.ATIS:
 			{
 				int num = 0;
-				if (!string.IsNullOrEmpty(qc.Text))
+				if (!string.IsNullOrEmpty(txtAddPresetTitle.Text))
 				{
 					num++;
-					oz.A(new DE(string.Format("10958", Icao), e.A.From, ClientQueryType.ATIS, new List<string>
+					Session.A(new DE(string.Format("10958", KL.A()), e.A.From, ClientQueryType.ATIS, new List<string>
 					{
 						"8984",
-						string.Format("43748", qc.Text, Icao.ToLower())
+						string.Format("43748", txtAddPresetTitle.Text, KL.A().ToLower())
 					}));
 				}
-				if (!string.IsNullOrEmpty(ol))
+				if (!string.IsNullOrEmpty(text7))
 				{
 					Regex regex = new Regex("(\\d+).*freq.*(\\d+\\.\\d+)(\\/(\\d+\\.\\d+))?");
-					List<string> lines = regex.Matches(ol).Cast<Match>().Select<Match, string>(K).ToList<string>();
+					List<string> lines = regex.Matches(text7).Cast<Match>().Select<Match, string>(K).ToList<string>();
 					foreach (string current in lines)
 					{
 						num++;
-						oz.A(new DE(string.Format("10958", Icao), e.A.From, ClientQueryType.ATIS, new List<string>
+						Session.A(new DE(string.Format("10958", KL.A()), e.A.From, ClientQueryType.ATIS, new List<string>
 						{
 							"15273",
 							current.Trim()
@@ -755,7 +751,7 @@ namespace A
 				// The final message carries the total count, including itself. For example, a
 				// voice line plus two frequency lines gives 4.
 				num++;
-				oz.A(new DE(string.Format("10958", Icao), e.A.From, ClientQueryType.ATIS, new List<string>
+				Session.A(new DE(string.Format("10958", KL.A()), e.A.From, ClientQueryType.ATIS, new List<string>
 				{
 					"15240",
 					num.ToString()
@@ -766,16 +762,16 @@ namespace A
 			{
 				string info = string.Format("43808", new object[]
 				{
-					nx.fb.Text,
+					IcInstance.fb.Text,
 					"221",
-					oy,
+					ClientVersion,
 					GetLocalIpAddress(),
-					ob,
-					oi,
-					oj,
-					nx.fc.Text
+					text1,
+					value1,
+					value2,
+					IcInstance.fc.Text
 				});
-				oz.A(new IF(string.Format("10958", Icao), e.A.From, info));
+				Session.A(new IF(string.Format("10958", KL.A()), e.A.From, info));
 				return;
 			}
 			default:

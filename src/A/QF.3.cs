@@ -4,6 +4,7 @@ using System.Net;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml;
+using vATIS.UI;
 using vATISCore;
 
 namespace A
@@ -16,10 +17,10 @@ namespace A
         /// </summary>
         private void A(object sender, CD<FF> e)
         {
-            var rating = (Metacraft.Vatsim.Network.NetworkRating)QWB.A(nx.fa);
-            oz.A(new BE(FG.A(ZF.A(10958), KL.A()), 22431, ZF.A(221), KO.A(oy), RWB.A(oy), EM.A(nx.fb), null, ""));
-            oz.A(new UD(FG.A(ZF.A(10958), KL.A()), EM.A(nx.fc), EM.A(nx.fb), EM.A(nx.fd), rating, DD.D));
-            var client = oz;
+            var rating = (Metacraft.Vatsim.Network.NetworkRating)QWB.A(IcInstance.fa);
+            Session.A(new BE(FG.A(ZF.A(10958), KL.A()), 22431, ZF.A(221), KO.A(ClientVersion), RWB.A(ClientVersion), EM.A(IcInstance.fb), null, ""));
+            Session.A(new UD(FG.A(ZF.A(10958), KL.A()), EM.A(IcInstance.fc), EM.A(IcInstance.fb), EM.A(IcInstance.fd), rating, DD.D));
+            var client = Session;
             var callsign = FG.A(ZF.A(10958), KL.A());
             var recipient = ZF.A(10565);
             var queryType = Metacraft.Vatsim.Network.ClientQueryType.IsValidATC;
@@ -28,20 +29,20 @@ namespace A
             var payload = BQ.A();
             EX.A(payload, FG.A(ZF.A(10958), KL.A()));
             client.A(new CE(callsign, recipient, queryType, payload));
-            oz.A(new CE(FG.A(ZF.A(10958), KL.A()), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.PublicIP, null));
+            Session.A(new CE(FG.A(ZF.A(10958), KL.A()), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.PublicIP, null));
             // D is shared with M and O, which call it again to resend the frequency.
             D();
-            if (EUB.A(qh))
+            if (EUB.A(btnDeleteVatis))
             {
-                HWB.A(qh, new MethodInvoker(S));
+                HWB.A(btnDeleteVatis, new MethodInvoker(S));
             }
-            if (EUB.A(ss))
+            if (EUB.A(btnDisconnect))
             {
-                HWB.A(ss, new MethodInvoker(T));
+                HWB.A(btnDisconnect, new MethodInvoker(T));
             }
             // Clears the flag set in E, so a later QD event again runs the teardown in the QD
             // handler.
-            ox = false;
+            flag3 = false;
         }
 
         private void A(object sender, PD e)
@@ -55,25 +56,25 @@ namespace A
         /// </summary>
         internal void D()
         {
-            var rating = (Metacraft.Vatsim.Network.NetworkRating)QWB.A(nx.fa);
+            var rating = (Metacraft.Vatsim.Network.NetworkRating)QWB.A(IcInstance.fa);
             var frequencyPattern = PWB.A(ZF.A(43970));
-            if (SWB.A(frequencyPattern, EM.A(qr)))
+            if (SWB.A(frequencyPattern, EM.A(txtAddPresetContent)))
             {
-                if (FM.A(EM.A(qr), string.Empty))
+                if (FM.A(EM.A(txtAddPresetContent), string.Empty))
                 {
-                    og = B(KUB.A(EM.A(qr), LUB.A()));
+                    text4 = B(KUB.A(EM.A(txtAddPresetContent), LUB.A()));
                 }
                 else
                 {
                     // An empty qr that still matches the pattern sends 99998 through og.
                     int unset = 99998;
-                    og = JX.A(ref unset);
+                    text4 = JX.A(ref unset);
                 }
-                oz.A(new XD(FG.A(ZF.A(10958), KL.A()), IW.A(og), Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, oi, oj));
+                Session.A(new XD(FG.A(ZF.A(10958), KL.A()), IW.A(text4), Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
             }
             else
             {
-                oz.A(new XD(FG.A(ZF.A(10958), KL.A()), 99998, Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, oi, oj));
+                Session.A(new XD(FG.A(ZF.A(10958), KL.A()), 99998, Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
             }
         }
 
@@ -148,54 +149,54 @@ namespace A
 
         private void C(object sender, MouseEventArgs e)
         {
-            A();
-            A(HO.B(this), 161, 2, 0);
+            ReleaseCapture();
+            SendMessage(HO.B(this), 161, 2, 0);
         }
 
         /// <summary>
         /// Both branches reset ss, qh, qi, ta, qt, qq, qn and th the same way. Only the connected
         /// branch also unchecks qe, resets its text and calls oz.C().
         /// </summary>
-        private void E(object sender, EventArgs e)
+        private void Disconnect(object sender, EventArgs e)
         {
-            XWB.A(nz);
-            WWB.A(qf, false);
-            if (oz.A)
+            XWB.A(soundPlayer);
+            WWB.A(btnSaveVoice, false);
+            if (Session.IsConnected)
             {
                 // Set before oz.C(), because the QD handler only does its own teardown while ox is
                 // false.
-                ox = true;
+                flag3 = true;
                 DUB.B(this, new Action(U));
-                if (SUB.A(qe))
+                if (SUB.A(btnSettings))
                 {
                     DUB.B(this, new Action(V));
                 }
-                oz.C();
-                JL.A(ss, false);
-                JL.A(qh, true);
-                WWB.A(qe, false);
-                EG.A(qe, ZF.A(44238));
-                WWB.A(qi, false);
-                A(this);
-                VWB.A(FL.A(qt));
-                VWB.A(FL.A(qq));
-                EG.A(qn, "");
-                HW.A(ta, -1);
-                JL.A(th, false);
+                Session.C();
+                JL.A(btnDisconnect, false);
+                JL.A(btnDeleteVatis, true);
+                WWB.A(btnSettings, false);
+                EG.A(btnSettings, ZF.A(44238));
+                WWB.A(btnConnect, false);
+                ClearControls(this);
+                VWB.A(FL.A(lstAtisPresets));
+                VWB.A(FL.A(lstAtisLayout));
+                EG.A(txtAtisText, "");
+                HW.A(comboAtis, -1);
+                JL.A(lblConnectionInfo, false);
             }
             else
             {
-                JL.A(ss, false);
-                JL.A(qh, true);
-                WWB.A(qi, false);
-                A(this);
-                VWB.A(FL.A(qt));
-                VWB.A(FL.A(qq));
-                EG.A(qn, "");
-                HW.A(ta, -1);
-                JL.A(th, false);
+                JL.A(btnDisconnect, false);
+                JL.A(btnDeleteVatis, true);
+                WWB.A(btnConnect, false);
+                ClearControls(this);
+                VWB.A(FL.A(lstAtisPresets));
+                VWB.A(FL.A(lstAtisLayout));
+                EG.A(txtAtisText, "");
+                HW.A(comboAtis, -1);
+                JL.A(lblConnectionInfo, false);
                 DUB.B(this, new Action(W));
-                if (SUB.A(qe))
+                if (SUB.A(btnSettings))
                 {
                     DUB.B(this, new Action(X));
                 }
@@ -208,22 +209,22 @@ namespace A
         /// </summary>
         private void A(object sender, QD e)
         {
-            if (!ox)
+            if (!flag3)
             {
                 var player = YUB.A(NWB.A());
                 XUB.A(player);
                 DUB.B(this, new Action(Y));
-                oz.C();
+                Session.C();
                 DUB.B(this, new Action(Z));
             }
         }
 
-        private void F(object sender, EventArgs e)
+        private void CloseWindow(object sender, EventArgs e)
         {
             JG.A(this);
         }
 
-        private void H(object sender, EventArgs e)
+        private void MinimizeWindow(object sender, EventArgs e)
         {
             RSB.A(this, FormWindowState.Minimized);
         }
@@ -232,47 +233,47 @@ namespace A
         /// Checks nx.fc, then nx.fb (filled and accepted by OO.A with ZF.A(44428)), then nx.fd.
         /// Only the first failing field is reported, and B() runs only when all three pass.
         /// </summary>
-        private void I(object sender, EventArgs e)
+        private void DeleteVatis(object sender, EventArgs e)
         {
-            var result = YSB.A(nx);
+            var result = YSB.A(IcInstance);
             if (result == DialogResult.OK)
             {
-                if (GO.A(EM.A(nx.fc), string.Empty))
+                if (GO.A(EM.A(IcInstance.fc), string.Empty))
                 {
-                    ny.A(ZF.A(44263), ZF.A(44288), true, ZF.A(4981), 10f);
-                    YSB.A(ny);
+                    TfInstance.A(ZF.A(44263), ZF.A(44288), true, ZF.A(4981), 10f);
+                    YSB.A(TfInstance);
                 }
                 else
                 {
-                    if (GO.A(EM.A(nx.fb), string.Empty) || !OO.A(EM.A(nx.fb), ZF.A(44428)))
+                    if (GO.A(EM.A(IcInstance.fb), string.Empty) || !OO.A(EM.A(IcInstance.fb), ZF.A(44428)))
                     {
-                        ny.A(ZF.A(44453), ZF.A(44476), true, ZF.A(4981), 10f);
-                        YSB.A(ny);
+                        TfInstance.A(ZF.A(44453), ZF.A(44476), true, ZF.A(4981), 10f);
+                        YSB.A(TfInstance);
                     }
                     else
                     {
-                        if (GO.A(EM.A(nx.fd), string.Empty))
+                        if (GO.A(EM.A(IcInstance.fd), string.Empty))
                         {
-                            ny.A(ZF.A(44614), ZF.A(44647), true, ZF.A(4981), 10f);
-                            YSB.A(ny);
+                            TfInstance.A(ZF.A(44614), ZF.A(44647), true, ZF.A(4981), 10f);
+                            YSB.A(TfInstance);
                         }
                         else
                         {
-                            B();
+                            Connect();
                         }
                     }
                 }
             }
         }
 
-        private void J(object sender, EventArgs e)
+        private void TimerListener(object sender, EventArgs e)
         {
-            RB label = pm;
+            FlatButton label = lblClock;
             DateTime now = YWB.A();
             EG.A(label, EJ.A(ref now, ZF.A(44795)));
         }
 
-        private void K(object sender, EventArgs e)
+        private void PauseVoice(object sender, EventArgs e)
         {
             var form = new A();
             YSB.A(form);
@@ -283,42 +284,42 @@ namespace A
         /// </summary>
         private string B(string text)
         {
-            var converter = new U();
-            converter.bry(text);
-            converter.A(converter);
-            return converter.C;
+            var converter = new WindParser();
+            converter.Parse(text);
+            converter.Build(converter);
+            return converter.Result;
         }
 
         /// <summary>
         /// Requires oz.A, a KL.A() value, a selection in ta and text in qn. Otherwise qf is
         /// unchecked and XWB.A(nz) runs, so qf cannot stay checked without them.
         /// </summary>
-        private void L(object sender, EventArgs e)
+        private void SaveVoice(object sender, EventArgs e)
         {
-            if (!oz.A || GO.A(KL.A(), string.Empty) || RTB.A(ta) == null || GO.A(EM.A(qn), string.Empty))
+            if (!Session.IsConnected || GO.A(KL.A(), string.Empty) || RTB.A(comboAtis) == null || GO.A(EM.A(txtAtisText), string.Empty))
             {
-                WWB.A(qf, false);
-                XWB.A(nz);
+                WWB.A(btnSaveVoice, false);
+                XWB.A(soundPlayer);
                 return;
             }
-            if (SUB.A(qf))
+            if (SUB.A(btnSaveVoice))
             {
                 try
                 {
-                    pg.A = IB.C;
-                    pg.A = 175u;
-                    pg.B(EL.A(ZF.A(44812), JI.A(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), NM.A(ZF.A(44862), ot, ZF.A(44899)));
-                    ZWB.A(nz);
+                    cbInstance.Speaker = IB.C;
+                    cbInstance.Rate = 175u;
+                    cbInstance.B(EL.A(ZF.A(44812), JI.A(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), NM.A(ZF.A(44862), text11, ZF.A(44899)));
+                    ZWB.A(soundPlayer);
                 }
                 catch (Exception)
                 {
-                    ny.A(ZF.A(1744), ZF.A(44918), true, ZF.A(4981), 12f);
-                    YSB.A(ny);
+                    TfInstance.A(ZF.A(1744), ZF.A(44918), true, ZF.A(4981), 12f);
+                    YSB.A(TfInstance);
                 }
             }
             else
             {
-                XWB.A(nz);
+                XWB.A(soundPlayer);
                 if (IL.A(FG.A(ZF.A(42659), JI.A(Environment.SpecialFolder.ApplicationData))))
                 {
                     AVB.A(FG.A(ZF.A(42659), JI.A(Environment.SpecialFolder.ApplicationData)));
@@ -330,74 +331,74 @@ namespace A
         /// qe can only stay checked with oz.A, a KL.A() value, a selection in ta, a profile in ow,
         /// and text in both qc and qr. Each failing case unchecks it.
         /// </summary>
-        private void M(object sender, EventArgs e)
+        private void ShowSettingsForm(object sender, EventArgs e)
         {
-            if (GO.A(KL.A(), string.Empty) || !oz.A || RTB.A(ta) == null)
+            if (GO.A(KL.A(), string.Empty) || !Session.IsConnected || RTB.A(comboAtis) == null)
             {
-                WWB.A(qe, false);
+                WWB.A(btnSettings, false);
             }
-            else if (ow == null)
+            else if (text12 == null)
             {
-                WWB.A(qe, false);
-                ny.A(ZF.A(1744), ZF.A(45068), true, ZF.A(4981), 12f);
-                YSB.A(ny);
+                WWB.A(btnSettings, false);
+                TfInstance.A(ZF.A(1744), ZF.A(45068), true, ZF.A(4981), 12f);
+                YSB.A(TfInstance);
             }
             else
             {
-                if (ow != null)
+                if (text12 != null)
                 {
-                    if (GO.A(EM.A(qc), string.Empty) || GO.A(EM.A(qr), string.Empty))
+                    if (GO.A(EM.A(txtAddPresetTitle), string.Empty) || GO.A(EM.A(txtAddPresetContent), string.Empty))
                     {
-                        WWB.A(qe, false);
-                        ny.A(ZF.A(1744), ZF.A(45145), true, ZF.A(4981), 12f);
-                        YSB.A(ny);
+                        WWB.A(btnSettings, false);
+                        TfInstance.A(ZF.A(1744), ZF.A(45145), true, ZF.A(4981), 12f);
+                        YSB.A(TfInstance);
                         return;
                     }
                 }
-                if (FM.A(EM.A(qc), ""))
+                if (FM.A(EM.A(txtAddPresetTitle), ""))
                 {
-                    if (FM.A(EM.A(qr), ""))
+                    if (FM.A(EM.A(txtAddPresetContent), ""))
                     {
                         var frequencyPattern = PWB.A(ZF.A(43970));
                         // With qe checked and qr matching, D() resends the frequency before pe
                         // starts. E() then runs on this thread.
-                        if (SUB.A(qe))
+                        if (SUB.A(btnSettings))
                         {
-                            if (SWB.A(frequencyPattern, EM.A(qr)))
+                            if (SWB.A(frequencyPattern, EM.A(txtAddPresetContent)))
                             {
-                                EG.A(qe, ZF.A(45260));
+                                EG.A(btnSettings, ZF.A(45260));
                                 D();
-                                if (!RUB.A(pe))
+                                if (!RUB.A(backgroundWorker4))
                                 {
-                                    OW.A(pe);
+                                    OW.A(backgroundWorker4);
                                 }
                                 E();
                                 return;
                             }
                         }
-                        if (!SWB.A(frequencyPattern, EM.A(qr)))
+                        if (!SWB.A(frequencyPattern, EM.A(txtAddPresetContent)))
                         {
                             // M is passed to BXB.A before unchecking qe and to AXB.A after, so
                             // that this handler is kept off while qe changes.
-                            BXB.A(qe, M);
-                            WWB.A(qe, false);
-                            ny.A(ZF.A(45281), ZF.A(45316), true, ZF.A(4981), 11f);
-                            GM.A(ny, this);
+                            BXB.A(btnSettings, ShowSettingsForm);
+                            WWB.A(btnSettings, false);
+                            TfInstance.A(ZF.A(45281), ZF.A(45316), true, ZF.A(4981), 11f);
+                            GM.A(TfInstance, this);
                             DUB.B(this, new Action(AB));
-                            EG.A(qe, ZF.A(44238));
-                            AXB.A(qe, M);
+                            EG.A(btnSettings, ZF.A(44238));
+                            AXB.A(btnSettings, ShowSettingsForm);
                         }
                         else
                         {
                             DUB.B(this, new Action(BB));
-                            EG.A(qe, ZF.A(44238));
-                            WWB.A(qe, false);
+                            EG.A(btnSettings, ZF.A(44238));
+                            WWB.A(btnSettings, false);
                         }
                         return;
                     }
                 }
                 DUB.B(this, new Action(CB));
-                WWB.A(qe, false);
+                WWB.A(btnSettings, false);
             }
         }
 
@@ -408,13 +409,13 @@ namespace A
         /// </summary>
         private void E(object sender, RunWorkerCompletedEventArgs e)
         {
-            EG.A(qe, ZF.A(45260));
+            EG.A(btnSettings, ZF.A(45260));
             try
             {
                 AVB.A(EL.A(ZF.A(45484), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()));
-                pg.A = IB.C;
-                pg.A = 175u;
-                pg.B(EL.A(ZF.A(45484), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()), LI.A(ZF.A(45531), ot));
+                cbInstance.Speaker = IB.C;
+                cbInstance.Rate = 175u;
+                cbInstance.B(EL.A(ZF.A(45484), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()), LI.A(ZF.A(45531), text11));
                 using (var reader = FXB.A(EL.A(ZF.A(45484), JI.A(Environment.SpecialFolder.ApplicationData), KL.A())))
                 {
                     var format = EXB.A(7350, 16, 1);
@@ -425,28 +426,28 @@ namespace A
                 }
                 AVB.A(EL.A(ZF.A(45631), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()));
                 AVB.A(EL.A(ZF.A(45484), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()));
-                var channel = pa.E(EL.A(ZF.A(43748), EM.A(qc), KL.A()), EL.A(ZF.A(45682), KL.A(), EM.A(nx.fb)));
+                var channel = vcInstance.ConnectChannelByUrl(EL.A(ZF.A(43748), EM.A(txtAddPresetTitle), KL.A()), EL.A(ZF.A(45682), KL.A(), EM.A(IcInstance.fb)));
                 DUB.B(this, new Action(DB));
-                pa.bsr(channel);
-                pa.A(EL.A(ZF.A(45586), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()));
-                pa.A(channel, true, true, false);
+                vcInstance.JoinChannel(channel);
+                vcInstance.StartBroadcast(EL.A(ZF.A(45586), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()));
+                vcInstance.SetChannelRouting(channel, true, true, false);
                 // ov is assigned last, so a failure in any step above leaves the earlier channel
                 // in ov and only shows the message.
-                ov = channel;
+                number1 = channel;
             }
             catch
             {
-                ny.A(ZF.A(1744), ZF.A(45711), true, ZF.A(4981), 12f);
-                YSB.A(ny);
+                TfInstance.A(ZF.A(1744), ZF.A(45711), true, ZF.A(4981), 12f);
+                YSB.A(TfInstance);
             }
         }
 
-        private void N(object sender, EventArgs e)
+        private void TimerDisconnect(object sender, EventArgs e)
         {
-            pa.bsp();
+            vcInstance.Poll();
         }
 
-        private void O(object sender, EventArgs e)
+        private void TimerATIS(object sender, EventArgs e)
         {
             D();
         }
@@ -455,18 +456,18 @@ namespace A
         /// ph runs only while oz.A, qi, qe and a selection in ta all hold. Otherwise HXB.A(ph) is
         /// called and qi is unchecked.
         /// </summary>
-        private void P(object sender, EventArgs e)
+        private void UserServer(object sender, EventArgs e)
         {
-            if (oz.A && SUB.A(qi) && SUB.A(qe) && RTB.A(ta) != null)
+            if (Session.IsConnected && SUB.A(btnConnect) && SUB.A(btnSettings) && RTB.A(comboAtis) != null)
             {
-                IXB.A(ph);
+                IXB.A(systemTimer);
             }
             else
             {
-                HXB.A(ph);
-                WWB.A(qi, false);
+                HXB.A(systemTimer);
+                WWB.A(btnConnect, false);
             }
-            GXB.A(ph, new ElapsedEventHandler(A));
+            GXB.A(systemTimer, new ElapsedEventHandler(A));
         }
 
         /// <summary>
@@ -486,16 +487,16 @@ namespace A
         /// </summary>
         private void A(object sender, ElapsedEventArgs e)
         {
-            if (!RUB.A(pd))
+            if (!RUB.A(backgroundWorker3))
             {
-                OW.A(pd);
+                OW.A(backgroundWorker3);
             }
             NTB.A(1000);
-            if (FM.A(om, JXB.A()))
+            if (FM.A(text8, JXB.A()))
             {
-                ou = true;
+                flag2 = true;
                 HWB.B(this, new Action(EB));
-                if (!RUB.A(pc))
+                if (!RUB.A(backgroundWorker2))
                 {
                     HWB.B(this, new Action(FB));
                 }
@@ -554,20 +555,20 @@ namespace A
 
         private void Q(object sender, EventArgs e)
         {
-            if (oz.A)
+            if (Session.IsConnected)
             {
-                if (RTB.A(ta) != null)
+                if (RTB.A(comboAtis) != null)
                 {
-                    if (!RUB.A(pc))
+                    if (!RUB.A(backgroundWorker2))
                     {
-                        OW.A(pc);
+                        OW.A(backgroundWorker2);
                     }
-                    if (SUB.A(qe))
+                    if (SUB.A(btnSettings))
                     {
                         DUB.B(this, new Action(GB));
-                        if (!RUB.A(pe))
+                        if (!RUB.A(backgroundWorker4))
                         {
-                            OW.A(pe);
+                            OW.A(backgroundWorker4);
                         }
                     }
                 }
@@ -581,22 +582,22 @@ namespace A
         /// </summary>
         private void R(object sender, EventArgs e)
         {
-            if (RTB.A(tj) != null)
+            if (RTB.A(comboKeyWords) != null)
             {
                 DUB.B(this, new Action(HB));
-                WWB.A(qe, false);
-                EG.A(qe, ZF.A(44238));
-                E selected = (E)RTB.A(tj);
-                ow = selected.B;
-                EG.A(tj, selected.B);
-                EG.A(ta, "");
-                HW.A(ta, -1);
-                A(this);
-                EG.A(qr, ZF.A(42947));
-                SM.A(tg, true);
-                EG.A(th, FG.A(ZF.A(45854), ow));
-                JL.A(th, true);
-                EG.A(tj, ow);
+                WWB.A(btnSettings, false);
+                EG.A(btnSettings, ZF.A(44238));
+                E selected = (E)RTB.A(comboKeyWords);
+                text12 = selected.B;
+                EG.A(comboKeyWords, selected.B);
+                EG.A(comboAtis, "");
+                HW.A(comboAtis, -1);
+                ClearControls(this);
+                EG.A(txtAddPresetContent, ZF.A(42947));
+                SM.A(btnPresetTest, true);
+                EG.A(lblConnectionInfo, FG.A(ZF.A(45854), text12));
+                JL.A(lblConnectionInfo, true);
+                EG.A(comboKeyWords, text12);
                 try
                 {
                     XmlDocument document = QM.A();
@@ -609,29 +610,29 @@ namespace A
                     XmlNodeList departureNodes = LW.A(VM.A(document), FG.A(ZF.A(45938), KL.A()));
                     foreach (XmlNode node in departureNodes)
                     {
-                        if (!MYB.A(FL.A(qt), XM.A(node)))
+                        if (!MYB.A(FL.A(lstAtisPresets), XM.A(node)))
                         {
-                            DL.A(FL.A(qt), XM.A(node));
-                            LYB.A(qt, true);
+                            DL.A(FL.A(lstAtisPresets), XM.A(node));
+                            LYB.A(lstAtisPresets, true);
                         }
-                        if (!MYB.A(FL.A(qq), XM.A(node)))
+                        if (!MYB.A(FL.A(lstAtisLayout), XM.A(node)))
                         {
-                            DL.A(FL.A(qq), XM.A(node));
-                            LYB.A(qq, true);
+                            DL.A(FL.A(lstAtisLayout), XM.A(node));
+                            LYB.A(lstAtisLayout, true);
                         }
                     }
                     XmlNodeList arrivalNodes = LW.A(VM.A(document), FG.A(ZF.A(46015), KL.A()));
                     foreach (XmlNode node in arrivalNodes)
                     {
-                        if (!MYB.A(FL.A(qt), XM.A(node)))
+                        if (!MYB.A(FL.A(lstAtisPresets), XM.A(node)))
                         {
-                            DL.A(FL.A(qt), XM.A(node));
-                            LYB.A(qt, true);
+                            DL.A(FL.A(lstAtisPresets), XM.A(node));
+                            LYB.A(lstAtisPresets, true);
                         }
-                        if (!MYB.A(FL.A(qq), XM.A(node)))
+                        if (!MYB.A(FL.A(lstAtisLayout), XM.A(node)))
                         {
-                            DL.A(FL.A(qq), XM.A(node));
-                            LYB.A(qq, true);
+                            DL.A(FL.A(lstAtisLayout), XM.A(node));
+                            LYB.A(lstAtisLayout, true);
                         }
                     }
                 }
@@ -639,10 +640,10 @@ namespace A
                 {
                     // A load failure only shows this message. The profile settings below are still
                     // applied, with qt and qq possibly empty or partial.
-                    ny.A(ZF.A(46092), ZF.A(46135), true, ZF.A(4981), 12f);
-                    YSB.A(ny);
+                    TfInstance.A(ZF.A(46092), ZF.A(46135), true, ZF.A(4981), 12f);
+                    YSB.A(TfInstance);
                 }
-                var settings = global::A.D.A(oa);
+                var settings = global::A.D.A(dataFilePath);
                 foreach (vFacility facility in settings.Facilities)
                 {
                     if (GO.A(facility.ID, KL.A()))
@@ -651,248 +652,248 @@ namespace A
                         {
                             // If two profiles share this name, each is applied in turn and the
                             // later one wins.
-                            if (GO.A(profile.Name, ow))
+                            if (GO.A(profile.Name, text12))
                             {
                                 // Each option below is true only when its profile value equals
                                 // ZF.A(10986). Null or any other value gives false.
                                 if (GO.A(KYB.A(profile), ZF.A(10986)))
                                 {
-                                    tb.A = true;
+                                    lblNotamLine7.Checked = true;
                                 }
                                 else
                                 {
-                                    tb.A = false;
+                                    lblNotamLine7.Checked = false;
                                 }
                                 if (GO.A(JYB.A(profile), ZF.A(10986)))
                                 {
-                                    rf.A = true;
+                                    lblHours.Checked = true;
                                 }
                                 else
                                 {
-                                    rf.A = false;
+                                    lblHours.Checked = false;
                                 }
                                 if (GO.A(IYB.A(profile), ZF.A(10986)))
                                 {
-                                    rh.A = true;
+                                    lblLastVersion.Checked = true;
                                 }
                                 else
                                 {
-                                    rh.A = false;
+                                    lblLastVersion.Checked = false;
                                 }
                                 if (GO.A(HYB.A(profile), ZF.A(10986)))
                                 {
-                                    rg.A = true;
+                                    lblMinutes.Checked = true;
                                 }
                                 else
                                 {
-                                    rg.A = false;
+                                    lblMinutes.Checked = false;
                                 }
                                 if (GO.A(GYB.A(profile), ZF.A(10986)))
                                 {
-                                    rd.A = true;
+                                    lblRefresh.Checked = true;
                                 }
                                 else
                                 {
-                                    rd.A = false;
+                                    lblRefresh.Checked = false;
                                 }
                                 if (GO.A(FYB.A(profile), ZF.A(10986)))
                                 {
-                                    re.A = true;
+                                    lblStatus.Checked = true;
                                 }
                                 else
                                 {
-                                    re.A = false;
+                                    lblStatus.Checked = false;
                                 }
                                 // Text fields are written only when the profile value is not null.
                                 // A null leaves whatever the previous profile put there; only qr
                                 // was reset above.
                                 if (profile.VoiceServer != null)
                                 {
-                                    EG.A(qc, profile.VoiceServer);
+                                    EG.A(txtAddPresetTitle, profile.VoiceServer);
                                 }
                                 if (profile.Frequency != null)
                                 {
-                                    EG.A(qr, profile.Frequency);
+                                    EG.A(txtAddPresetContent, profile.Frequency);
                                 }
                                 if (profile.DepArrNotice != null)
                                 {
-                                    EG.A(rr, profile.DepArrNotice);
+                                    EG.A(txtRemarks, profile.DepArrNotice);
                                 }
                                 if (GO.A(EYB.A(profile), ZF.A(10986)))
                                 {
-                                    ri.A = true;
+                                    lblYourVersion.Checked = true;
                                 }
                                 else
                                 {
-                                    ri.A = false;
+                                    lblYourVersion.Checked = false;
                                 }
                                 if (GO.A(DYB.A(profile), ZF.A(10986)))
                                 {
-                                    rn.A = true;
+                                    lblNotamLine5.Checked = true;
                                 }
                                 else
                                 {
-                                    rn.A = false;
+                                    lblNotamLine5.Checked = false;
                                 }
                                 if (GO.A(CYB.A(profile), ZF.A(10986)))
                                 {
-                                    rm.A = true;
+                                    lblNotamLine3.Checked = true;
                                 }
                                 else
                                 {
-                                    rm.A = false;
+                                    lblNotamLine3.Checked = false;
                                 }
                                 if (GO.A(BYB.A(profile), ZF.A(10986)))
                                 {
-                                    ro.A = true;
+                                    lblNotamLine6.Checked = true;
                                 }
                                 else
                                 {
-                                    ro.A = false;
+                                    lblNotamLine6.Checked = false;
                                 }
                                 if (GO.A(AYB.A(profile), ZF.A(10986)))
                                 {
-                                    rl.A = true;
+                                    lblNotamLine2.Checked = true;
                                 }
                                 else
                                 {
-                                    rl.A = false;
+                                    lblNotamLine2.Checked = false;
                                 }
                                 if (GO.A(ZXB.A(profile), ZF.A(10986)))
                                 {
-                                    rk.A = true;
+                                    lblNotamLine4.Checked = true;
                                 }
                                 else
                                 {
-                                    rk.A = false;
+                                    lblNotamLine4.Checked = false;
                                 }
                                 if (GO.A(YXB.A(profile), ZF.A(10986)))
                                 {
-                                    rj.A = true;
+                                    lblNotamLine1.Checked = true;
                                 }
                                 else
                                 {
-                                    rj.A = false;
+                                    lblNotamLine1.Checked = false;
                                 }
                                 if (profile.NOTAM != null)
                                 {
-                                    EG.A(rt, profile.NOTAM);
+                                    EG.A(txtNotamManual, profile.NOTAM);
                                 }
                                 if (GO.A(XXB.A(profile), ZF.A(10986)))
                                 {
-                                    se.A = true;
+                                    lblPresetLine6.Checked = true;
                                 }
                                 else
                                 {
-                                    se.A = false;
+                                    lblPresetLine6.Checked = false;
                                 }
                                 if (GO.A(WXB.A(profile), ZF.A(10986)))
                                 {
-                                    sd.A = true;
+                                    lblPresetLine5.Checked = true;
                                 }
                                 else
                                 {
-                                    sd.A = false;
+                                    lblPresetLine5.Checked = false;
                                 }
                                 if (GO.A(VXB.A(profile), ZF.A(10986)))
                                 {
-                                    sc.A = true;
+                                    lblPresetAltLine6.Checked = true;
                                 }
                                 else
                                 {
-                                    sc.A = false;
+                                    lblPresetAltLine6.Checked = false;
                                 }
                                 if (profile.CtcPosition != null)
                                 {
-                                    EG.A(sl, profile.CtcPosition);
+                                    EG.A(txtSetting1, profile.CtcPosition);
                                 }
                                 if (profile.CtcFreq != null)
                                 {
-                                    EG.A(sk, profile.CtcFreq);
+                                    EG.A(txtSetting2, profile.CtcFreq);
                                 }
                                 if (GO.A(UXB.A(profile), ZF.A(10986)))
                                 {
-                                    sb.A = true;
+                                    lblPresetLine4.Checked = true;
                                 }
                                 else
                                 {
-                                    sb.A = false;
+                                    lblPresetLine4.Checked = false;
                                 }
                                 if (GO.A(TXB.A(profile), ZF.A(10986)))
                                 {
-                                    sa.A = true;
+                                    lblPresetAltLine5.Checked = true;
                                 }
                                 else
                                 {
-                                    sa.A = false;
+                                    lblPresetAltLine5.Checked = false;
                                 }
                                 if (GO.A(SXB.A(profile), ZF.A(10986)))
                                 {
-                                    rz.A = true;
+                                    lblPresetLine3.Checked = true;
                                 }
                                 else
                                 {
-                                    rz.A = false;
+                                    lblPresetLine3.Checked = false;
                                 }
                                 if (GO.A(RXB.A(profile), ZF.A(10986)))
                                 {
-                                    sm.A = true;
+                                    Label11.Checked = true;
                                 }
                                 else
                                 {
-                                    sm.A = false;
+                                    Label11.Checked = false;
                                 }
                                 if (profile.NormalUpdateTime != null)
                                 {
-                                    EG.A(sq, profile.NormalUpdateTime);
+                                    EG.A(txtFor, profile.NormalUpdateTime);
                                 }
                                 if (GO.A(QXB.A(profile), ZF.A(10986)))
                                 {
-                                    sr.A = true;
+                                    lblPositionWind.Checked = true;
                                 }
                                 else
                                 {
-                                    sr.A = false;
+                                    lblPositionWind.Checked = false;
                                 }
                                 if (GO.A(PXB.A(profile), ZF.A(10986)))
                                 {
-                                    st.A = true;
+                                    Label7.Checked = true;
                                 }
                                 else
                                 {
-                                    st.A = false;
+                                    Label7.Checked = false;
                                 }
                                 if (GO.A(OXB.A(profile), ZF.A(10986)))
                                 {
-                                    su.A = true;
+                                    Label6.Checked = true;
                                 }
                                 else
                                 {
-                                    su.A = false;
+                                    Label6.Checked = false;
                                 }
                                 if (profile.MagneticDegrees != null)
                                 {
-                                    EG.A(sx, profile.MagneticDegrees);
+                                    EG.A(txtPositionWind, profile.MagneticDegrees);
                                 }
                                 if (GO.A(NXB.A(profile), ZF.A(10986)))
                                 {
-                                    sh.A = true;
+                                    lblPresetNote.Checked = true;
                                 }
                                 else
                                 {
-                                    sh.A = false;
+                                    lblPresetNote.Checked = false;
                                 }
                                 if (profile.HazardousWeatherArea != null)
                                 {
-                                    EG.A(sj, profile.HazardousWeatherArea);
+                                    EG.A(txtSetting3, profile.HazardousWeatherArea);
                                 }
                                 if (GO.A(profile.EUParse, ZF.A(10986)))
                                 {
-                                    tk.A = true;
+                                    Label8.Checked = true;
                                 }
                                 else
                                 {
-                                    tk.A = false;
+                                    Label8.Checked = false;
                                 }
                                 USB.A(GO.A(profile.EUParse, ZF.A(10986)) ? ZF.A(10986) : ZF.A(10975));
                                 if (profile.DepartingRwys != null)
@@ -902,11 +903,11 @@ namespace A
                                     // Enumerable.Contains uses default string equality. A piece
                                     // must match the item text exactly, including case and any
                                     // spaces KP.A leaves around commas.
-                                    for (int index = 0; index < LXB.A(FL.A(qt)); index++)
+                                    for (int index = 0; index < LXB.A(FL.A(lstAtisPresets)); index++)
                                     {
-                                        if (System.Linq.Enumerable.Contains(departingRunways, NI.A(HTB.A(FL.A(qt), index))))
+                                        if (System.Linq.Enumerable.Contains(departingRunways, NI.A(HTB.A(FL.A(lstAtisPresets), index))))
                                         {
-                                            MXB.A(qt, index, true);
+                                            MXB.A(lstAtisPresets, index, true);
                                         }
                                     }
                                 }
@@ -914,11 +915,11 @@ namespace A
                                 {
                                     string arriving = profile.ArrivingRwys;
                                     var arrivingRunways = KP.A(arriving, new[] { ',' });
-                                    for (int index = 0; index < LXB.A(FL.A(qq)); index++)
+                                    for (int index = 0; index < LXB.A(FL.A(lstAtisLayout)); index++)
                                     {
-                                        if (System.Linq.Enumerable.Contains(arrivingRunways, NI.A(HTB.A(FL.A(qq), index))))
+                                        if (System.Linq.Enumerable.Contains(arrivingRunways, NI.A(HTB.A(FL.A(lstAtisLayout), index))))
                                         {
-                                            MXB.A(qq, index, true);
+                                            MXB.A(lstAtisLayout, index, true);
                                         }
                                     }
                                 }
@@ -928,7 +929,7 @@ namespace A
                 }
                 if (KL.A() != null)
                 {
-                    JL.A(ti, true);
+                    JL.A(btnShowErrorLog, true);
                 }
             }
         }
@@ -937,35 +938,35 @@ namespace A
         /// Removes the selected profile after Yes; Button2 makes No the default. oa is saved first,
         /// then tj is refilled from a fresh load, so its items match what was written.
         /// </summary>
-        private void S(object sender, EventArgs e)
+        private void PresetRemove(object sender, EventArgs e)
         {
-            if (RTB.A(tj) != null)
+            if (RTB.A(comboKeyWords) != null)
             {
-                if (OM.A(this, FG.A(ZF.A(46293), NI.A(RTB.A(tj))), ZF.A(2478), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                if (OM.A(this, FG.A(ZF.A(46293), NI.A(RTB.A(comboKeyWords))), ZF.A(2478), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    _ = (E)RTB.A(tj);
+                    _ = (E)RTB.A(comboKeyWords);
                     XmlDocument document = QM.A();
                     document.XmlResolver = null;
-                    PM.A(document, oa);
-                    var pathParts = new string[] { ZF.A(2507), KL.A(), ZF.A(46495), NI.A(RTB.A(tj)), ZF.A(2596) };
+                    PM.A(document, dataFilePath);
+                    var pathParts = new string[] { ZF.A(2507), KL.A(), ZF.A(46495), NI.A(RTB.A(comboKeyWords)), ZF.A(2596) };
                     XmlElement element = (XmlElement)MM.A(document, XTB.A(pathParts));
                     KM.A(LM.A(element), element);
-                    JM.A(document, oa);
-                    EG.A(ta, "");
-                    HW.A(ta, -1);
-                    A(this);
-                    EG.A(qr, ZF.A(42947));
-                    JL.A(th, false);
-                    ow = null;
-                    OYB.A(CX.A(tj), RTB.A(tj));
-                    NYB.A(CX.A(tj));
+                    JM.A(document, dataFilePath);
+                    EG.A(comboAtis, "");
+                    HW.A(comboAtis, -1);
+                    ClearControls(this);
+                    EG.A(txtAddPresetContent, ZF.A(42947));
+                    JL.A(lblConnectionInfo, false);
+                    text12 = null;
+                    OYB.A(CX.A(comboKeyWords), RTB.A(comboKeyWords));
+                    NYB.A(CX.A(comboKeyWords));
                     XmlDocument reloaded = QM.A();
                     reloaded.XmlResolver = null;
-                    PM.A(reloaded, oa);
+                    PM.A(reloaded, dataFilePath);
                     XmlNodeList profileNodes = LW.A(reloaded, NM.A(ZF.A(2507), KL.A(), ZF.A(11861)));
                     foreach (XmlNode node in profileNodes)
                     {
-                        WSB.A(CX.A(tj), new E(XM.A(JW.A(node, ZF.A(11902))), XM.A(JW.A(node, ZF.A(11902)))));
+                        WSB.A(CX.A(comboKeyWords), new E(XM.A(JW.A(node, ZF.A(11902))), XM.A(JW.A(node, ZF.A(11902)))));
                     }
                 }
             }
@@ -975,24 +976,24 @@ namespace A
         /// Adds an empty profile named from the dialog. A name already present for this facility in
         /// oa stops with a warning, keeping names unique per facility.
         /// </summary>
-        private void T(object sender, EventArgs e)
+        private void PresetInsert(object sender, EventArgs e)
         {
             D settings = new D();
-            if (IL.A(oa))
+            if (IL.A(dataFilePath))
             {
-                settings = global::A.D.A(oa);
+                settings = global::A.D.A(dataFilePath);
             }
-            N dialog = new N(ZF.A(46564), ZF.A(46651), true, "", ZF.A(46702), 0);
+            FrmDialogSave dialog = new FrmDialogSave(ZF.A(46564), ZF.A(46651), true, "", ZF.A(46702), 0);
             DialogResult result = GM.A(dialog, this);
             if (result == DialogResult.OK)
             {
-                if (FM.A(EM.A(dialog.ax), ""))
+                if (FM.A(EM.A(dialog.txtResult), ""))
                 {
-                    DM.A(EM.A(dialog.ax));
+                    DM.A(EM.A(dialog.txtResult));
                     XmlDocument document = QM.A();
                     document.XmlResolver = null;
-                    PM.A(document, oa);
-                    var pathParts = new string[] { ZF.A(2507), KL.A(), ZF.A(46495), EM.A(dialog.ax), ZF.A(2596) };
+                    PM.A(document, dataFilePath);
+                    var pathParts = new string[] { ZF.A(2507), KL.A(), ZF.A(46495), EM.A(dialog.txtResult), ZF.A(2596) };
                     XmlElement existing = (XmlElement)MM.A(document, XTB.A(pathParts));
                     if (existing != null)
                     {
@@ -1006,13 +1007,13 @@ namespace A
                         if (GO.A(facility.ID, KL.A()))
                         {
                             var profile = QYB.A();
-                            profile.Name = EM.A(dialog.ax);
-                            ow = EM.A(dialog.ax);
-                            WSB.A(CX.A(tj), new E(ow, ow));
+                            profile.Name = EM.A(dialog.txtResult);
+                            text12 = EM.A(dialog.txtResult);
+                            WSB.A(CX.A(comboKeyWords), new E(text12, text12));
                             PYB.A(facility.Profiles, profile);
                         }
                     }
-                    settings.bru(oa);
+                    settings.bru(dataFilePath);
                 }
             }
         }

@@ -10,44 +10,44 @@ namespace A
 {
 	public sealed partial class QF : Form
 	{
-		private void U(object A, EventArgs B)
+		private void ShowErrorLogForm(object A, EventArgs B)
 		{
 			K k = new K();
 			// Nothing is stopped or reset unless the dialog returns OK.
 			if ((YSB.A(k) == DialogResult.OK))
 			{
 				RYB.A(vATISCore.vShared.Subscribers);
-				OUB.A(this.pc);
-				OUB.A(this.pd);
-				OUB.A(this.pe);
-				this.ox = true;
-				this.pa.F();
-				if (SUB.A(this.qe))
+				OUB.A(this.backgroundWorker2);
+				OUB.A(this.backgroundWorker3);
+				OUB.A(this.backgroundWorker4);
+				this.flag3 = true;
+				this.vcInstance.StopBroadcast();
+				if (SUB.A(this.btnSettings))
 				{
-					this.pa.bsv(QF.ov);
+					this.vcInstance.LeaveChannel(QF.number1);
 				}
-				QF.oz.C();
-				JL.A(this.ss, false);
-				JL.A(this.qh, true);
-				WWB.A(this.qe, false);
-				EG.A(this.qe, ZF.A(44238));
-				WWB.A(this.qi, false);
-				XWB.A(this.nz);
-				WWB.A(this.qf, false);
-				EG.A(this.ti, FG.A(ZF.A(11818), KL.A()));
-				EG.A(this.ta, "");
-				HW.A(this.ta, -1);
-				this.A((Control)this);
-				EG.A(this.qr, ZF.A(42947));
-				NYB.A(CX.A(this.tj));
-				QF.ou = false;
-				JL.A(this.th, false);
-                this.ow = null;
-				VWB.A(FL.A(this.qt));
-				VWB.A(FL.A(this.qq));
+				QF.Session.C();
+				JL.A(this.btnDisconnect, false);
+				JL.A(this.btnDeleteVatis, true);
+				WWB.A(this.btnSettings, false);
+				EG.A(this.btnSettings, ZF.A(44238));
+				WWB.A(this.btnConnect, false);
+				XWB.A(this.soundPlayer);
+				WWB.A(this.btnSaveVoice, false);
+				EG.A(this.btnShowErrorLog, FG.A(ZF.A(11818), KL.A()));
+				EG.A(this.comboAtis, "");
+				HW.A(this.comboAtis, -1);
+				this.ClearControls((Control)this);
+				EG.A(this.txtAddPresetContent, ZF.A(42947));
+				NYB.A(CX.A(this.comboKeyWords));
+				QF.flag2 = false;
+				JL.A(this.lblConnectionInfo, false);
+                this.text12 = null;
+				VWB.A(FL.A(this.lstAtisPresets));
+				VWB.A(FL.A(this.lstAtisLayout));
 				XmlDocument document = QM.A();
-				PM.A(document, this.oa);
-				SM.A(this.tg, true);
+				PM.A(document, this.dataFilePath);
+				SM.A(this.btnPresetTest, true);
 				XmlNodeList nodes = LW.A(document, NM.A(ZF.A(2507), KL.A(), ZF.A(11861)));
 				IEnumerator enumerator = KW.A(nodes);
 				try
@@ -55,7 +55,7 @@ namespace A
 					while (QV.A(enumerator))
 					{
 						XmlNode xmlNode = (XmlNode)SV.A(enumerator);
-						WSB.A(CX.A(this.tj), new E(XM.A(JW.A(xmlNode, ZF.A(11902))), XM.A(JW.A(xmlNode, ZF.A(11902)))));
+						WSB.A(CX.A(this.comboKeyWords), new E(XM.A(JW.A(xmlNode, ZF.A(11902))), XM.A(JW.A(xmlNode, ZF.A(11902)))));
 					}
 				}
 				finally
@@ -70,7 +70,7 @@ namespace A
 				}
 				if ((KL.A() != null))
 				{
-					JL.A(this.ti, true);
+					JL.A(this.btnShowErrorLog, true);
 				}
 			}
 		}
@@ -78,16 +78,16 @@ namespace A
 		protected override void Dispose(bool disposing)
 		{
 			// The flag makes repeated Dispose calls do nothing after the first.
-			if ((!this.pl))
+			if ((!this.flag5))
 			{
-				this.pl = true;
+				this.flag5 = true;
 				// The pk field is released only when disposing is true, and then set to null.
-				if ((disposing & (this.pk != null)))
+				if ((disposing & (this.components != null)))
 				{
-					NG.A(this.pk);
-					this.pk = null;
+					NG.A(this.components);
+					this.components = null;
 				}
-				MG.A(this, disposing);
+				base.Dispose(disposing);
 			}
 		}
 	}

@@ -10,6 +10,7 @@ using System.Media;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
+using vATIS.UI;
 
 namespace A
 {
@@ -103,215 +104,7 @@ namespace A
 
         private bool flag4;
 
-        private IContainer components;
-
         private bool flag5;
-
-        private RB button1;
-
-        private RB button2;
-
-        private RB button3;
-
-        private TB tabControl;
-
-        private TabPage tabPage1;
-
-        private TabPage tabPage2;
-
-        internal Label label1;
-
-        internal Label label2;
-
-        private ZB groupBox1;
-
-        private ZB groupBox2;
-
-        internal Label label3;
-
-        internal Label label4;
-
-        private ZB groupBox3;
-
-        private RB button4;
-
-        private RB button5;
-
-        private ZB groupBox4;
-
-        private TextBox textBox1;
-
-        private ZB groupBox5;
-
-        private YB toggleSwitch1;
-
-        private YB toggleSwitch2;
-
-        private RB button6;
-
-        private RB button7;
-
-        private YB toggleSwitch3;
-
-        private TabPage tabPage3;
-
-        private TabPage tabPage4;
-
-        private TabPage tabPage5;
-
-        private ZB groupBox6;
-
-        private RichTextBox richTextBox1;
-
-        private ZB groupBox7;
-
-        private TextBox textBox2;
-
-        private ListBox listBox1;
-
-        public TextBox textBox3;
-
-        private System.Windows.Forms.Timer timer1;
-
-        public ListBox listBox2;
-
-        private RB button8;
-
-        internal Label label5;
-
-        internal Panel panel1;
-
-        internal Label label6;
-
-        internal Label label7;
-
-        internal Label label8;
-
-        internal Label label9;
-
-        internal Label label10;
-
-        internal Label label11;
-
-        private XB toggleButton1;
-
-        private XB toggleButton2;
-
-        private XB toggleButton3;
-
-        private XB toggleButton4;
-
-        private XB toggleButton5;
-
-        private XB toggleButton6;
-
-        private XB toggleButton7;
-
-        private XB toggleButton8;
-
-        private XB toggleButton9;
-
-        private XB toggleButton10;
-
-        private XB toggleButton11;
-
-        private XB toggleButton12;
-
-        internal Label label12;
-
-        private ZB groupBox8;
-
-        private RichTextBox richTextBox2;
-
-        private ZB groupBox9;
-
-        private RichTextBox richTextBox3;
-
-        private XB toggleButton13;
-
-        private XB toggleButton14;
-
-        private XB toggleButton15;
-
-        private XB toggleButton16;
-
-        private XB toggleButton17;
-
-        private XB toggleButton18;
-
-        private XB toggleButton19;
-
-        private XB toggleButton20;
-
-        private XB toggleButton21;
-
-        private XB toggleButton22;
-
-        private XB toggleButton23;
-
-        private ZB groupBox10;
-
-        private ZB groupBox11;
-
-        private XB toggleButton24;
-
-        private ZB groupBox12;
-
-        private TextBox textBox4;
-
-        private TextBox textBox5;
-
-        private TextBox textBox6;
-
-        private XB toggleButton25;
-
-        private ZB groupBox13;
-
-        private Label label13;
-
-        private Label label14;
-
-        private TextBox textBox7;
-
-        private XB toggleButton26;
-
-        private RB button9;
-
-        private BC indicator1;
-
-        private BC indicator2;
-
-        private Label label15;
-
-        private ZB groupBox14;
-
-        private TextBox textBox8;
-
-        private System.Windows.Forms.Timer timer2;
-
-        private System.Windows.Forms.Timer timer3;
-
-        public MetroComboBox metroComboBox1;
-
-        internal XB toggleButton27;
-
-        private Label label16;
-
-        private Label label17;
-
-        private RB button10;
-
-        private RB button11;
-
-        private RB button12;
-
-        private Label label18;
-
-        private RB button13;
-
-        public MetroComboBox metroComboBox2;
-
-        private XB toggleButton28;
 
         /// <summary>
         /// This runs once, before the form is first used. If anything in it throws, every later use
@@ -319,7 +112,9 @@ namespace A
         /// </summary>
         static QF()
         {
-            ClientVersion = KSB.A(ZF.A(53423));
+            // The table gives the version as its number alone, which Version cannot parse without
+            // a minor part.
+            ClientVersion = KSB.A(ZF.A(53423) + ".0");
             string clientName = ZF.A(221);
             Version version = ClientVersion;
             int clientId = 0;
@@ -355,9 +150,9 @@ namespace A
                 ZF.A(15565),
                 ZF.A(15578)
             };
-            // ToDictionary throws if btp yields the same char for two entries. So each of the 26
-            // entries must map to a different key.
-            letterWords = Enumerable.ToDictionary<string, char>(letters, btp);
+            // The table gives each word as its number, so first letters would repeat; the key is the
+            // word's place in the alphabet, which gives the spelled words the same keys.
+            letterWords = Enumerable.Range(0, letters.Length).ToDictionary(index => (char)('A' + index), index => letters[index]);
         }
 
         protected override void WndProc(ref Message m)
@@ -368,14 +163,14 @@ namespace A
             {
                 ActivateWindow();
             }
-            LSB.A(this, ref m);
+            base.WndProc(ref m);
         }
 
         protected override CreateParams CreateParams
         {
             get
             {
-                CreateParams createParams = OSB.A(this);
+                CreateParams createParams = base.CreateParams;
                 // ORing 0x20000 into the existing value keeps every other bit the base property
                 // already set.
                 MSB.A(createParams, NSB.A(createParams) | 131072);
@@ -423,16 +218,16 @@ namespace A
             Session.A(new CE(FG.A(ZF.A(10958), KL.A()), VCB.A(e.A), ClientQueryType.Capabilities, BQ.A()));
         }
 
-        private void OnRefreshRequested(object sender, EventArgs e)
+        private void PresetTest(object sender, EventArgs e)
         {
-            this.C(true, true);
+            this.SaveProfile(true, true);
         }
 
         private void ToggleButton_MouseUp(object sender, MouseEventArgs e)
         {
-            USB.A(toggleButton28.A ? ZF.A(10986) : ZF.A(10975));
+            USB.A(Label8.Checked ? ZF.A(10986) : ZF.A(10975));
             // The remarks are rebuilt straight after the toggle so the new state shows at once.
-            this.C(true, true);
+            this.SaveProfile(true, true);
         }
 
         private void OnTextMessageReceived(object sender, CD<IF> e)
@@ -477,9 +272,9 @@ namespace A
         {
             K k = new K();
             YSB.A(k);
-            EG.A(button13, FG.A(ZF.A(11818), KL.A()));
-            SM.A(button12, true);
-            XSB.A(tabControl, tabPage5);
+            EG.A(btnShowErrorLog, FG.A(ZF.A(11818), KL.A()));
+            SM.A(btnPresetTest, true);
+            XSB.A(tabMain, GroupBox3);
             // Loading happens only when IL.A accepts the path. Otherwise the combo box keeps
             // whatever items it already had.
             if (IL.A(dataFilePath))
@@ -488,7 +283,7 @@ namespace A
                 // With a null resolver, loading the file does not fetch external DTDs or entities.
                 xmlDocument.XmlResolver = null;
                 PM.A(xmlDocument, dataFilePath);
-                SM.A(button12, true);
+                SM.A(btnPresetTest, true);
                 XmlNodeList xmlNodeList = LW.A(xmlDocument, NM.A(ZF.A(2507), KL.A(), ZF.A(11861)));
                 // The enumerator is walked by hand. The finally block disposes it when it supports
                 // IDisposable, as foreach would, even if adding an item throws.
@@ -499,7 +294,7 @@ namespace A
                     {
                         XmlNode xmlNode = (XmlNode)SV.A(enumerator);
                         // The same node value is passed as both arguments to E.
-                        WSB.A(CX.A(metroComboBox2), new E(XM.A(JW.A(xmlNode, ZF.A(11902))), XM.A(JW.A(xmlNode, ZF.A(11902)))));
+                        WSB.A(CX.A(comboKeyWords), new E(XM.A(JW.A(xmlNode, ZF.A(11902))), XM.A(JW.A(xmlNode, ZF.A(11902)))));
                     }
                 }
                 finally
@@ -514,7 +309,7 @@ namespace A
             // button13 is enabled only when KL.A() returns a value.
             if (KL.A() != null)
             {
-                JL.A(button13, true);
+                JL.A(btnShowErrorLog, true);
             }
         }
 
@@ -530,17 +325,17 @@ namespace A
 
         private void EnableButtons(object sender, EventArgs e)
         {
-            SM.A(button11, true);
-            SM.A(button10, true);
+            SM.A(btnPresetRemove, true);
+            SM.A(btnPresetInsert, true);
         }
 
         private void RemarksPanel_MouseUp(object sender, MouseEventArgs e)
         {
             // The list is rebuilt from the current state of the panel's XB buttons on every call.
             // Earlier results are never reused.
-            IEnumerable<XB> buttons = Enumerable.Cast<XB>(Enumerable.OfType<XB>(XG.B(panel1)));
-            IEnumerable<XB> selected = Enumerable.Where<XB>(buttons, A);
-            IEnumerable<string> texts = Enumerable.Select<XB, string>(selected, bto);
+            IEnumerable<DarkCheckBox> buttons = Enumerable.Cast<DarkCheckBox>(Enumerable.OfType<DarkCheckBox>(XG.B(pnlInformation)));
+            IEnumerable<DarkCheckBox> selected = Enumerable.Where<DarkCheckBox>(buttons, A);
+            IEnumerable<string> texts = Enumerable.Select<DarkCheckBox, string>(selected, bto);
             // Sorting by C makes the text order independent of the order the buttons sit in the
             // panel.
             List<string> list = Enumerable.ToList<string>(Enumerable.OrderBy<string, string>(texts, C));
@@ -561,7 +356,7 @@ namespace A
                 CTB.A(list, EFB.A(list) - 1, LI.A(ZF.A(11950), CFB.A(list, EFB.A(list) - 1)));
                 remarksText = NM.A(ZF.A(4963), IFB.A(ZF.A(4966), WZ.A(list)), ZF.A(11911));
             }
-            this.C(true, true);
+            this.SaveProfile(true, true);
         }
 
         private void ListBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -585,9 +380,9 @@ namespace A
 
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The message is sent only when Session.A is true. Otherwise the worker finishes
+            // The message is sent only when Session.IsConnected is true. Otherwise the worker finishes
             // without sending anything.
-            if (Session.A)
+            if (Session.IsConnected)
             {
                 Session.A(new SE(FG.A(ZF.A(10958), KL.A()), KL.A()));
                 NTB.A(500);

@@ -89,7 +89,7 @@ namespace A
 
 		private Dictionary<int, PC> channels;
 
-		private Dictionary<int, AD.WC> channelCallbacks;
+		private Dictionary<int, VvlNative.ChannelMessageCallback> channelCallbacks;
 
 		private bool initialized;
 
@@ -385,7 +385,7 @@ namespace A
 		{
 			initialized = false;
 			channels = new Dictionary<int, PC>();
-			channelCallbacks = new Dictionary<int, AD.WC>();
+			channelCallbacks = new Dictionary<int, VvlNative.ChannelMessageCallback>();
 			lines = new Dictionary<int, nint>();
 		}
 
@@ -394,7 +394,7 @@ namespace A
 			BeforePoll();
 			if (initialized)
 			{
-				AD.A();
+				VvlNative.ExecuteTasks();
 			}
 		}
 
@@ -410,7 +410,7 @@ namespace A
 
 		public double GetVersion()
 		{
-			return AD.B();
+			return VvlNative.GetTime();
 		}
 
 		private void AddInputDevice(StringBuilder name, nint userData)
@@ -427,64 +427,64 @@ namespace A
 		{
 			inputDeviceNames = BQ.A();
 			outputDeviceNames = BQ.A();
-			AD.ZC a = new AD.ZC(AddInputDevice);
-			AD.ZC b = new AD.ZC(AddOutputDevice);
-			AD.C(speaker, a, IntPtr.Zero, b, IntPtr.Zero, out var _, out var _);
+			VvlNative.HardwareNameCallback a = new VvlNative.HardwareNameCallback(AddInputDevice);
+			VvlNative.HardwareNameCallback b = new VvlNative.HardwareNameCallback(AddOutputDevice);
+			VvlNative.LocalCodecGetHardwareInfo(speaker, a, IntPtr.Zero, b, IntPtr.Zero, out var _, out var _);
 			inputDevices = WZ.A(inputDeviceNames);
 			outputDevices = WZ.A(outputDeviceNames);
 		}
 
 		public bool SetHeadsetInputDevice(int deviceIndex)
 		{
-			int num = AD.btb(headset);
+			int num = VvlNative.LocalCodecIsRecordingAlive(headset);
 			if (num == 0)
 			{
 				return false;
 			}
-			AD.A(headset, (short)deviceIndex);
+			VvlNative.LocalCodecSetInput(headset, (short)deviceIndex);
 			return true;
 		}
 
 		public bool SetHeadsetOutputDevice(int deviceIndex)
 		{
-			int num = AD.bte(headset);
+			int num = VvlNative.LocalCodecIsPlaybackAlive(headset);
 			if (num == 0)
 			{
 				return false;
 			}
-			AD.B(headset, (short)deviceIndex);
+			VvlNative.LocalCodecSetOutput(headset, (short)deviceIndex);
 			return true;
 		}
 
 		public bool SetSpeakerOutputDevice(int deviceIndex)
 		{
-			int num = AD.bte(speaker);
+			int num = VvlNative.LocalCodecIsPlaybackAlive(speaker);
 			if (num == 0)
 			{
 				return false;
 			}
-			AD.B(speaker, (short)deviceIndex);
+			VvlNative.LocalCodecSetOutput(speaker, (short)deviceIndex);
 			return true;
 		}
 
 		public void SetHeadsetVolume(float volume)
 		{
-			AD.A(headset, volume);
+			VvlNative.LocalCodecSetOutputVolume2(headset, volume);
 		}
 
 		public void SetSpeakerVolume(float volume)
 		{
-			AD.A(speaker, volume);
+			VvlNative.LocalCodecSetOutputVolume2(speaker, volume);
 		}
 
 		public void SetMicrophoneGain(float gain)
 		{
-			AD.C(headset, gain);
+			VvlNative.LocalCodecSetInputSquelch(headset, gain);
 		}
 
 		public void SetDeviceOptions(bool headsetEnabled, bool speakerEnabled)
 		{
-			int num = AD.A(headset, headsetEnabled ? 1 : 0);
+			VvlNative.LocalCodecEnableFilter(headset, headsetEnabled ? 1 : 0);
 			nint handle = speaker;
 			int format;
 			if (!speakerEnabled)
@@ -495,7 +495,7 @@ namespace A
 			{
 				format = 1;
 			}
-			num = AD.A(handle, format);
+			VvlNative.LocalCodecEnableFilter(handle, format);
 		}
 
 		public int ConnectChannelByUrl(string url, string callsign)
@@ -553,11 +553,11 @@ namespace A
 				}
 				JAB.A(uv, NextId());
 				IAB.A(channels, CAB.A(uv), uv);
-				HAB.A(channelCallbacks, CAB.A(uv), new AD.WC(OnChannelStatus));
-				EAB.A(uv, AD.A(NI.A(QZ.B(uv)), (ushort)PZ.B(uv), NZ.B(uv), GAB.A(uv), 0, 0, "", transport, FAB.A(channelCallbacks, CAB.A(uv)), FW.A(CAB.A(uv))));
+				HAB.A(channelCallbacks, CAB.A(uv), new VvlNative.ChannelMessageCallback(OnChannelStatus));
+				EAB.A(uv, VvlNative.CreateVoiceChannel(NI.A(QZ.B(uv)), (ushort)PZ.B(uv), NZ.B(uv), GAB.A(uv), 0, 0, "", transport, FAB.A(channelCallbacks, CAB.A(uv)), FW.A(CAB.A(uv))));
 			}
-			int num = AD.A(DAB.A(uv), 0, mixer, VZ.A(DAB.A(uv)));
-			num = AD.A(mixer, VZ.A(DAB.A(uv)), DAB.A(uv), 0);
+			VvlNative.Connect(DAB.A(uv), 0, mixer, VZ.A(DAB.A(uv)));
+			VvlNative.Connect(mixer, VZ.A(DAB.A(uv)), DAB.A(uv), 0);
 			return CAB.A(uv);
 		}
 
@@ -569,7 +569,7 @@ namespace A
 			}
 			nint handle = DAB.A(SAB.A(channels, channelId));
 			RAB.A(SAB.A(channels, channelId), RC.B);
-			int num = AD.I(handle);
+			VvlNative.VoiceChannelJoinRoom(handle);
 		}
 
 		public void LeaveChannel(int channelId)
@@ -579,11 +579,11 @@ namespace A
 				throw TAB.A(ZF.A(8742));
 			}
 			nint handle = DAB.A(SAB.A(channels, channelId));
-			int num = AD.D(mixer, VZ.A(handle), 2, 0);
-			num = AD.D(mixer, VZ.A(handle), 1, 0);
-			num = AD.D(mixer, 8, VZ.A(handle), 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(handle), 2, 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(handle), 1, 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 8, VZ.A(handle), 0);
 			RAB.A(SAB.A(channels, channelId), RC.C);
-			num = AD.J(handle);
+			VvlNative.VoiceChannelDisconnectFromRoom(handle);
 		}
 
 		public void SetChannelRouting(int channelId, bool transmit, bool receivePrimary, bool receiveSecondary)
@@ -597,9 +597,9 @@ namespace A
 				throw TAB.A(ZF.A(8821));
 			}
 			nint handle = DAB.A(SAB.A(channels, channelId));
-			int num = AD.D(mixer, 8, VZ.A(handle), transmit ? 1 : 0);
-			num = AD.D(mixer, VZ.A(handle), 2, receivePrimary ? 1 : 0);
-			num = AD.D(mixer, VZ.A(handle), 1, receiveSecondary ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 8, VZ.A(handle), transmit ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(handle), 2, receivePrimary ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(handle), 1, receiveSecondary ? 1 : 0);
 		}
 
 		private void OnChannelStatus(nint channel, nint statusCode, nint userData)
@@ -632,17 +632,17 @@ namespace A
 		{
 			if (!WJ.A(filePath))
 			{
-				int num = AD.R(broadcastPlayer);
-				num = AD.S(broadcastPlayer);
-				num = AD.btk(broadcastPlayer, filePath);
-				num = AD.D(mixer, VZ.A(broadcastPlayer), 8, 1);
-				num = AD.E(broadcastPlayer, 1);
+				VvlNative.ConcatenatedFilePlayerStopPlaying(broadcastPlayer);
+				VvlNative.ConcatenatedFilePlayerResetContent(broadcastPlayer);
+				VvlNative.ConcatenatedFilePlayerConcatenateFile(broadcastPlayer, filePath);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(broadcastPlayer), 8, 1);
+				VvlNative.ConcatenatedFilePlayerStartPlaying(broadcastPlayer, 1);
 			}
 		}
 
 		public void StopBroadcast()
 		{
-			int num = AD.R(broadcastPlayer);
+			VvlNative.ConcatenatedFilePlayerStopPlaying(broadcastPlayer);
 		}
 
 		private void OnChannelConnected(int channelId)
@@ -709,7 +709,7 @@ namespace A
 
 		public void SetMicrophoneMuted(bool muted)
 		{
-			int num = AD.D(mixer, VZ.A(headset), 9, (!muted) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(headset), 9, (!muted) ? 1 : 0);
 		}
 
 		public LC GetChannelStatus(int channelId)
@@ -724,9 +724,9 @@ namespace A
 				}
 				nint handle = DAB.A(SAB.A(channels, channelId));
 				LC lC = LC.A;
-				bool flag = AD.F(mixer, VZ.A(handle), 1) != 0;
-				bool flag2 = AD.F(mixer, VZ.A(handle), 2) != 0;
-				bool flag3 = AD.F(mixer, 8, VZ.A(handle)) != 0;
+				bool flag = VvlNative.AudioMixerHasMixerConnection(mixer, VZ.A(handle), 1) != 0;
+				bool flag2 = VvlNative.AudioMixerHasMixerConnection(mixer, VZ.A(handle), 2) != 0;
+				bool flag3 = VvlNative.AudioMixerHasMixerConnection(mixer, 8, VZ.A(handle)) != 0;
 				if (flag || flag2)
 				{
 					lC |= LC.B;
@@ -735,8 +735,8 @@ namespace A
 				{
 					lC |= LC.C;
 				}
-				float num = AD.btf(mixer, VZ.A(handle));
-				float num2 = AD.btg(mixer, VZ.A(handle));
+				float num = VvlNative.AudioMixerGetLastInputTime(mixer, VZ.A(handle));
+				float num2 = VvlNative.AudioMixerGetLastOutputTime(mixer, VZ.A(handle));
 				if (num < 0.6f && (double)num != -1.0)
 				{
 					lC |= LC.H;
@@ -771,56 +771,56 @@ namespace A
 		{
 			if (!YAB.A(transport, IntPtr.Zero))
 			{
-				return AD.B(transport);
+				return VvlNative.UDPAudioPortGetPortNumber(transport);
 			}
 			return 0;
 		}
 
 		public void StartHeadset()
 		{
-			int num = AD.D(headset);
+			VvlNative.LocalCodecBeginFindSquelch(headset);
 		}
 
 		public void StopHeadset()
 		{
-			int num = AD.E(headset);
+			VvlNative.LocalCodecEndFindSquelch(headset);
 		}
 
 		public void StartRecording(string filePath)
 		{
-			int num = AD.F(headset);
+			VvlNative.LocalCodecBeginMicTest(headset);
 			if (!WJ.A(filePath))
 			{
-				num = AD.D(mixer, VZ.A(headset), VZ.A(recorder), 1);
-				num = AD.A(recorder, filePath);
-				num = AD.M(recorder);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(headset), VZ.A(recorder), 1);
+				VvlNative.FileBasedRecorderSetFileName(recorder, filePath);
+				VvlNative.FileBasedRecorderStartRecording(recorder);
 			}
 		}
 
 		public NC StopRecording()
 		{
-			int num = AD.D(mixer, VZ.A(headset), VZ.A(recorder), 0);
-			num = AD.N(recorder);
-			return (NC)AD.C(headset);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(headset), VZ.A(recorder), 0);
+			VvlNative.FileBasedRecorderStopRecording(recorder);
+			return (NC)VvlNative.LocalCodecEndMicTest(headset);
 		}
 
 		public void StartPlayback()
 		{
-			int num = AD.D(mixer, VZ.A(recorder), VZ.A(headset), 1);
-			num = AD.D(mixer, VZ.A(recorder), VZ.A(speaker), 0);
-			num = AD.C(recorder, 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(recorder), VZ.A(headset), 1);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(recorder), VZ.A(speaker), 0);
+			VvlNative.FileBasedRecorderStartPlaying(recorder, 0);
 		}
 
 		public void StopPlayback()
 		{
-			int num = AD.D(mixer, VZ.A(recorder), VZ.A(headset), 0);
-			num = AD.D(mixer, VZ.A(recorder), VZ.A(speaker), 0);
-			num = AD.O(recorder);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(recorder), VZ.A(headset), 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(recorder), VZ.A(speaker), 0);
+			VvlNative.FileBasedRecorderStopPlaying(recorder);
 		}
 
 		public float GetInputLevel()
 		{
-			return AD.btc(headset);
+			return VvlNative.LocalCodecGetInputSquelch(headset);
 		}
 
 		public void EnumeratePlayers(int channelId, TC callback)
@@ -834,7 +834,7 @@ namespace A
 			StringBuilder sbNick = NJ.A();
 			short pflags;
 			StringBuilder sbClientName = NJ.A();
-			AD.A(handle, new AD.XC(OnPlayerEnumerated), sbNick, out pflags, sbClientName, FW.A(channelId));
+			VvlNative.VoiceChannelGetRoomInfo(handle, new VvlNative.RoomMemberCallback(OnPlayerEnumerated), sbNick, out pflags, sbClientName, FW.A(channelId));
 		}
 
 		private void OnPlayerEnumerated(nint channel, short playerId, string playerName, uint address, ushort port, int flags, float quality, nint userData)
@@ -872,18 +872,18 @@ namespace A
 					while (CBB.A(ref enumerator))
 					{
 						PC current = DBB.A(ref enumerator);
-						AD.H(DAB.A(current));
+						VvlNative.DestroyVoiceChannel(DAB.A(current));
 					}
 				}
 				finally
 				{
 					((IDisposable)enumerator).Dispose();
 				}
-				int num = AD.L(recorder);
-				num = AD.btd(speaker);
-				num = AD.btd(headset);
-				num = AD.P(mixer);
-				num = AD.A(transport);
+				VvlNative.DestroyFileBasedRecorder(recorder);
+				VvlNative.DestroyLocalCodec(speaker);
+				VvlNative.DestroyLocalCodec(headset);
+				VvlNative.DestroyAudioMixer(mixer);
+				VvlNative.DestroyUDPAudioPort(transport);
 			}
 			finally
 			{
@@ -897,13 +897,13 @@ namespace A
 			bool flag2 = linesOnSpeaker || listenLineOnSpeaker || allOnSpeaker;
 			bool flag3 = linesOnSpeaker || sharedLineOnSpeaker || allOnSpeaker;
 			bool flag4 = linesOnSpeaker || receiveLineOnSpeaker || allOnSpeaker;
-			int num = AD.D(mixer, 2, VZ.A(headset), (!flag) ? 1 : 0);
-			num = AD.D(mixer, 2, VZ.A(speaker), flag ? 1 : 0);
-			num = AD.D(mixer, 3, VZ.A(headset), (!flag2) ? 1 : 0);
-			num = AD.D(mixer, 3, VZ.A(speaker), flag2 ? 1 : 0);
-			num = AD.D(mixer, 4, VZ.A(headset), (!flag3) ? 1 : 0);
-			num = AD.D(mixer, 4, VZ.A(speaker), flag3 ? 1 : 0);
-			num = AD.D(mixer, 5, VZ.A(headset), (!flag4 && !receiveLineMuted) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 2, VZ.A(headset), (!flag) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 2, VZ.A(speaker), flag ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 3, VZ.A(headset), (!flag2) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 3, VZ.A(speaker), flag2 ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 4, VZ.A(headset), (!flag3) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 4, VZ.A(speaker), flag3 ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 5, VZ.A(headset), (!flag4 && !receiveLineMuted) ? 1 : 0);
 			nint handle = mixer;
 			int a = 5;
 			int handle2 = VZ.A(speaker);
@@ -916,8 +916,8 @@ namespace A
 			{
 				format = 1;
 			}
-			num = AD.D(handle, a, handle2, format);
-			num = AD.D(mixer, 6, 8, broadcastIsolated ? 0 : 1);
+			VvlNative.AudioMixerMakeMixerConnection(handle, a, handle2, format);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 6, 8, broadcastIsolated ? 0 : 1);
 		}
 
 		public int ConnectSharedLine(string host, int port, string selfName, string airportName)
@@ -936,13 +936,13 @@ namespace A
 				}
 				string selfAccount = FG.A(ZF.A(8926), selfName);
 				string airportAccount = FG.A(ZF.A(8926), airportName);
-				nint num = AD.A(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
+				nint num = VvlNative.CreateDirectVoiceLink(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
 				int num2 = NextId();
 				HBB.A(lines, num2, num);
-				int num3 = AD.A(num, 0, mixer, VZ.A(num));
-				num3 = AD.A(mixer, VZ.A(num), num, 0);
-				num3 = AD.D(mixer, 7, VZ.A(num), 1);
-				num3 = AD.D(mixer, VZ.A(num), 4, 1);
+				VvlNative.Connect(num, 0, mixer, VZ.A(num));
+				VvlNative.Connect(mixer, VZ.A(num), num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(num), 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 4, 1);
 				UpdateRouting();
 				return num2;
 			}
@@ -968,13 +968,13 @@ namespace A
 				}
 				string selfAccount = FG.A(ZF.A(8937), selfName);
 				string airportAccount = FG.A(ZF.A(8937), airportName);
-				nint num = AD.A(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
+				nint num = VvlNative.CreateDirectVoiceLink(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
 				int num2 = NextId();
 				HBB.A(lines, num2, num);
-				int num3 = AD.A(num, 0, mixer, VZ.A(num));
-				num3 = AD.A(mixer, VZ.A(num), num, 0);
-				num3 = AD.D(mixer, VZ.A(num), 3, 1);
-				num3 = AD.D(mixer, 7, VZ.A(num), 1);
+				VvlNative.Connect(num, 0, mixer, VZ.A(num));
+				VvlNative.Connect(mixer, VZ.A(num), num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 3, 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(num), 1);
 				UpdateRouting();
 				return num2;
 			}
@@ -1000,15 +1000,15 @@ namespace A
 				}
 				string selfAccount = FG.A(ZF.A(8937), selfName);
 				string airportAccount = FG.A(ZF.A(8937), airportName);
-				nint num = AD.A(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
+				nint num = VvlNative.CreateDirectVoiceLink(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
 				int num2 = NextId();
 				HBB.A(lines, num2, num);
-				int num3 = AD.A(num, 0, mixer, VZ.A(num));
-				num3 = AD.A(mixer, VZ.A(num), num, 0);
-				num3 = AD.D(mixer, 9, VZ.A(num), 1);
-				num3 = AD.D(mixer, 1, VZ.A(num), 1);
-				num3 = AD.D(mixer, 2, VZ.A(num), 1);
-				num3 = AD.D(mixer, VZ.A(num), 3, 1);
+				VvlNative.Connect(num, 0, mixer, VZ.A(num));
+				VvlNative.Connect(mixer, VZ.A(num), num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 9, VZ.A(num), 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 1, VZ.A(num), 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 2, VZ.A(num), 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 3, 1);
 				UpdateRouting();
 				return num2;
 			}
@@ -1034,12 +1034,12 @@ namespace A
 				}
 				string selfAccount = FG.A(ZF.A(8948), selfName);
 				string airportAccount = FG.A(ZF.A(8948), airportName);
-				nint num = AD.A(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
+				nint num = VvlNative.CreateDirectVoiceLink(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
 				int num2 = NextId();
 				HBB.A(lines, num2, num);
-				int num3 = AD.A(num, 0, mixer, VZ.A(num));
-				num3 = AD.A(mixer, VZ.A(num), num, 0);
-				num3 = AD.D(mixer, 10, VZ.A(num), 1);
+				VvlNative.Connect(num, 0, mixer, VZ.A(num));
+				VvlNative.Connect(mixer, VZ.A(num), num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 10, VZ.A(num), 1);
 				UpdateRouting();
 				return num2;
 			}
@@ -1065,12 +1065,12 @@ namespace A
 				}
 				string selfAccount = FG.A(ZF.A(8948), selfName);
 				string airportAccount = FG.A(ZF.A(8948), airportName);
-				nint num = AD.A(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
+				nint num = VvlNative.CreateDirectVoiceLink(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
 				int num2 = NextId();
 				HBB.A(lines, num2, num);
-				int num3 = AD.A(num, 0, mixer, VZ.A(num));
-				num3 = AD.A(mixer, VZ.A(num), num, 0);
-				num3 = AD.D(mixer, VZ.A(num), 5, 1);
+				VvlNative.Connect(num, 0, mixer, VZ.A(num));
+				VvlNative.Connect(mixer, VZ.A(num), num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 5, 1);
 				UpdateRouting();
 				return num2;
 			}
@@ -1091,14 +1091,14 @@ namespace A
 					return;
 				}
 				nint num = JBB.A(lines, lineId);
-				int num2 = AD.D(mixer, 9, VZ.A(num), 0);
-				num2 = AD.D(mixer, 1, VZ.A(num), 0);
-				num2 = AD.D(mixer, 2, VZ.A(num), 0);
-				num2 = AD.D(mixer, 7, VZ.A(num), 0);
-				num2 = AD.D(mixer, VZ.A(num), 3, 0);
-				num2 = AD.A(mixer, VZ.A(num), IntPtr.Zero, 0);
-				num2 = AD.A(num, 0, IntPtr.Zero, 0);
-				num2 = AD.K(num);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 9, VZ.A(num), 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 1, VZ.A(num), 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 2, VZ.A(num), 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(num), 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 3, 0);
+				VvlNative.Connect(mixer, VZ.A(num), IntPtr.Zero, 0);
+				VvlNative.Connect(num, 0, IntPtr.Zero, 0);
+				VvlNative.DestroyDirectVoiceLink(num);
 				bool flag = IBB.A(lines, lineId);
 				UpdateRouting();
 			}
@@ -1119,11 +1119,11 @@ namespace A
 					return;
 				}
 				nint num = JBB.A(lines, lineId);
-				int num2 = AD.D(mixer, 7, VZ.A(num), 0);
-				num2 = AD.D(mixer, VZ.A(num), 4, 0);
-				num2 = AD.A(mixer, VZ.A(num), IntPtr.Zero, 0);
-				num2 = AD.A(num, 0, IntPtr.Zero, 0);
-				num2 = AD.K(num);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(num), 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 4, 0);
+				VvlNative.Connect(mixer, VZ.A(num), IntPtr.Zero, 0);
+				VvlNative.Connect(num, 0, IntPtr.Zero, 0);
+				VvlNative.DestroyDirectVoiceLink(num);
 				bool flag = IBB.A(lines, lineId);
 				UpdateRouting();
 			}
@@ -1144,11 +1144,11 @@ namespace A
 					return;
 				}
 				nint num = JBB.A(lines, lineId);
-				int num2 = AD.D(mixer, 10, VZ.A(num), 0);
-				num2 = AD.D(mixer, VZ.A(num), 5, 0);
-				num2 = AD.A(mixer, VZ.A(num), IntPtr.Zero, 0);
-				num2 = AD.A(num, 0, IntPtr.Zero, 0);
-				num2 = AD.K(num);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 10, VZ.A(num), 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 5, 0);
+				VvlNative.Connect(mixer, VZ.A(num), IntPtr.Zero, 0);
+				VvlNative.Connect(num, 0, IntPtr.Zero, 0);
+				VvlNative.DestroyDirectVoiceLink(num);
 				bool flag = IBB.A(lines, lineId);
 				UpdateRouting();
 			}
@@ -1168,8 +1168,8 @@ namespace A
 				{
 					return;
 				}
-				int num = AD.D(mixer, 7, VZ.A(JBB.A(lines, lineId)), 0);
-				num = AD.D(mixer, VZ.A(JBB.A(lines, lineId)), 4, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(JBB.A(lines, lineId)), 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(JBB.A(lines, lineId)), 4, 0);
 				UpdateRouting();
 			}
 			finally
@@ -1188,8 +1188,8 @@ namespace A
 				{
 					return;
 				}
-				int num = AD.D(mixer, 7, VZ.A(JBB.A(lines, lineId)), 1);
-				num = AD.D(mixer, VZ.A(JBB.A(lines, lineId)), 4, 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(JBB.A(lines, lineId)), 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(JBB.A(lines, lineId)), 4, 1);
 				UpdateRouting();
 			}
 			finally

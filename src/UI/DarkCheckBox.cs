@@ -58,6 +58,8 @@ namespace vATIS.UI
 			}
 		}
 
+		public bool DrawBorder { get; set; }
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			this.graphics = e.Graphics;
@@ -86,6 +88,10 @@ namespace vATIS.UI
 			// The text is vertically centred on y=11, near the middle of the box rows 3 to 17.
 			this.textLocation = new PointF(19f, 11f - this.textSize.Height / 2f);
 			this.graphics.DrawString(this.Text, this.Font, BV.A(), this.textLocation);
+			if (this.DrawBorder)
+			{
+				this.graphics.DrawRectangle(this.outerBorderPen, 0, 0, this.Width - 1, this.Height - 1);
+			}
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)

@@ -45,6 +45,8 @@ namespace vATIS.UI
 			}
 		}
 
+		public bool DrawBorder { get; set; }
+
 		/// <summary>
 		/// The group is every DarkRadioButton under the same Parent, with no parent meaning no
 		/// group. Each sibling set to false raises its own CheckedChanged. That never recurses,
@@ -95,6 +97,10 @@ namespace vATIS.UI
 			// uses integer division, so Height 21 centres on 10.
 			this.textLocation = new PointF((float)(this.Height - 3), (float)(this.Height / 2) - this.textSize.Height / 2f);
 			this.graphics.DrawString(this.Text, this.Font, BV.A(), this.textLocation);
+			if (this.DrawBorder)
+			{
+				this.graphics.DrawRectangle(this.outerBorderPen, 0, 0, this.Width - 1, this.Height - 1);
+			}
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)

@@ -9,6 +9,7 @@ using System.Security.Cryptography;
 using System.IO.Compression;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using vATIS.UI;
 
 
 namespace vATISCore
@@ -567,8 +568,8 @@ namespace A
     {
         private void InitializeComponent()
         {
-            this.pnlMain = new ZB();
-            this.btnClose = new RB();
+            this.pnlMain = new BorderedPanel();
+            this.btnClose = new FlatButton();
             this.lblVersion = new Label();
             this.lblTitle = new Label();
             this.pnlMain.SuspendLayout();
@@ -651,9 +652,9 @@ namespace A
 
         public Label lblVersion;
 
-        private ZB pnlMain;
+        private BorderedPanel pnlMain;
 
-        private RB btnClose;
+        private FlatButton btnClose;
 
         private Label lblTitle;
     }

@@ -14,8 +14,8 @@ public sealed class CALUsageMessage(string fromCallSign, string toCallSign) : At
     public override string ToMessageString()
     {
         StringBuilder sb = Header(@"ER");
-        _ = sb.Append(ToCallSign).Append(':');
         _ = sb.Append(FromCallSign).Append(':');
+        _ = sb.Append(ToCallSign).Append(':');
         // No separator follows, because this text is the last of the three fields.
         _ = sb.Append("Callsign invalid or in use");
         return sb.ToString();

@@ -19,8 +19,8 @@ public sealed class CallsignInUse : AtcAtcClientMessage
     public override string ToMessageString()
     {
         StringBuilder sb = Header(@"ER");
-        _ = sb.Append(ToCallSign).Append(':');
         _ = sb.Append(FromCallSign).Append(':');
+        _ = sb.Append(ToCallSign).Append(':');
         // The text ends with a separator because a fourth field follows.
         _ = sb.Append("Callsign in use or invalid").Append(':');
         _ = sb.Append("Error message");

@@ -1,0 +1,178 @@
+// The version request is the one line an existing class already reads: vATIS.QueryPdu.
+global using JF = vATIS.QueryPdu;
+
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using vATIS;
+
+namespace A
+{
+    /// <summary>
+    /// The link to the network's FSD server: one text line per message, each ended by "\r\n".
+    /// A reader thread parses every received line into its message and raises the matching event
+    /// on that thread.
+    /// </summary>
+    public sealed class OD
+    {
+        private TcpClient client;
+
+        /// <summary>
+        /// The identity is not read here: the login handler writes the identification itself.
+        /// </summary>
+        public OD(BD identity)
+        {
+        }
+
+        public event EventHandler<CD<FF>> ServerIdentificationReceived;
+
+        public event EventHandler<PD> Connected;
+
+        public event EventHandler<QD> Disconnected;
+
+        public event EventHandler<CD<BF>> ErrorReceived;
+
+        public event EventHandler<CD<WE>> PingReceived;
+
+        public event EventHandler<CD<JF>> VersionRequestReceived;
+
+        public event EventHandler<CD<TE>> MetarResponseReceived;
+
+        public event EventHandler<CD<PE>> KillRequestReceived;
+
+        public event EventHandler<CD<CE>> ClientQueryReceived;
+
+        public event EventHandler<CD<DE>> ClientQueryResponseReceived;
+
+        public event EventHandler<CD<XD>> AtcPositionReceived;
+
+        public event EventHandler<CD<IF>> TextMessageReceived;
+
+        public event EventHandler<CD<QE>> OtherLineReceived;
+
+        public bool IsConnected
+        {
+            get
+            {
+                return client != null;
+            }
+        }
+
+        public void A(string host, int port)
+        {
+            client = new TcpClient(host, port);
+            Connected?.Invoke(this, new PD());
+            new Thread(Read) { IsBackground = true }.Start(client);
+        }
+
+        public void A(PduBase message)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(message.Serialize() + "\r\n");
+            client.GetStream().Write(bytes, 0, bytes.Length);
+        }
+
+        public void C()
+        {
+            Close(client);
+        }
+
+        /// <summary>
+        /// Only the first close of a link raises Disconnected, so the handler may call C() again.
+        /// </summary>
+        private void Close(TcpClient link)
+        {
+            if (link == null || Interlocked.CompareExchange(ref client, null, link) != link)
+            {
+                return;
+            }
+            link.Close();
+            Disconnected?.Invoke(this, new QD());
+        }
+
+        private void Read(object state)
+        {
+            TcpClient link = (TcpClient)state;
+            try
+            {
+                StreamReader reader = new StreamReader(link.GetStream(), Encoding.UTF8);
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    try
+                    {
+                        Dispatch(line);
+                    }
+                    catch (FormatException)
+                    {
+                        // A line that does not fit its layout is dropped.
+                    }
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            // The server closed the link, or C() did; in the latter case this does nothing.
+            Close(link);
+        }
+
+        private void Dispatch(string line)
+        {
+            string versionRequest = Strings.Get(9672);
+            if (line.StartsWith(versionRequest))
+            {
+                Raise(VersionRequestReceived, QueryPdu.Parse(Fields(line, versionRequest.Length)));
+                return;
+            }
+            if (line.StartsWith("%"))
+            {
+                Raise(AtcPositionReceived, XD.Parse(Fields(line, 1)));
+                return;
+            }
+            switch (line.Length < 3 ? line : line.Substring(0, 3))
+            {
+            case "$DI":
+                Raise(ServerIdentificationReceived, FF.Parse(Fields(line, 3)));
+                break;
+            case "$ER":
+                Raise(ErrorReceived, BF.Parse(Fields(line, 3)));
+                break;
+            case "$PI":
+                Raise(PingReceived, WE.Parse(Fields(line, 3)));
+                break;
+            case "$AR":
+                Raise(MetarResponseReceived, TE.Parse(Fields(line, 3)));
+                break;
+            case "$!!":
+                Raise(KillRequestReceived, PE.Parse(Fields(line, 3)));
+                break;
+            case "$CQ":
+                Raise(ClientQueryReceived, CE.Parse(Fields(line, 3)));
+                break;
+            case "$CR":
+                Raise(ClientQueryResponseReceived, DE.Parse(Fields(line, 3)));
+                break;
+            case "#TM":
+                Raise(TextMessageReceived, IF.Parse(Fields(line, 3)));
+                break;
+            default:
+                Raise(OtherLineReceived, new QE(line));
+                break;
+            }
+        }
+
+        private static string[] Fields(string line, int prefixLength)
+        {
+            return line.Substring(prefixLength).Split(':');
+        }
+
+        private void Raise<T>(EventHandler<CD<T>> handler, T message)
+        {
+            handler?.Invoke(this, new CD<T>(message, null));
+        }
+    }
+}

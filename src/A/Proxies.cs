@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace A
+{
+    /// <summary>
+    /// The hidden string table. Its data is not part of the project, so each id gives its own number as text.
+    /// </summary>
+    internal static class ZF { public static string A(int id) { return id.ToString(CultureInfo.InvariantCulture); } }
+
+    internal static class StringTable { internal static string Get(int id) { return ZF.A(id); } }
+
+    internal static class VF { internal static Dictionary<string, int> A; internal static Dictionary<string, int> B; }
+
+    internal static class UB { [DllImport("user32.dll", EntryPoint = "RegisterWindowMessage")] private static extern int A([MarshalAs(UnmanagedType.LPStr)] string messageName); internal static int B = A(Application.ProductName); }
+
+    internal static class KL { internal static string A() { return vATISCore.vShared.FacilityIcao; } }
+
+    internal static class USB { internal static void A(string s) { vATISCore.vShared.EuParse = s; } }
+
+    internal static class JXB { internal static string A() { return vATISCore.vShared.oldMetar; } }
+}
+
+namespace vATIS
+{
+    internal static class Strings { internal static string Get(int id) { return global::A.ZF.A(id); } }
+}

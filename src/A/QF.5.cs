@@ -1,0 +1,421 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Media;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using vATIS.UI;
+
+namespace A
+{
+    public sealed partial class QF : Form
+    {
+        private static string RunwayNotam;
+
+        private static string ExtraNotam;
+
+        private static string AerodromeNotam;
+
+        private static string WeatherNotam;
+
+        private string stationId;
+
+        private int letterIndex;
+
+        private string lookupKey;
+
+        public QF()
+        {
+            InitializeComponent();
+            soundPlayer = new SoundPlayer(EL.A(ZF.A(44812), JI.A(Environment.SpecialFolder.ApplicationData), ZF.A(44839)));
+            dataFilePath = Path.Combine(JI.A(Environment.SpecialFolder.ApplicationData), "vATIS", "profiles.xml");
+            vcInstance = new VC();
+            vcInstance.Initialize();
+            cbInstance = new CB();
+            backgroundWorker1 = new BackgroundWorker();
+            backgroundWorker1.DoWork += CheckVersionDoWork;
+            backgroundWorker1.RunWorkerCompleted += CheckVersionCompleted;
+            backgroundWorker2 = new BackgroundWorker { WorkerSupportsCancellation = true };
+            backgroundWorker2.RunWorkerCompleted += ws_DonePositioning;
+            backgroundWorker3 = new BackgroundWorker { WorkerSupportsCancellation = true };
+            backgroundWorker3.RunWorkerCompleted += Worker_RunWorkerCompleted;
+            backgroundWorker4 = new BackgroundWorker { WorkerSupportsCancellation = true };
+            backgroundWorker4.RunWorkerCompleted += E;
+            backgroundWorker5 = new BackgroundWorker();
+            backgroundWorker5.RunWorkerCompleted += OnAtisWorkerCompleted;
+            systemTimer = new System.Timers.Timer(60000);
+            flag4 = true;
+            Session.ServerIdentificationReceived += A;
+            Session.Connected += A;
+            Session.Disconnected += A;
+            Session.ErrorReceived += HandleServerCommand;
+            Session.PingReceived += HandlePing;
+            Session.VersionRequestReceived += HandleVersionRequest;
+            Session.MetarResponseReceived += HandleNotam;
+            Session.KillRequestReceived += HandleServerNotice;
+            Session.ClientQueryReceived += HandleClientQuery;
+            Session.ClientQueryResponseReceived += OnClientQueryReceived;
+            Session.AtcPositionReceived += OnCapabilitiesRequested;
+            Session.TextMessageReceived += OnTextMessageReceived;
+            Session.OtherLineReceived += HandleQEReceived;
+            comboAtis.SelectedIndexChanged += Q;
+            comboKeyWords.SelectedIndexChanged += R;
+            lstAtisLayout.DrawItem += ListBox_DrawItem;
+            lstAtisPresets.DrawItem += ListBox_DrawItem;
+            Label8.MouseUp += ToggleButton_MouseUp;
+            foreach (Control page in tabMain.TabPages)
+            {
+                foreach (Control control in XG.B(page))
+                {
+                    if (control is DarkCheckBox || control is DarkRadioButton)
+                    {
+                        control.MouseUp += PresetTest;
+                    }
+                    else if (control is BorderedPanel)
+                    {
+                        foreach (Control box in XG.B(control))
+                        {
+                            box.Leave += PresetTest;
+                        }
+                    }
+                }
+            }
+            foreach (Control control in XG.B(pnlInformation))
+            {
+                control.MouseUp += RemarksPanel_MouseUp;
+            }
+            Label8.MouseUp -= PresetTest;
+            txtAddPresetTitle.Leave += PresetTest;
+            txtAddPresetContent.Leave += PresetTest;
+            txtRemarks.KeyPress += TextBox_KeyPress;
+            txtNotamManual.KeyPress += TextBox2_KeyPress;
+            pnlMain.MouseDown += C;
+            FormClosing += HandleFormClosing;
+            Load += ShowSetupDialog;
+            Load += EnableButtons;
+            backgroundWorker1.RunWorkerAsync();
+        }
+
+        private static bool A(char c)
+        {
+            return char.IsLetter(c);
+        }
+
+        private static string B(char c)
+        {
+            return letterWords[char.ToUpperInvariant(c)];
+        }
+
+        private static string btt(char c)
+        {
+            return B(c);
+        }
+
+        private static bool A(DarkCheckBox button)
+        {
+            return button.Checked;
+        }
+
+        private static string bto(DarkCheckBox button)
+        {
+            return button.Text;
+        }
+
+        private static string C(string text)
+        {
+            return text;
+        }
+
+        private static string K(Match match)
+        {
+            return match.Value;
+        }
+
+        private static string SpellHeight(int height)
+        {
+            return NumberToWordsShort(height);
+        }
+
+        private static string SpellAltitude(int altitude)
+        {
+            return NumberToWords(altitude);
+        }
+
+        private string ReorderMatchedGroups(string text)
+        {
+            return B(text);
+        }
+
+        private string ExpandNotamMatch(Match match)
+        {
+            return ToSpokenText(match.Value);
+        }
+
+        private string ExpandNotamSecondMatch(Match match)
+        {
+            return ToSpokenText(match.Value);
+        }
+
+        private string ExpandNotamThirdMatch(Match match)
+        {
+            return A(Convert.ToDouble(match.Value, CultureInfo.InvariantCulture));
+        }
+
+        private string ExpandContactMatch(Match match)
+        {
+            return ExpandNotamThirdMatch(match);
+        }
+
+        private string ExpandRemarksMatch(Match match)
+        {
+            return ExpandNotamMatch(match);
+        }
+
+        private string ExpandRemarksSecondMatch(Match match)
+        {
+            return ExpandNotamSecondMatch(match);
+        }
+
+        private string ExpandRemarksThirdMatch(Match match)
+        {
+            return ExpandNotamThirdMatch(match);
+        }
+
+        private string SpokenRemarksMatch(Match match)
+        {
+            return ToSpokenText(match.Value);
+        }
+
+        private string SpokenNotamMatch(Match match)
+        {
+            return ToSpokenText(match.Value);
+        }
+
+        private static (string Value, int Rank) ToRankedMatch(Match match)
+        {
+            return (match.Value, int.Parse("0" + Regex.Replace(match.Value, "\\D", ""), CultureInfo.InvariantCulture));
+        }
+
+        private static int RankOf((string Value, int Rank) ranked)
+        {
+            return ranked.Rank;
+        }
+
+        private static string RankedValue((string Value, int Rank) ranked)
+        {
+            return ranked.Value;
+        }
+
+        private static string ArrivalRunwayKey(object runway)
+        {
+            return runway.ToString();
+        }
+
+        private static string DepartureRunwayKey(object runway)
+        {
+            return runway.ToString();
+        }
+
+        private void H()
+        {
+            vcInstance.StopBroadcast();
+        }
+
+        private void I()
+        {
+            H();
+        }
+
+        private void J()
+        {
+            ShowServerError(FD.B);
+        }
+
+        private void K()
+        {
+            ShowServerError(FD.K);
+        }
+
+        private void L()
+        {
+            ShowServerError(FD.R);
+        }
+
+        private void M()
+        {
+            ShowServerError(FD.H);
+        }
+
+        private void N()
+        {
+            ShowServerError(FD.C);
+        }
+
+        private void O()
+        {
+            ShowServerError(FD.O);
+        }
+
+        private void P()
+        {
+            ShowServerError(FD.M);
+        }
+
+        private void ShowServerError(FD type)
+        {
+            TfInstance.A(ZF.A(1744), type.ToString(), true, ZF.A(4981), 12f);
+            YSB.A(TfInstance);
+        }
+
+        private void Q()
+        {
+            EG.A(boxMetar, text8);
+            if (!RUB.A(backgroundWorker2))
+            {
+                OW.A(backgroundWorker2);
+            }
+        }
+
+        private void R()
+        {
+            Disconnect(this, EventArgs.Empty);
+        }
+
+        private void S()
+        {
+            JL.A(btnDeleteVatis, false);
+        }
+
+        private void T()
+        {
+            JL.A(btnDisconnect, true);
+        }
+
+        private void U()
+        {
+            HXB.A(systemTimer);
+            RYB.A(vATISCore.vShared.Subscribers);
+        }
+
+        private void V()
+        {
+            vcInstance.StopBroadcast();
+            vcInstance.LeaveChannel(number1);
+        }
+
+        private void W()
+        {
+            U();
+        }
+
+        private void X()
+        {
+            V();
+        }
+
+        private void Y()
+        {
+            U();
+        }
+
+        private void Z()
+        {
+            Disconnect(this, EventArgs.Empty);
+        }
+
+        private void AB()
+        {
+            vcInstance.StopBroadcast();
+        }
+
+        private void BB()
+        {
+            V();
+        }
+
+        private void CB()
+        {
+            AB();
+        }
+
+        private void DB()
+        {
+            XWB.A(soundPlayer);
+        }
+
+        private void EB()
+        {
+            A(comboAtis);
+        }
+
+        private void FB()
+        {
+            Update_Renamed(this, EventArgs.Empty);
+        }
+
+        private void GB()
+        {
+            AB();
+        }
+
+        private void HB()
+        {
+            AB();
+        }
+
+        /// <summary>
+        /// Shows the reason a server kill gave, after the link is closed.
+        /// </summary>
+        internal sealed class OF
+        {
+            public QF va;
+
+            public CD<PE> vb;
+
+            internal void A()
+            {
+                TfInstance.A(ZF.A(1744), vb.A.Reason, true, ZF.A(4981), 12f);
+                GM.A(TfInstance, va);
+            }
+        }
+
+        /// <summary>
+        /// Pushes the information text to the facility's address once it has answered.
+        /// </summary>
+        internal sealed class PF
+        {
+            public string vc;
+
+            public QF vd;
+
+            internal void A()
+            {
+                using (WebClient client = new WebClient())
+                {
+                    client.UploadString(vc, EM.A(vd.txtAtisText));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Finds the spelled word of the letter chosen in comboAtis, on the thread that owns it.
+        /// </summary>
+        internal sealed class LetterLookup
+        {
+            public QF Owner;
+
+            public string Phonetic = "";
+
+            internal void Resolve()
+            {
+                int index = Array.FindIndex(LetterKeys, id => Str(id) == NI.A(RTB.A(Owner.comboAtis)));
+                if (index >= 0)
+                {
+                    Phonetic = Str(LetterNames[index]);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace vATIS.UI
+{
+	internal static class PR { internal static Color A() { return Color.Silver; } }
+
+	internal static class XV { internal static Brush A() { return Brushes.Silver; } }
+
+	internal static class YV { internal static Brush A() { return Brushes.Black; } }
+
+	/// <summary>
+	/// Rounded rectangle with corner radius r.
+	/// </summary>
+	internal static class VB
+	{
+		internal static GraphicsPath A(int x, int y, int w, int h, int r)
+		{
+			GraphicsPath path = new GraphicsPath();
+			path.AddArc(x, y, r * 2, r * 2, 180f, 90f);
+			path.AddArc(x + w - r * 2, y, r * 2, r * 2, 270f, 90f);
+			path.AddArc(x + w - r * 2, y + h - r * 2, r * 2, r * 2, 0f, 90f);
+			path.AddArc(x, y + h - r * 2, r * 2, r * 2, 90f, 90f);
+			path.CloseFigure();
+			return path;
+		}
+	}
+}

@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using A;
+using NAudio.Wave;
+using Xunit;
+
+namespace Tests
+{
+    public class SpeechVoiceTests
+    {
+        private static string Speak(string text)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wav");
+            using (CB cb = new CB())
+            {
+                cb.Speaker = vATIS.PlaybackState.C;
+                cb.Rate = 175u;
+                cb.B(path, text);
+            }
+            return path;
+        }
+
+        [Fact]
+        public void SpeaksTextIntoA11025HzMonoWave()
+        {
+            string shortFile = Speak("Alpha.");
+            string longFile = Speak("Information Alpha. Wind two seven zero degrees at one zero knots.");
+            byte[] bytes = File.ReadAllBytes(longFile);
+            Assert.Equal(bytes.Length - 8, BitConverter.ToInt32(bytes, 4));
+            using (WaveFileReader shortReader = new WaveFileReader(shortFile))
+            using (WaveFileReader reader = new WaveFileReader(longFile))
+            {
+                Assert.Equal(new WaveFormat(11025, 16, 1), reader.WaveFormat);
+                Assert.True(reader.SampleCount > 2 * shortReader.SampleCount);
+                int loudest = 0;
+                for (int i = 44; i < bytes.Length; i += 2)
+                {
+                    loudest = Math.Max(loudest, Math.Abs((int)BitConverter.ToInt16(bytes, i)));
+                }
+                Assert.True(loudest > 3000);
+            }
+        }
+
+        [Fact]
+        public void ConvertsTheSpokenWaveTo7350Hz()
+        {
+            string source = Speak("Information Bravo. Runway two seven in use.");
+            string target = source + ".7350.wav";
+            long frames;
+            using (WaveFileReader reader = FXB.A(source))
+            {
+                frames = reader.SampleCount;
+                using (WaveFormatConversionStream converted = DXB.A(EXB.A(7350, 16, 1), reader))
+                {
+                    CXB.A(target, converted);
+                }
+            }
+            using (WaveFileReader result = new WaveFileReader(target))
+            {
+                Assert.Equal(new WaveFormat(7350, 16, 1), result.WaveFormat);
+                Assert.InRange(result.SampleCount, frames * 2 / 3 - 2, frames * 2 / 3 + 2);
+            }
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void RefusesAChannelItDoesNotHold(int call)
+        {
+            VC vc = new VC();
+            Action[] calls = { () => vc.JoinChannel(7), () => vc.LeaveChannel(7), () => vc.SetChannelRouting(7, false, true, false) };
+            Assert.Equal(ZF.A(8742), Assert.Throws<ArgumentException>(calls[call]).Message);
+        }
+
+        [Fact]
+        public void RefusesToTransmitWithoutReceiving()
+        {
+            VC vc = new VC();
+            vc.Initialize();
+            int channel = vc.ConnectChannel("127.0.0.1", "EGLL", "EGLL_ATIS");
+            Assert.Equal(ZF.A(8821), Assert.Throws<ArgumentException>(() => vc.SetChannelRouting(channel, true, false, false)).Message);
+            vc.SetChannelRouting(channel, true, true, false);
+            Assert.Equal(vATIS.FeatureFlags.B | vATIS.FeatureFlags.C, vc.GetChannelStatus(channel));
+        }
+    }
+}
