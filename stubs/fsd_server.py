@@ -33,7 +33,7 @@ def serve(conn):
 
 
 def read_stdin():
-    for line in sys.stdin:
+    for line in iter(sys.stdin.readline, ""):
         for conn in list(clients):
             send(conn, line)
 

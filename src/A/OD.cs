@@ -69,6 +69,11 @@ namespace A
 
         public void A(PduBase message)
         {
+            // Without a link (the position timer also runs offline) there is nowhere to send to.
+            if (!IsConnected)
+            {
+                return;
+            }
             byte[] bytes = Encoding.UTF8.GetBytes(message.Serialize() + "\r\n");
             client.GetStream().Write(bytes, 0, bytes.Length);
         }

@@ -92,7 +92,8 @@ namespace A
             txtRemarks.KeyPress += TextBox_KeyPress;
             txtNotamManual.KeyPress += TextBox2_KeyPress;
             pnlMain.MouseDown += C;
-            FormClosing += HandleFormClosing;
+            // The handler calls Application.Exit, which raises FormClosing again with this reason.
+            FormClosing += (sender, e) => { if (e.CloseReason != CloseReason.ApplicationExitCall) HandleFormClosing(sender, e); };
             Load += ShowSetupDialog;
             Load += EnableButtons;
             backgroundWorker1.RunWorkerAsync();
