@@ -61,7 +61,8 @@ namespace A
             Session.TextMessageReceived += OnTextMessageReceived;
             Session.OtherLineReceived += HandleQEReceived;
             comboAtis.SelectedIndexChanged += Q;
-            comboKeyWords.SelectedIndexChanged += R;
+            // R sets the combo itself, so it answers only the user's choice.
+            comboKeyWords.SelectionChangeCommitted += R;
             lstAtisLayout.DrawItem += ListBox_DrawItem;
             lstAtisPresets.DrawItem += ListBox_DrawItem;
             Label8.MouseUp += ToggleButton_MouseUp;

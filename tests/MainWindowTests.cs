@@ -1,0 +1,250 @@
+using A;
+using Metacraft.Vatsim.Network;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using vATISCore;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The main window as the program builds it, driven through its own handlers.
+    /// </summary>
+    public class MainWindowTests : IDisposable
+    {
+        private readonly QF form = new QF();
+
+        private readonly Timer closer = new Timer { Interval = 200 };
+
+        public MainWindowTests()
+        {
+            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            // Message dialogs the handlers open are closed again, as a user would.
+            closer.Tick += delegate { foreach (Form open in Application.OpenForms.Cast<Form>().ToArray()) if (open.Modal) open.Close(); };
+            closer.Start();
+        }
+
+        public void Dispose()
+        {
+            // The session is shared by every window, so this window's handlers leave it with the window.
+            foreach (FieldInfo field in typeof(OD).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            {
+                if (field.GetValue(QF.Session) is Delegate handlers)
+                {
+                    foreach (Delegate handler in handlers.GetInvocationList())
+                    {
+                        if (handler.Target == form)
+                        {
+                            field.SetValue(QF.Session, Delegate.Remove((Delegate)field.GetValue(QF.Session), handler));
+                        }
+                    }
+                }
+            }
+            closer.Dispose();
+            form.Dispose();
+        }
+
+        private object Call(string name, params object[] args)
+        {
+            foreach (MethodInfo method in typeof(QF).GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+            {
+                ParameterInfo[] parameters = method.GetParameters();
+                if (method.Name == name && parameters.Length == args.Length && (args.Length == 0 || args[args.Length - 1] == null || parameters[args.Length - 1].ParameterType.IsInstanceOfType(args[args.Length - 1])))
+                {
+                    return method.Invoke(method.IsStatic ? null : form, args);
+                }
+            }
+            throw new MissingMethodException(name);
+        }
+
+        private object Field(string name)
+        {
+            return typeof(QF).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private void Field(string name, object value)
+        {
+            typeof(QF).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).SetValue(form, value);
+        }
+
+        private string Build(string metar)
+        {
+            vShared.FacilityIcao = "KBOS";
+            Field("text8", metar);
+            Field("flag1", true);
+            Call("ws_DonePositioning", null, null);
+            return form.txtAtisText.Text;
+        }
+
+        [Fact]
+        public void Builder_fills_preview_spoken_text_and_summary_from_the_report()
+        {
+            vShared.FacilityIcao = "KBOS";
+            vShared.EuParse = ZF.A(10986);
+            form.comboAtis.SelectedIndex = 0;
+            string preview = Build("KBOS 141254Z 27015KT 10SM");
+            Assert.Equal("KBOS 141254Z 27015KT 10SM", form.boxMetar.Text);
+            Assert.Equal("15587 141254Z 27015KT 10SM" + "32344" + "32867" + "32940", preview);
+            Assert.Contains("141254Z 27015KT 10SM", (string)Field("text11"));
+            Assert.StartsWith("41006", (string)Field("text7"));
+            vShared.EuParse = ZF.A(10975);
+            Assert.EndsWith("32993" + "4971", Build("KBOS 141254Z 27015KT 10SM"));
+        }
+
+        [Fact]
+        public void Each_option_adds_its_text_only_when_ticked()
+        {
+            string plain = Build("KBOS 27015KT");
+            Assert.DoesNotContain("31003", plain);
+            form.lblNotamLine1.Checked = true;
+            form.lblPresetLine6.Checked = true;
+            form.lblPresetNote.Checked = true;
+            form.txtSetting3.Text = "area";
+            form.lblPresetLine4.Checked = true;
+            form.txtSetting1.Text = "TWR";
+            form.txtNotamManual.Text = "notam";
+            string ticked = Build("KBOS 27015KT");
+            Assert.Contains("31003", ticked);
+            Assert.Contains("31952", ticked);
+            Assert.Contains("32051", ticked);
+            Assert.Contains("25066", ticked);
+            Assert.DoesNotContain("32188", ticked);
+            form.txtSetting2.Text = "118.3";
+            Assert.Contains("32188", Build("KBOS 27015KT"));
+        }
+
+        [Fact]
+        public void Runway_phrase_is_joined_for_equal_sets_and_split_for_different_ones()
+        {
+            foreach (ListBox list in new[] { form.lstAtisLayout, form.lstAtisPresets })
+            {
+                list.Items.AddRange(new object[] { "27", "33L" });
+                list.SetSelected(0, true);
+            }
+            string equal = Build("KBOS 27015KT");
+            Assert.Contains("30449", equal);
+            Assert.DoesNotContain("30945", equal);
+            form.lstAtisPresets.SetSelected(1, true);
+            string different = Build("KBOS 27015KT");
+            Assert.Contains("30945", different);
+            Assert.Contains("30976", different);
+        }
+
+        [Fact]
+        public void Remarks_toggles_give_one_wrapped_text_or_a_joined_list_with_the_last_marked()
+        {
+            Field("dataFilePath", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"));
+            Field("text12", "DAY");
+            form.lblRefresh.Checked = true;
+            Call("RemarksPanel_MouseUp", null, null);
+            Assert.Equal("4963" + "Refresh" + "11911", (string)Field("remarksText"));
+            form.lblStatus.Checked = true;
+            Call("RemarksPanel_MouseUp", null, null);
+            Assert.Equal("4963" + "Refresh" + "4966" + "11950" + "Status" + "11911", (string)Field("remarksText"));
+            form.lblRefresh.Checked = form.lblStatus.Checked = false;
+            Call("RemarksPanel_MouseUp", null, null);
+            Assert.Equal("", (string)Field("remarksText"));
+        }
+
+        [Fact]
+        public void Profile_saved_from_the_form_loads_back_into_its_controls()
+        {
+            string path = Path.GetTempFileName();
+            D settings = new D();
+            settings.Facilities.Add(new vFacility { ID = "KBOS", Profiles = new List<vProfile> { new vProfile { Name = "DAY" } } });
+            settings.bru(path);
+            Field("dataFilePath", path);
+            vShared.FacilityIcao = "KBOS";
+            form.lstAtisLayout.Items.Add("27");
+            form.lstAtisPresets.Items.Add("33L");
+            Field("text12", "DAY");
+            form.lblNotamLine2.Checked = form.Label8.Checked = true;
+            form.txtRemarks.Text = "remark";
+            form.txtAddPresetContent.Text = "118.300";
+            Call("SaveProfile", false, false);
+            Call("ClearControls", form);
+            Assert.False(form.lblNotamLine2.Checked);
+            form.comboKeyWords.Items.Add(new E("DAY", "DAY"));
+            form.comboKeyWords.SelectedIndex = 0;
+            Call("R", form.comboKeyWords, EventArgs.Empty);
+            Assert.True(form.lblNotamLine2.Checked);
+            Assert.True(form.Label8.Checked);
+            Assert.False(form.lblNotamLine1.Checked);
+            Assert.Equal("remark", form.txtRemarks.Text);
+            Assert.Equal("118.300", form.txtAddPresetContent.Text);
+            Assert.Equal(ZF.A(10986), vShared.EuParse);
+            Assert.True(form.lstAtisLayout.GetSelected(0));
+            File.Delete(path);
+        }
+
+        private static TcpListener Listen()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            QF.Session.A("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            return listener;
+        }
+
+        [Fact]
+        public void Handlers_answer_pings_queries_and_text_commands()
+        {
+            TcpListener listener = Listen();
+            vShared.FacilityIcao = "KBOS";
+            using (TcpClient server = listener.AcceptTcpClient())
+            using (StreamReader reader = new StreamReader(server.GetStream()))
+            {
+                Call("HandlePing", null, new CD<WE>(new WE("SERVER", "X", "99"), null));
+                Assert.Equal("$PO10958:SERVER:99", reader.ReadLine());
+                Call("HandleClientQuery", null, new CD<CE>(new CE("PILOT", "X", ClientQueryType.Capabilities, null), null));
+                Assert.StartsWith("$CR10958:PILOT:" + ClientQueryType.Capabilities.A() + ":43661:43680", reader.ReadLine());
+                QF.IcInstance.fc.Text = "Real Name";
+                Call("HandleClientQuery", null, new CD<CE>(new CE("PILOT", "X", ClientQueryType.RealName, null), null));
+                Assert.StartsWith("$CR10958:PILOT:" + ClientQueryType.RealName.A() + ":Real Name:43699", reader.ReadLine());
+                form.txtAddPresetTitle.Text = "voice.example";
+                Call("HandleClientQuery", null, new CD<CE>(new CE("PILOT", "X", ClientQueryType.ATIS, null), null));
+                Assert.StartsWith("$CR10958:PILOT:" + ClientQueryType.ATIS.A() + ":8984:43748", reader.ReadLine());
+                Assert.StartsWith("$CR10958:PILOT:" + ClientQueryType.ATIS.A() + ":15240:2", reader.ReadLine());
+                Call("HandleClientQuery", null, new CD<CE>(new CE("PILOT", "X", ClientQueryType.INF, null), null));
+                Assert.StartsWith("#TM10958:PILOT:43808", reader.ReadLine());
+                vShared.Subscribers.Clear();
+                Call("OnTextMessageReceived", null, new CD<IF>(new IF("PILOT", "X", "10995"), null));
+                Assert.Equal("#TM10958:PILOT:11096", reader.ReadLine());
+                Assert.Equal(new[] { "PILOT" }, vShared.Subscribers);
+                Call("OnTextMessageReceived", null, new CD<IF>(new IF("OTHER", "X", "11071"), null));
+                Assert.Equal("#TM10958:OTHER:PILOT", reader.ReadLine());
+                Call("OnTextMessageReceived", null, new CD<IF>(new IF("PILOT", "X", "11014"), null));
+                Assert.Equal("#TM10958:PILOT:11464", reader.ReadLine());
+                Assert.Empty(vShared.Subscribers);
+                Call("OnTextMessageReceived", null, new CD<IF>(new IF("PILOT", "X", "unknown"), null));
+                Call("HandlePing", null, new CD<WE>(new WE("SERVER", "X", "1"), null));
+                Assert.Equal("$PO10958:SERVER:1", reader.ReadLine());
+                QF.Session.C();
+            }
+            listener.Stop();
+        }
+
+        [Fact]
+        public void Server_error_and_kill_lines_disconnect()
+        {
+            TcpListener listener = Listen();
+            using (TcpClient server = listener.AcceptTcpClient())
+            {
+                Call("HandleServerCommand", null, new CD<BF>(BF.Parse("SERVER:X:001:X:in use".Split(':')), null));
+                Assert.False(QF.Session.IsConnected);
+                QF.Session.A("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+                using (listener.AcceptTcpClient())
+                {
+                    Call("HandleServerNotice", null, new CD<PE>(new PE("SERVER", "X", "reason"), null));
+                    Assert.False(QF.Session.IsConnected);
+                }
+            }
+            listener.Stop();
+        }
+    }
+}
