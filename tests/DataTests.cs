@@ -99,5 +99,15 @@ namespace vATIS.Tests
             Assert.Equal(0, parser.Count);
             Assert.Equal("", parser.Result);
         }
+
+        [Fact]
+        public void WindParserDescribesAGroupItsPatternMatches()
+        {
+            WindParser parser = new WindParser();
+            parser.Parse("KBOS 1510G20KT 10SM");
+            parser.Build(parser);
+            Assert.Equal(1, parser.Count);
+            Assert.EndsWith(". ", parser.Result);
+        }
     }
 }
