@@ -22,11 +22,27 @@ namespace Tests
 
         private readonly Timer closer = new Timer { Interval = 200 };
 
+        private readonly List<string> shown = new List<string>();
+
+        private static string Texts(Control control)
+        {
+            return control.Text + " " + string.Join(" ", control.Controls.Cast<Control>().Select(Texts));
+        }
+
         public MainWindowTests()
         {
             Assert.NotEqual(IntPtr.Zero, form.Handle);
             // Message dialogs the handlers open are closed again, as a user would.
-            closer.Tick += delegate { foreach (Form open in Application.OpenForms.Cast<Form>().ToArray()) if (open.Modal) open.Close(); };
+            HashSet<Form> handled = new HashSet<Form>();
+            closer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(open => open.Modal && open.Visible && handled.Add(open)).ToArray())
+                {
+                    open.VisibleChanged += delegate { handled.Remove(open); };
+                    shown.Add(open.GetType().Name + " " + Texts(open));
+                    open.DialogResult = open is IC ? DialogResult.OK : DialogResult.Cancel;
+                }
+            };
             closer.Start();
         }
 
@@ -46,6 +62,8 @@ namespace Tests
                     }
                 }
             }
+            // Work the handlers queued for the window runs before it goes.
+            OffTheWindowThread(() => System.Threading.Thread.Sleep(300));
             closer.Dispose();
             form.Dispose();
         }
@@ -230,6 +248,123 @@ namespace Tests
         }
 
         [Fact]
+        public void Login_sends_identification_login_queries_and_position()
+        {
+            TcpListener listener = Listen();
+            vShared.FacilityIcao = "KBOS";
+            QF.IcInstance.fb.Text = "1444280";
+            using (TcpClient server = listener.AcceptTcpClient())
+            using (StreamReader reader = new StreamReader(server.GetStream()))
+            {
+                Call("A", null, new CD<FF>(new FF("SERVER", "CLIENT", "FSD", "abc"), null));
+                Assert.StartsWith("$ID10958:SERVER:579f:221:53423:0:1444280", reader.ReadLine());
+                Assert.StartsWith("#AA10958:SERVER:", reader.ReadLine());
+                Assert.Equal("$CQ10958:10565:" + ClientQueryType.IsValidATC.A() + ":10958", reader.ReadLine());
+                Assert.Equal("$CQ10958:10565:" + ClientQueryType.PublicIP.A(), reader.ReadLine());
+                Assert.StartsWith("%10958:99998:4:0:", reader.ReadLine());
+                Call("TimerATIS", null, EventArgs.Empty);
+                Assert.StartsWith("%10958:99998:4:0:", reader.ReadLine());
+                QF.Session.C();
+            }
+            listener.Stop();
+        }
+
+        [Theory]
+        [InlineData("", "1444280", "pw", "44288")]
+        [InlineData("Name", "", "pw", "44476")]
+        [InlineData("Name", "123", "pw", "44476")]
+        [InlineData("Name", "1444280", "", "44647")]
+        public void Connect_dialog_refuses_each_empty_or_bad_field(string name, string id, string password, string message)
+        {
+            QF.IcInstance.fc.Text = name;
+            QF.IcInstance.fb.Text = id;
+            QF.IcInstance.fd.Text = password;
+            Call("DeleteVatis", null, EventArgs.Empty);
+            Assert.StartsWith("IC", shown.First());
+            Assert.StartsWith("TF", shown.Last());
+            Assert.Contains(message, shown.Last());
+        }
+
+        [Fact]
+        public void Update_sends_the_text_to_every_subscriber()
+        {
+            TcpListener listener = Listen();
+            vShared.FacilityIcao = "KBOS";
+            vShared.Subscribers.Clear();
+            vShared.Subscribers.Add("PILOT");
+            Field("flag2", false);
+            Field("text12", "DAY");
+            form.comboAtis.SelectedIndex = 0;
+            using (TcpClient server = listener.AcceptTcpClient())
+            using (StreamReader reader = new StreamReader(server.GetStream()))
+            {
+                server.ReceiveTimeout = 5000;
+                Call("Update_Renamed", null, EventArgs.Empty);
+                Assert.Equal("#TM10958:PILOT:42279", reader.ReadLine());
+                // The weather request goes out when its worker completes on the window's thread.
+                OffTheWindowThread(() => System.Threading.Thread.Sleep(1000));
+                Assert.Equal("$AX10958:SERVER:METAR:KBOS", reader.ReadLine());
+                QF.Session.C();
+            }
+            vShared.Subscribers.Clear();
+            listener.Stop();
+        }
+
+        private void Tick()
+        {
+            typeof(QF).GetMethod("A", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(System.Timers.ElapsedEventArgs) }, null).Invoke(form, new object[] { null, null });
+        }
+
+        private static void OffTheWindowThread(Action action)
+        {
+            Exception error = null;
+            System.Threading.Thread thread = new System.Threading.Thread(() => { try { action(); } catch (Exception e) { error = e; } });
+            thread.Start();
+            while (thread.IsAlive)
+            {
+                Application.DoEvents();
+            }
+            Assert.Null(error);
+        }
+
+        [Fact]
+        public void Metar_response_fills_the_box_and_a_changed_one_advances_the_letter()
+        {
+            vShared.FacilityIcao = "KBOS";
+            Field("text8", "KBOS 00000KT");
+            Assert.NotEqual(IntPtr.Zero, form.boxMetar.Handle);
+            OffTheWindowThread(() => Call("HandleNotam", null, new CD<TE>(new TE("SERVER", "X", "KBOS 27015KT"), null)));
+            Assert.Equal("KBOS 27015KT", form.boxMetar.Text);
+            Assert.True((bool)Field("flag1"));
+            form.comboAtis.SelectedIndex = 0;
+            OffTheWindowThread(Tick);
+            Assert.Equal(1, form.comboAtis.SelectedIndex);
+            Assert.True((bool)Field("flag2"));
+            vShared.oldMetar = "KBOS 27015KT";
+            OffTheWindowThread(Tick);
+            Assert.Equal(1, form.comboAtis.SelectedIndex);
+        }
+
+        [Fact]
+        public void A_newer_published_version_shows_the_update_dialog()
+        {
+            try
+            {
+                QF.Text2 = "0.1";
+                Call("CheckVersionCompleted", null, null);
+                Assert.Empty(shown);
+                QF.Text2 = "99.0";
+                Call("CheckVersionCompleted", null, null);
+                Assert.NotEmpty(shown);
+                Assert.All(shown, text => Assert.StartsWith("KC", text));
+            }
+            finally
+            {
+                QF.Text2 = null;
+            }
+        }
+
+        [Fact]
         public void Server_error_and_kill_lines_disconnect()
         {
             TcpListener listener = Listen();
@@ -242,6 +377,7 @@ namespace Tests
                 {
                     Call("HandleServerNotice", null, new CD<PE>(new PE("SERVER", "X", "reason"), null));
                     Assert.False(QF.Session.IsConnected);
+                    Assert.Contains("reason", shown.Last());
                 }
             }
             listener.Stop();
