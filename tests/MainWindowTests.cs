@@ -40,7 +40,7 @@ namespace Tests
                 {
                     open.VisibleChanged += delegate { handled.Remove(open); };
                     shown.Add(open.GetType().Name + " " + Texts(open));
-                    open.DialogResult = open is IC ? DialogResult.OK : DialogResult.Cancel;
+                    open.DialogResult = open is IC || open is K ? DialogResult.OK : DialogResult.Cancel;
                 }
             };
             closer.Start();
@@ -198,6 +198,26 @@ namespace Tests
             Assert.Equal("118.300", form.txtAddPresetContent.Text);
             Assert.Equal(ZF.A(10986), vShared.EuParse);
             Assert.True(form.lstAtisLayout.GetSelected(0));
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void Facility_dialog_resets_the_window_then_stops_at_the_hidden_profile_path()
+        {
+            string path = Path.GetTempFileName();
+            new D().bru(path);
+            Field("dataFilePath", path);
+            vShared.FacilityIcao = "KBOS";
+            vShared.Subscribers.Add("PILOT");
+            Field("text12", "DAY");
+            form.lstAtisLayout.Items.Add("27");
+            TargetInvocationException error = Assert.Throws<TargetInvocationException>(() => Call("ShowErrorLogForm", null, EventArgs.Empty));
+            Assert.IsType<System.Xml.XPath.XPathException>(error.InnerException);
+            Assert.StartsWith("K", shown.Single());
+            Assert.Empty(vShared.Subscribers);
+            Assert.Null(Field("text12"));
+            Assert.Empty(form.lstAtisLayout.Items);
+            Assert.Equal("11818", form.btnShowErrorLog.Text);
             File.Delete(path);
         }
 
