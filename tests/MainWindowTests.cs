@@ -221,6 +221,29 @@ namespace Tests
             File.Delete(path);
         }
 
+        [Theory]
+        [InlineData(null, "host", "118.300", "45068")]
+        [InlineData("DAY", "", "118.300", "45145")]
+        [InlineData("DAY", "host", "", "45145")]
+        [InlineData("DAY", "host", "118.300", "45316")]
+        public void Voice_toggle_refuses_a_missing_profile_server_or_frequency(string profile, string server, string frequency, string message)
+        {
+            TcpListener listener = Listen();
+            vShared.FacilityIcao = "KBOS";
+            form.comboAtis.SelectedIndex = 0;
+            Field("text12", profile);
+            form.txtAddPresetTitle.Text = server;
+            form.txtAddPresetContent.Text = frequency;
+            using (listener.AcceptTcpClient())
+            {
+                form.btnSettings.Checked = true;
+                Assert.False(form.btnSettings.Checked);
+                Assert.Contains(message, shown.Last());
+                QF.Session.C();
+            }
+            listener.Stop();
+        }
+
         private static TcpListener Listen()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
