@@ -371,21 +371,44 @@ namespace Tests
         }
 
         [Fact]
-        public void Metar_response_fills_the_box_and_a_changed_one_advances_the_letter()
+        public void Metar_response_fills_the_box_and_a_changed_one_advances_the_letter_and_publishes()
         {
+            TcpListener listener = Listen();
             vShared.FacilityIcao = "KBOS";
+            vShared.Subscribers.Clear();
+            vShared.Subscribers.Add("PILOT");
             Field("text8", "KBOS 00000KT");
+            Field("text12", "DAY");
             Assert.NotEqual(IntPtr.Zero, form.boxMetar.Handle);
-            OffTheWindowThread(() => Call("HandleNotam", null, new CD<TE>(new TE("SERVER", "X", "KBOS 27015KT"), null)));
-            Assert.Equal("KBOS 27015KT", form.boxMetar.Text);
-            Assert.True((bool)Field("flag1"));
-            form.comboAtis.SelectedIndex = 0;
-            OffTheWindowThread(Tick);
-            Assert.Equal(1, form.comboAtis.SelectedIndex);
-            Assert.True((bool)Field("flag2"));
-            vShared.oldMetar = "KBOS 27015KT";
-            OffTheWindowThread(Tick);
-            Assert.Equal(1, form.comboAtis.SelectedIndex);
+            using (TcpClient server = listener.AcceptTcpClient())
+            using (StreamReader reader = new StreamReader(server.GetStream()))
+            {
+                server.ReceiveTimeout = 5000;
+                OffTheWindowThread(() => Call("HandleNotam", null, new CD<TE>(new TE("SERVER", "X", "KBOS 27015KT"), null)));
+                Assert.Equal("KBOS 27015KT", form.boxMetar.Text);
+                Assert.True((bool)Field("flag1"));
+                form.comboAtis.SelectedIndex = 0;
+                OffTheWindowThread(Tick);
+                Assert.Equal(1, form.comboAtis.SelectedIndex);
+                Assert.False((bool)Field("flag2"));
+                // The weather request may go out first; the publish line follows.
+                string line;
+                do
+                {
+                    line = reader.ReadLine();
+                }
+                while (line != null && line != "#TM10958:PILOT:42279");
+                Assert.NotNull(line);
+                // The new-letter window opens when its worker completes on the window's thread.
+                OffTheWindowThread(() => System.Threading.Thread.Sleep(1000));
+                Assert.Contains(shown, text => text.StartsWith("FrmVersionStamp"));
+                vShared.oldMetar = "KBOS 27015KT";
+                OffTheWindowThread(Tick);
+                Assert.Equal(1, form.comboAtis.SelectedIndex);
+                QF.Session.C();
+            }
+            vShared.Subscribers.Clear();
+            listener.Stop();
         }
 
         [Fact]

@@ -60,8 +60,8 @@ namespace A
             Session.AtcPositionReceived += OnCapabilitiesRequested;
             Session.TextMessageReceived += OnTextMessageReceived;
             Session.OtherLineReceived += HandleQEReceived;
-            comboAtis.SelectedIndexChanged += Q;
-            // R sets the combo itself, so it answers only the user's choice.
+            // R and EB set these combos themselves, so Q and R answer only the user's choice.
+            comboAtis.SelectionChangeCommitted += Q;
             comboKeyWords.SelectionChangeCommitted += R;
             lstAtisLayout.DrawItem += ListBox_DrawItem;
             lstAtisPresets.DrawItem += ListBox_DrawItem;
