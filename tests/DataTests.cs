@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using A;
@@ -74,6 +76,18 @@ namespace vATIS.Tests
             vProfile loaded = D.A(path).Facilities.Single().Profiles.Single();
             File.Delete(path);
             Assert.Equal(new[] { "DEFAULT", "135.000", "4R,9", null }, new[] { loaded.Name, loaded.Frequency, loaded.DepartingRwys, loaded.NOTAM });
+        }
+
+        [Fact]
+        public void NonClientSizeParametersReadTheNativeLayout()
+        {
+            IntPtr native = Marshal.AllocHGlobal(48 + IntPtr.Size);
+            Marshal.Copy(Enumerable.Range(0, 12).ToArray(), 0, native, 12);
+            Marshal.WriteIntPtr(native, 48, (IntPtr)1234);
+            vATIS.UI.NativeMethods.NCCALCSIZE_PARAMS parameters = Marshal.PtrToStructure<vATIS.UI.NativeMethods.NCCALCSIZE_PARAMS>(native);
+            Marshal.FreeHGlobal(native);
+            Assert.Equal(new[] { 0, 7, 11 }, new[] { parameters.rect.left, parameters.oldRect.bottom, parameters.oldClientRect.bottom });
+            Assert.Equal((IntPtr)1234, parameters.windowPos);
         }
 
         [Fact]

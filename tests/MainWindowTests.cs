@@ -406,9 +406,41 @@ namespace Tests
                 OffTheWindowThread(Tick);
                 Assert.Equal(1, form.comboAtis.SelectedIndex);
                 QF.Session.C();
+                // The first publish sends the text once.
+                Assert.DoesNotContain("#TM10958:PILOT:42279", reader.ReadToEnd());
             }
             vShared.Subscribers.Clear();
             listener.Stop();
+        }
+
+        [Fact]
+        public void Each_toggle_of_auto_update_leaves_one_minute_handler()
+        {
+            Call("UserServer", null, EventArgs.Empty);
+            Call("UserServer", null, EventArgs.Empty);
+            System.Timers.Timer timer = (System.Timers.Timer)Field("systemTimer");
+            FieldInfo handlers = typeof(System.Timers.Timer).GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Single(field => field.FieldType == typeof(System.Timers.ElapsedEventHandler));
+            Assert.Single(((Delegate)handlers.GetValue(timer)).GetInvocationList());
+        }
+
+        [Fact]
+        public void Close_asks_when_logged_in_and_cancel_keeps_the_window_files()
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS");
+            string file = Path.Combine(Directory.CreateDirectory(folder).FullName, "atis_" + Guid.NewGuid().ToString("N"));
+            File.WriteAllText(file, "");
+            TcpListener listener = Listen();
+            using (listener.AcceptTcpClient())
+            {
+                FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                Call("HandleFormClosing", null, closing);
+                Assert.True(closing.Cancel);
+                Assert.True(File.Exists(file));
+                Assert.True(QF.Session.IsConnected);
+                QF.Session.C();
+            }
+            listener.Stop();
+            File.Delete(file);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using A;
 using NAudio.Wave;
 using Xunit;
@@ -71,6 +72,32 @@ namespace Tests
             VC vc = new VC();
             Action[] calls = { () => vc.JoinChannel(7), () => vc.LeaveChannel(7), () => vc.SetChannelRouting(7, false, true, false) };
             Assert.Equal(ZF.A(8742), Assert.Throws<ArgumentException>(calls[call]).Message);
+        }
+
+        [Fact]
+        public void ChannelUrlWithoutAPortUsesTheGivenPort()
+        {
+            VC vc = new VC();
+            vc.Initialize();
+            Assert.Equal(vc.ConnectChannel("127.0.0.1", 3290, "8667", "EGLL_ATIS"), vc.ConnectChannelByUrl("http://127.0.0.1/8667", 3290, "EGLL_ATIS"));
+        }
+
+        [Fact]
+        public void LinesNeedAnAddressAndDisposeReleasesThemAndTheBroadcast()
+        {
+            VC vc = new VC();
+            vc.Initialize();
+            Assert.Equal(0, vc.ConnectSharedLine("no address", 3290, "EGLL_ATIS", "EGLL"));
+            int line = vc.ConnectSharedLine("127.0.0.1", 3290, "EGLL_ATIS", "EGLL");
+            Assert.NotEqual(0, line);
+            nint link = ((System.Collections.Generic.Dictionary<int, nint>)typeof(VC).GetField("lines", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vc))[line];
+            nint player = (nint)typeof(VC).GetField("broadcastPlayer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vc);
+            vc.StartBroadcast(Speak("Alpha."));
+            Assert.Equal(1, vATIS.VvlNative.ConcatenatedFilePlayerIsPlaying(player));
+            vc.Dispose();
+            Assert.Equal(0, vATIS.VvlNative.ConcatenatedFilePlayerIsPlaying(player));
+            vATIS.VvlNative.VoiceChannelGetRoomInfo(link, null, new System.Text.StringBuilder(), out short port, new System.Text.StringBuilder(), IntPtr.Zero);
+            Assert.Equal(0, port);
         }
 
         [Fact]

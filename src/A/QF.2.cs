@@ -323,21 +323,25 @@ namespace A
 				tabMain.SelectTab(GroupBox3);
 				return;
 			}
-			foreach (string current in vATISCore.vShared.EuroSubscribers)
+			// On the first publish the block below sends the text, after it starts the workers.
+			if (!flag2)
 			{
-				Session.A(new IF(string.Format("10958", KL.A()), current, string.Format("42244", KL.A(), comboAtis.SelectedItem)));
-			}
-			foreach (string current2 in vATISCore.vShared.Subscribers)
-			{
-				Session.A(new IF(string.Format("10958", KL.A()), current2, string.Format("42279", new object[]
+				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
-					comboAtis.SelectedItem,
-					KL.A(),
-					RunwayNotam,
-					ExtraNotam,
-					AerodromeNotam,
-					WeatherNotam
-				})));
+					Session.A(new IF(string.Format("10958", KL.A()), current, string.Format("42244", KL.A(), comboAtis.SelectedItem)));
+				}
+				foreach (string current2 in vATISCore.vShared.Subscribers)
+				{
+					Session.A(new IF(string.Format("10958", KL.A()), current2, string.Format("42279", new object[]
+					{
+						comboAtis.SelectedItem,
+						KL.A(),
+						RunwayNotam,
+						ExtraNotam,
+						AerodromeNotam,
+						WeatherNotam
+					})));
+				}
 			}
 			// Clearing ou inside this block lets the qe block below run in the same call when qe
 			// is checked.
@@ -421,6 +425,7 @@ namespace A
 				if (MessageBox.Show("vATIS will not go online at the specified time if you don't have it running, are you sure you want to exit?", "42582", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
 				{
 					e.Cancel = true;
+					return;
 				}
 				else
 				{
@@ -433,8 +438,7 @@ namespace A
 			{
 				Application.Exit();
 			}
-			// This cleanup runs even when the user cancelled the close above. Directory.Delete
-			// without recursion throws IOException if the sound folder is not empty.
+			// Directory.Delete without recursion throws IOException if the sound folder is not empty.
 			foreach (FileInfo current in new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS")).GetFiles("atis_*"))
 			{
 				current.Delete();

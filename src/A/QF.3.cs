@@ -467,6 +467,7 @@ namespace A
                 HXB.A(systemTimer);
                 WWB.A(btnConnect, false);
             }
+            systemTimer.Elapsed -= new ElapsedEventHandler(A);
             GXB.A(systemTimer, new ElapsedEventHandler(A));
         }
 

@@ -373,9 +373,14 @@ namespace A
             if (ITB.A(e) >= 0)
             {
                 // Item text is drawn in RGB(192,192,192) inside the item bounds.
-                AT.A(JTB.A(e), NI.A(HTB.A(FL.A((ListBox)sender), ITB.A(e))), GTB.A(e), WS.A(AH.A(192, 192, 192)), YT.A(FTB.A(e)), ETB.A());
+                using (Brush textBrush = WS.A(AH.A(192, 192, 192)))
+                {
+                    AT.A(JTB.A(e), NI.A(HTB.A(FL.A((ListBox)sender), ITB.A(e))), GTB.A(e), textBrush, YT.A(FTB.A(e)), ETB.A());
+                }
             }
             DTB.A(e);
+            selectedBrush.Dispose();
+            brush.Dispose();
         }
 
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

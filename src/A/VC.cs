@@ -513,7 +513,7 @@ namespace A
 			string @do = BAB.A(uri);
 			char[] separator = new char[1] { '/' };
 			string credPath = AAB.A(@do, separator);
-			int resolvedPort = ((!YZ.A(uri)) ? XZ.A(uri) : 3782);
+			int resolvedPort = ((!YZ.A(uri)) ? XZ.A(uri) : port);
 			return ConnectChannel(ZZ.A(uri), resolvedPort, credPath, callsign);
 		}
 
@@ -846,6 +846,9 @@ namespace A
 			}
 		}
 
+		/// <summary>
+		/// 0 for text that is no address; the line methods then return 0 and create no line.
+		/// </summary>
 		private static uint IpToUInt32(string address)
 		{
 			try
@@ -879,6 +882,13 @@ namespace A
 				{
 					((IDisposable)enumerator).Dispose();
 				}
+				foreach (nint line in lines.Values)
+				{
+					VvlNative.DestroyDirectVoiceLink(line);
+				}
+				// Zeroed so that D, which destroys the player after Dispose, has nothing left to destroy.
+				VvlNative.DestroyConcatenatedFilePlayer(broadcastPlayer);
+				broadcastPlayer = IntPtr.Zero;
 				VvlNative.DestroyFileBasedRecorder(recorder);
 				VvlNative.DestroyLocalCodec(speaker);
 				VvlNative.DestroyLocalCodec(headset);
@@ -930,7 +940,7 @@ namespace A
 			RJ.A(obj = syncRoot);
 			try
 			{
-				if (YAB.A(transport, IntPtr.Zero))
+				if (YAB.A(transport, IntPtr.Zero) || IpToUInt32(host) == 0)
 				{
 					return 0;
 				}
@@ -962,7 +972,7 @@ namespace A
 			RJ.A(obj = syncRoot);
 			try
 			{
-				if (YAB.A(transport, IntPtr.Zero))
+				if (YAB.A(transport, IntPtr.Zero) || IpToUInt32(host) == 0)
 				{
 					return 0;
 				}
@@ -994,7 +1004,7 @@ namespace A
 			RJ.A(obj = syncRoot);
 			try
 			{
-				if (YAB.A(transport, IntPtr.Zero))
+				if (YAB.A(transport, IntPtr.Zero) || IpToUInt32(host) == 0)
 				{
 					return 0;
 				}
@@ -1028,7 +1038,7 @@ namespace A
 			RJ.A(obj = syncRoot);
 			try
 			{
-				if (YAB.A(transport, IntPtr.Zero))
+				if (YAB.A(transport, IntPtr.Zero) || IpToUInt32(host) == 0)
 				{
 					return 0;
 				}
@@ -1059,7 +1069,7 @@ namespace A
 			RJ.A(obj = syncRoot);
 			try
 			{
-				if (YAB.A(transport, IntPtr.Zero))
+				if (YAB.A(transport, IntPtr.Zero) || IpToUInt32(host) == 0)
 				{
 					return 0;
 				}

@@ -92,6 +92,9 @@ namespace vATIS.UI
 			{
 				this.graphics.DrawRectangle(this.outerBorderPen, 0, 0, this.Width - 1, this.Height - 1);
 			}
+			this.backgroundBrush.Dispose();
+			this.outerPath.Dispose();
+			this.innerPath.Dispose();
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)

@@ -101,6 +101,8 @@ namespace vATIS.UI
 			{
 				this.graphics.DrawRectangle(this.outerBorderPen, 0, 0, this.Width - 1, this.Height - 1);
 			}
+			this.backgroundBrush.Dispose();
+			this.circlePath.Dispose();
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)

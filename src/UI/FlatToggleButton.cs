@@ -39,6 +39,7 @@ namespace vATIS.UI
 			// the right and bottom edges visible.
 			rectangle = new Rectangle(x, num, num2, clientSize2.Height - 1);
 			e.Graphics.DrawRectangle(pen, rectangle);
+			pen.Dispose();
 		}
 	}
 }

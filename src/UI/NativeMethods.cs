@@ -83,7 +83,7 @@ namespace vATIS.UI
 
 		public const int WM_NCPAINT = 133;
 
-		public const int WM_PRINTCLIENT = 791;
+		public const int WM_PRINTCLIENT = 792;
 
 		public const int WM_DESTROY = 2;
 
@@ -132,11 +132,19 @@ namespace vATIS.UI
 			public uint flags;
 		}
 
+		/// <summary>
+		/// Field order must match native NCCALCSIZE_PARAMS: three rectangles, then a pointer to a
+		/// WINDOWPOS.
+		/// </summary>
 		public struct NCCALCSIZE_PARAMS
 		{
 			public RECT rect;
 
-			public NativeMethods.WINDOWPOS windowPos;
+			public RECT oldRect;
+
+			public RECT oldClientRect;
+
+			public IntPtr windowPos;
 		}
 	}
 }
