@@ -62,9 +62,12 @@ namespace A
 
         public void A(string host, int port)
         {
-            client = new TcpClient(host, port);
+            TcpClient link = new TcpClient(host, port);
+            // The reader takes the stream here: once C() has closed the link, a new reader would throw.
+            StreamReader reader = new StreamReader(link.GetStream(), Encoding.UTF8);
+            client = link;
             Connected?.Invoke(this, new PD());
-            new Thread(Read) { IsBackground = true }.Start(client);
+            new Thread(() => Read(link, reader)) { IsBackground = true }.Start();
         }
 
         public void A(PduBase message)
@@ -96,12 +99,10 @@ namespace A
             Disconnected?.Invoke(this, new QD());
         }
 
-        private void Read(object state)
+        private void Read(TcpClient link, StreamReader reader)
         {
-            TcpClient link = (TcpClient)state;
             try
             {
-                StreamReader reader = new StreamReader(link.GetStream(), Encoding.UTF8);
                 string line;
                 while ((line = reader.ReadLine()) != null)
                 {
