@@ -451,6 +451,8 @@ namespace A
                     this.Groups[this.Count].Field2 = groups[2];
                     this.Groups[this.Count].Field3 = groups[3];
                     this.Groups[this.Count].Field4 = groups[4];
+                    this.Groups[this.Count].Field6 = groups.Length > 6 ? groups[6] : "";
+                    this.Groups[this.Count].Field7 = groups.Length > 7 ? groups[7] : "";
                     this.Count++;
                 }
             }
