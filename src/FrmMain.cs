@@ -125,7 +125,7 @@ namespace A
             if (match.Success)
                 lblActAirport.Text = Str(12167) + match.Groups[1].Value + Str(12143) + match.Groups[2].Value;
 
-            stationId = KL.A();
+            stationId = vATISCore.vShared.FacilityIcao;
             letterIndex = comboAtis.SelectedIndex;
 
             string transitionText = "";
@@ -276,7 +276,7 @@ namespace A
 
             // This must run after the letter is resolved. Every copy of the station identifier
             // becomes the airport name plus the letter.
-            text = text.Replace(KL.A(), string.Format(Str(15587), vATISCore.vShared.facilityName, letter.Phonetic));
+            text = text.Replace(vATISCore.vShared.FacilityIcao, string.Format(Str(15587), vATISCore.vShared.facilityName, letter.Phonetic));
             text = text.Replace(Str(15628), "");
             text = Regex.Replace(text, Str(15637), Str(primary ? 15680 : 15701) + transitionText + Str(4971));
             text = ReplacePatterns(text, MetarWords);
@@ -596,9 +596,9 @@ namespace A
 
             string stationCode = "";
             if (primary)
-                stationCode = KL.A();
+                stationCode = vATISCore.vShared.FacilityIcao;
             else
-                stationCode = KL.A().Substring(KL.A().Length - 3);
+                stationCode = vATISCore.vShared.FacilityIcao.Substring(vATISCore.vShared.FacilityIcao.Length - 3);
 
             text7 = string.Format(Str(41006), stationCode, selectedLetter, transitionGroup);
             text7 = text7 + string.Format(Str(41055), timeGroup, windGroup, visibilityGroup, cloudLayers, matchedGroups, extraGroups);

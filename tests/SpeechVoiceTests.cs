@@ -48,12 +48,12 @@ namespace Tests
             string source = Speak("Information Bravo. Runway two seven in use.");
             string target = source + ".7350.wav";
             long frames;
-            using (WaveFileReader reader = FXB.A(source))
+            using (WaveFileReader reader = new WaveFileReader(source))
             {
                 frames = reader.SampleCount;
-                using (WaveFormatConversionStream converted = DXB.A(EXB.A(7350, 16, 1), reader))
+                using (WaveFormatConversionStream converted = new WaveFormatConversionStream(new WaveFormat(7350, 16, 1), reader))
                 {
-                    CXB.A(target, converted);
+                    WaveFileWriter.CreateWaveFile(target, converted);
                 }
             }
             using (WaveFileReader result = new WaveFileReader(target))

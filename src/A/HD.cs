@@ -8,7 +8,7 @@ namespace A
     {
         public static FlightRules A(this FlightRules rules, string value)
         {
-            string a = UBB.A(value);
+            string a = value.ToUpper();
             if (a != null)
             {
                 // The table is built on first use and kept in VF.A, so later calls reuse it.
@@ -28,7 +28,7 @@ namespace A
                     VF.A = i;
                 }
                 int num = 0;
-                if (RBB.A(VF.A, a, ref num))
+                if (VF.A.TryGetValue(a, out num))
                 {
                     // Two table keys lead to each flight-rule value, in the pairs 0-1, 2-3, 4-5
                     // and 6-7.

@@ -10,7 +10,7 @@ namespace A
         /// </summary>
         public static ClientQueryType A(this ClientQueryType queryType, string value)
         {
-            string a = UBB.A(value);
+            string a = value.ToUpper();
             if (a != null)
             {
                 // Built once on first use and kept in VF.B. Each key's number selects a case
@@ -49,7 +49,7 @@ namespace A
                 int num = 0;
                 // num stays 0 when the lookup fails, but only a successful lookup reaches the
                 // switch.
-                if (RBB.A(VF.B, a, ref num))
+                if (VF.B.TryGetValue(a, out num))
                 {
                     switch (num)
                     {

@@ -130,16 +130,16 @@ namespace A
 			{
 				return false;
 			}
-			if (!QY.A(QZ.B(pC), QZ.A(this)))
+			if (!pC.ServerIP.Equals(this.ServerIP))
 			{
 				return false;
 			}
-			int num = PZ.B(pC);
-			if (!OZ.A(ref num, PZ.A(this)))
+			int num = pC.ServerPort;
+			if (!num.Equals(this.ServerPort))
 			{
 				return false;
 			}
-			if (!MZ.A(NZ.B(pC), NZ.A(this), StringComparison.CurrentCultureIgnoreCase))
+			if (!string.Equals(pC.RoomName, this.RoomName, StringComparison.CurrentCultureIgnoreCase))
 			{
 				return false;
 			}
@@ -148,7 +148,7 @@ namespace A
 
 		public override int GetHashCode()
 		{
-			return RZ.A(SZ.A(TZ.A(ZF.A(8423), NI.A(QZ.A(this)), PZ.A(this), NZ.A(this))));
+			return string.Format(ZF.A(8423), this.ServerIP.ToString(), this.ServerPort, this.RoomName).ToLower().GetHashCode();
 		}
 	}
 }

@@ -15,12 +15,6 @@ namespace A
     internal static class VF { internal static Dictionary<string, int> A; internal static Dictionary<string, int> B; }
 
     internal static class UB { [DllImport("user32.dll", EntryPoint = "RegisterWindowMessage")] private static extern int A([MarshalAs(UnmanagedType.LPStr)] string messageName); internal static int B = A(Application.ProductName); }
-
-    internal static class KL { internal static string A() { return vATISCore.vShared.FacilityIcao; } }
-
-    internal static class USB { internal static void A(string s) { vATISCore.vShared.EuParse = s; } }
-
-    internal static class JXB { internal static string A() { return vATISCore.vShared.oldMetar; } }
 }
 
 namespace vATIS

@@ -234,7 +234,7 @@ namespace A
 			try
 			{
 				xmlDocument.Load(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS\\data.xml"));
-				XmlNode xmlNode = xmlDocument.SelectSingleNode("profiles/PROFILE/VATSIM[@ID = '" + KL.A() + "']");
+				XmlNode xmlNode = xmlDocument.SelectSingleNode("profiles/PROFILE/VATSIM[@ID = '" + vATISCore.vShared.FacilityIcao + "']");
 				if (xmlNode != null)
 				{
 					text6 = xmlNode.Attributes["Datafile"].Value;
@@ -328,14 +328,14 @@ namespace A
 			{
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
-					Session.A(new IF(string.Format("10958", KL.A()), current, string.Format("42244", KL.A(), comboAtis.SelectedItem)));
+					Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
 				}
 				foreach (string current2 in vATISCore.vShared.Subscribers)
 				{
-					Session.A(new IF(string.Format("10958", KL.A()), current2, string.Format("42279", new object[]
+					Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
 					{
 						comboAtis.SelectedItem,
-						KL.A(),
+						vATISCore.vShared.FacilityIcao,
 						RunwayNotam,
 						ExtraNotam,
 						AerodromeNotam,
@@ -369,14 +369,14 @@ namespace A
 				global::A.M.A(this);
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
-					Session.A(new IF(string.Format("10958", KL.A()), current, string.Format("42244", KL.A(), comboAtis.SelectedItem)));
+					Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
 				}
 				foreach (string current2 in vATISCore.vShared.Subscribers)
 				{
-					Session.A(new IF(string.Format("10958", KL.A()), current2, string.Format("42279", new object[]
+					Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
 					{
 						comboAtis.SelectedItem,
-						KL.A(),
+						vATISCore.vShared.FacilityIcao,
 						RunwayNotam,
 						ExtraNotam,
 						AerodromeNotam,
@@ -493,7 +493,7 @@ namespace A
 			}
 			foreach (vATISCore.vFacility current in d.Facilities)
 			{
-				if (current.ID == KL.A())
+				if (current.ID == vATISCore.vShared.FacilityIcao)
 				{
 					foreach (vATISCore.vProfile current2 in current.Profiles)
 					{
@@ -616,12 +616,12 @@ namespace A
 		private void HandlePing(object sender, CD<WE> e)
 		{
 			// The sender's timestamp is echoed back unchanged.
-			Session.A(new AF(string.Format("10958", KL.A()), e.A.From, e.A.TimeStamp));
+			Session.A(new AF(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, e.A.TimeStamp));
 		}
 
 		private void HandleVersionRequest(object sender, CD<JF> e)
 		{
-			Session.A(new IF(string.Format("10958", KL.A()), e.A.From, string.Format("8959", "221", ClientVersion)));
+			Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, string.Format("8959", "221", ClientVersion)));
 		}
 
 		private void HandleNotam(object sender, CD<TE> e)
@@ -712,7 +712,7 @@ namespace A
 				List<string> list = new List<string>();
 				list.Add("43661");
 				list.Add("43680");
-				DE dE = new DE(string.Format("10958", KL.A()), e.A.From, ClientQueryType.Capabilities, list);
+				DE dE = new DE(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.Capabilities, list);
 				Session.A(dE);
 				return;
 			}
@@ -720,10 +720,10 @@ namespace A
 			{
 				List<string> list2 = new List<string>();
 				list2.Add(IcInstance.fc.Text);
-				list2.Add(string.Format("43699", KL.A()));
+				list2.Add(string.Format("43699", vATISCore.vShared.FacilityIcao));
 				int rating = (int)networkRating;
 				list2.Add(rating.ToString());
-				Session.A(new DE(string.Format("10958", KL.A()), e.A.From, ClientQueryType.RealName, list2));
+				Session.A(new DE(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.RealName, list2));
 				return;
 			}
 			case ClientQueryType.ATIS:
@@ -732,10 +732,10 @@ namespace A
 				if (!string.IsNullOrEmpty(txtAddPresetTitle.Text))
 				{
 					num++;
-					Session.A(new DE(string.Format("10958", KL.A()), e.A.From, ClientQueryType.ATIS, new List<string>
+					Session.A(new DE(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.ATIS, new List<string>
 					{
 						"8984",
-						string.Format("43748", txtAddPresetTitle.Text, KL.A().ToLower())
+						string.Format("43748", txtAddPresetTitle.Text, vATISCore.vShared.FacilityIcao.ToLower())
 					}));
 				}
 				if (!string.IsNullOrEmpty(text7))
@@ -745,7 +745,7 @@ namespace A
 					foreach (string current in lines)
 					{
 						num++;
-						Session.A(new DE(string.Format("10958", KL.A()), e.A.From, ClientQueryType.ATIS, new List<string>
+						Session.A(new DE(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.ATIS, new List<string>
 						{
 							"15273",
 							current.Trim()
@@ -755,7 +755,7 @@ namespace A
 				// The final message carries the total count, including itself. For example, a
 				// voice line plus two frequency lines gives 4.
 				num++;
-				Session.A(new DE(string.Format("10958", KL.A()), e.A.From, ClientQueryType.ATIS, new List<string>
+				Session.A(new DE(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.ATIS, new List<string>
 				{
 					"15240",
 					num.ToString()
@@ -775,7 +775,7 @@ namespace A
 					value2,
 					IcInstance.fc.Text
 				});
-				Session.A(new IF(string.Format("10958", KL.A()), e.A.From, info));
+				Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, info));
 				return;
 			}
 			default:

@@ -1,9 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Media;
 using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml;
+using NAudio.Wave;
 using vATIS.UI;
 using vATISCore;
 
@@ -17,28 +24,28 @@ namespace A
         /// </summary>
         private void A(object sender, CD<FF> e)
         {
-            var rating = (Metacraft.Vatsim.Network.NetworkRating)QWB.A(IcInstance.fa);
-            Session.A(new BE(FG.A(ZF.A(10958), KL.A()), 22431, ZF.A(221), KO.A(ClientVersion), RWB.A(ClientVersion), EM.A(IcInstance.fb), null, ""));
-            Session.A(new UD(FG.A(ZF.A(10958), KL.A()), EM.A(IcInstance.fc), EM.A(IcInstance.fb), EM.A(IcInstance.fd), rating, DD.D));
+            var rating = (Metacraft.Vatsim.Network.NetworkRating)IcInstance.fa.SelectedIndex;
+            Session.A(new BE(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 22431, ZF.A(221), ClientVersion.Major, ClientVersion.Minor, IcInstance.fb.Text, null, ""));
+            Session.A(new UD(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), IcInstance.fc.Text, IcInstance.fb.Text, IcInstance.fd.Text, rating, DD.D));
             var client = Session;
-            var callsign = FG.A(ZF.A(10958), KL.A());
+            var callsign = string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao);
             var recipient = ZF.A(10565);
             var queryType = Metacraft.Vatsim.Network.ClientQueryType.IsValidATC;
             // The IsValidATC payload holds one item, the same callsign string; the PublicIP query
             // below sends null.
-            var payload = BQ.A();
-            EX.A(payload, FG.A(ZF.A(10958), KL.A()));
+            var payload = new List<string>();
+            payload.Add(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao));
             client.A(new CE(callsign, recipient, queryType, payload));
-            Session.A(new CE(FG.A(ZF.A(10958), KL.A()), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.PublicIP, null));
+            Session.A(new CE(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.PublicIP, null));
             // D is shared with M and O, which call it again to resend the frequency.
             D();
-            if (EUB.A(btnDeleteVatis))
+            if (btnDeleteVatis.InvokeRequired)
             {
-                HWB.A(btnDeleteVatis, new MethodInvoker(S));
+                btnDeleteVatis.Invoke(new MethodInvoker(S));
             }
-            if (EUB.A(btnDisconnect))
+            if (btnDisconnect.InvokeRequired)
             {
-                HWB.A(btnDisconnect, new MethodInvoker(T));
+                btnDisconnect.Invoke(new MethodInvoker(T));
             }
             // Clears the flag set in E, so a later QD event again runs the teardown in the QD
             // handler.
@@ -56,25 +63,25 @@ namespace A
         /// </summary>
         internal void D()
         {
-            var rating = (Metacraft.Vatsim.Network.NetworkRating)QWB.A(IcInstance.fa);
-            var frequencyPattern = PWB.A(ZF.A(43970));
-            if (SWB.A(frequencyPattern, EM.A(txtAddPresetContent)))
+            var rating = (Metacraft.Vatsim.Network.NetworkRating)IcInstance.fa.SelectedIndex;
+            var frequencyPattern = new Regex(ZF.A(43970));
+            if (frequencyPattern.IsMatch(txtAddPresetContent.Text))
             {
-                if (FM.A(EM.A(txtAddPresetContent), string.Empty))
+                if (txtAddPresetContent.Text != string.Empty)
                 {
-                    text4 = B(KUB.A(EM.A(txtAddPresetContent), LUB.A()));
+                    text4 = B(double.Parse(txtAddPresetContent.Text, CultureInfo.InvariantCulture));
                 }
                 else
                 {
                     // An empty qr that still matches the pattern sends 99998 through og.
                     int unset = 99998;
-                    text4 = JX.A(ref unset);
+                    text4 = unset.ToString();
                 }
-                Session.A(new XD(FG.A(ZF.A(10958), KL.A()), IW.A(text4), Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
+                Session.A(new XD(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), int.Parse(text4), Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
             }
             else
             {
-                Session.A(new XD(FG.A(ZF.A(10958), KL.A()), 99998, Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
+                Session.A(new XD(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 99998, Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
             }
         }
 
@@ -90,44 +97,44 @@ namespace A
             {
                 return ZF.A(44019);
             }
-            var text = TWB.A(ref frequency);
-            var parts = KP.A(text, new[] { '.' });
-            var formatted = UWB.A(ref frequency, LUB.A());
-            var formattedParts = KP.A(formatted, new[] { '.' });
+            var text = frequency.ToString();
+            var parts = text.Split(new[] { '.' });
+            var formatted = frequency.ToString(CultureInfo.InvariantCulture);
+            var formattedParts = formatted.Split(new[] { '.' });
             if (parts.Length > 1)
             {
-                if (LP.A(parts[1]) >= 1)
+                if (parts[1].Length >= 1)
                 {
                     // A fraction above 100 is scaled by 0.1 and cut at the point: 118.125 gives
                     // 125, then 12.5, then 12. A fraction of exactly 100 or less keeps the
                     // formatted digits.
-                    if (WFB.A(parts[1]) > 100)
+                    if (Convert.ToInt32(parts[1]) > 100)
                     {
-                        double scaled = WFB.A(parts[1]) * 0.1;
-                        string scaledText = TWB.A(ref scaled);
-                        var scaledParts = KP.A(scaledText, new[] { '.' });
+                        double scaled = Convert.ToInt32(parts[1]) * 0.1;
+                        string scaledText = scaled.ToString();
+                        var scaledParts = scaledText.Split(new[] { '.' });
                         formattedParts[1] = scaledParts[0];
                     }
-                    result = EL.A(ZF.A(44076), formattedParts[0], formattedParts[1]);
+                    result = string.Format(ZF.A(44076), formattedParts[0], formattedParts[1]);
                 }
             }
             else
             {
-                result = FG.A(ZF.A(44103), formattedParts[0]);
+                result = string.Format(ZF.A(44103), formattedParts[0]);
             }
             // Each replacement works on the previous one's output. Reordering them can change the
             // result wherever one replacement's output contains another's search text.
-            result = OL.A(result, ZF.A(10632), ZF.A(44126));
-            result = OL.A(result, ZF.A(10640), ZF.A(44137));
-            result = OL.A(result, ZF.A(24939), ZF.A(44146));
-            result = OL.A(result, ZF.A(24951), ZF.A(44155));
-            result = OL.A(result, ZF.A(24967), ZF.A(44168));
-            result = OL.A(result, ZF.A(24981), ZF.A(44179));
-            result = OL.A(result, ZF.A(24995), ZF.A(44190));
-            result = OL.A(result, ZF.A(25007), ZF.A(44199));
-            result = OL.A(result, ZF.A(25023), ZF.A(44212));
-            result = OL.A(result, ZF.A(25039), ZF.A(44225));
-            result = OL.A(result, ZF.A(33092), ZF.A(4963));
+            result = result.Replace(ZF.A(10632), ZF.A(44126));
+            result = result.Replace(ZF.A(10640), ZF.A(44137));
+            result = result.Replace(ZF.A(24939), ZF.A(44146));
+            result = result.Replace(ZF.A(24951), ZF.A(44155));
+            result = result.Replace(ZF.A(24967), ZF.A(44168));
+            result = result.Replace(ZF.A(24981), ZF.A(44179));
+            result = result.Replace(ZF.A(24995), ZF.A(44190));
+            result = result.Replace(ZF.A(25007), ZF.A(44199));
+            result = result.Replace(ZF.A(25023), ZF.A(44212));
+            result = result.Replace(ZF.A(25039), ZF.A(44225));
+            result = result.Replace(ZF.A(33092), ZF.A(4963));
             return result;
         }
 
@@ -141,16 +148,16 @@ namespace A
             if (frequency > 199.999 | frequency < 100)
             {
                 var unset = 99998;
-                return JX.A(ref unset);
+                return unset.ToString();
             }
             var value = (frequency - 100d) * 1000d;
-            return TWB.A(ref value);
+            return value.ToString();
         }
 
         private void C(object sender, MouseEventArgs e)
         {
             ReleaseCapture();
-            SendMessage(HO.B(this), 161, 2, 0);
+            SendMessage(this.Handle, 161, 2, 0);
         }
 
         /// <summary>
@@ -159,46 +166,46 @@ namespace A
         /// </summary>
         private void Disconnect(object sender, EventArgs e)
         {
-            XWB.A(soundPlayer);
-            WWB.A(btnSaveVoice, false);
+            soundPlayer.Stop();
+            btnSaveVoice.Checked = false;
             if (Session.IsConnected)
             {
                 // Set before oz.C(), because the QD handler only does its own teardown while ox is
                 // false.
                 flag3 = true;
-                DUB.B(this, new Action(U));
-                if (SUB.A(btnSettings))
+                this.BeginInvoke(new Action(U));
+                if (btnSettings.Checked)
                 {
-                    DUB.B(this, new Action(V));
+                    this.BeginInvoke(new Action(V));
                 }
                 Session.C();
-                JL.A(btnDisconnect, false);
-                JL.A(btnDeleteVatis, true);
-                WWB.A(btnSettings, false);
-                EG.A(btnSettings, ZF.A(44238));
-                WWB.A(btnConnect, false);
+                btnDisconnect.Visible = false;
+                btnDeleteVatis.Visible = true;
+                btnSettings.Checked = false;
+                btnSettings.Text = ZF.A(44238);
+                btnConnect.Checked = false;
                 ClearControls(this);
-                VWB.A(FL.A(lstAtisPresets));
-                VWB.A(FL.A(lstAtisLayout));
-                EG.A(txtAtisText, "");
-                HW.A(comboAtis, -1);
-                JL.A(lblConnectionInfo, false);
+                lstAtisPresets.Items.Clear();
+                lstAtisLayout.Items.Clear();
+                txtAtisText.Text = "";
+                comboAtis.SelectedIndex = -1;
+                lblConnectionInfo.Visible = false;
             }
             else
             {
-                JL.A(btnDisconnect, false);
-                JL.A(btnDeleteVatis, true);
-                WWB.A(btnConnect, false);
+                btnDisconnect.Visible = false;
+                btnDeleteVatis.Visible = true;
+                btnConnect.Checked = false;
                 ClearControls(this);
-                VWB.A(FL.A(lstAtisPresets));
-                VWB.A(FL.A(lstAtisLayout));
-                EG.A(txtAtisText, "");
-                HW.A(comboAtis, -1);
-                JL.A(lblConnectionInfo, false);
-                DUB.B(this, new Action(W));
-                if (SUB.A(btnSettings))
+                lstAtisPresets.Items.Clear();
+                lstAtisLayout.Items.Clear();
+                txtAtisText.Text = "";
+                comboAtis.SelectedIndex = -1;
+                lblConnectionInfo.Visible = false;
+                this.BeginInvoke(new Action(W));
+                if (btnSettings.Checked)
                 {
-                    DUB.B(this, new Action(X));
+                    this.BeginInvoke(new Action(X));
                 }
             }
         }
@@ -211,22 +218,22 @@ namespace A
         {
             if (!flag3)
             {
-                var player = YUB.A(NWB.A());
-                XUB.A(player);
-                DUB.B(this, new Action(Y));
+                var player = new SoundPlayer(Properties.Resources.Message);
+                player.Play();
+                this.BeginInvoke(new Action(Y));
                 Session.C();
-                DUB.B(this, new Action(Z));
+                this.BeginInvoke(new Action(Z));
             }
         }
 
         private void CloseWindow(object sender, EventArgs e)
         {
-            JG.A(this);
+            this.Close();
         }
 
         private void MinimizeWindow(object sender, EventArgs e)
         {
-            RSB.A(this, FormWindowState.Minimized);
+            this.WindowState = FormWindowState.Minimized;
         }
 
         /// <summary>
@@ -235,27 +242,27 @@ namespace A
         /// </summary>
         private void DeleteVatis(object sender, EventArgs e)
         {
-            var result = YSB.A(IcInstance);
+            var result = IcInstance.ShowDialog();
             if (result == DialogResult.OK)
             {
-                if (GO.A(EM.A(IcInstance.fc), string.Empty))
+                if (IcInstance.fc.Text == string.Empty)
                 {
                     TfInstance.A(ZF.A(44263), ZF.A(44288), true, ZF.A(4981), 10f);
-                    YSB.A(TfInstance);
+                    TfInstance.ShowDialog();
                 }
                 else
                 {
-                    if (GO.A(EM.A(IcInstance.fb), string.Empty) || !OO.A(EM.A(IcInstance.fb), ZF.A(44428)))
+                    if (IcInstance.fb.Text == string.Empty || !Regex.IsMatch(IcInstance.fb.Text, ZF.A(44428)))
                     {
                         TfInstance.A(ZF.A(44453), ZF.A(44476), true, ZF.A(4981), 10f);
-                        YSB.A(TfInstance);
+                        TfInstance.ShowDialog();
                     }
                     else
                     {
-                        if (GO.A(EM.A(IcInstance.fd), string.Empty))
+                        if (IcInstance.fd.Text == string.Empty)
                         {
                             TfInstance.A(ZF.A(44614), ZF.A(44647), true, ZF.A(4981), 10f);
-                            YSB.A(TfInstance);
+                            TfInstance.ShowDialog();
                         }
                         else
                         {
@@ -269,14 +276,14 @@ namespace A
         private void TimerListener(object sender, EventArgs e)
         {
             FlatButton label = lblClock;
-            DateTime now = YWB.A();
-            EG.A(label, EJ.A(ref now, ZF.A(44795)));
+            DateTime now = DateTime.UtcNow;
+            label.Text = now.ToString(ZF.A(44795));
         }
 
         private void PauseVoice(object sender, EventArgs e)
         {
             var form = new A();
-            YSB.A(form);
+            form.ShowDialog();
         }
 
         /// <summary>
@@ -291,114 +298,114 @@ namespace A
         }
 
         /// <summary>
-        /// Requires oz.A, a KL.A() value, a selection in ta and text in qn. Otherwise qf is
-        /// unchecked and XWB.A(nz) runs, so qf cannot stay checked without them.
+        /// Requires oz.A, a vATISCore.vShared.FacilityIcao value, a selection in ta and text in qn. Otherwise qf is
+        /// unchecked and nz.Stop() runs, so qf cannot stay checked without them.
         /// </summary>
         private void SaveVoice(object sender, EventArgs e)
         {
-            if (!Session.IsConnected || GO.A(KL.A(), string.Empty) || RTB.A(comboAtis) == null || GO.A(EM.A(txtAtisText), string.Empty))
+            if (!Session.IsConnected || vATISCore.vShared.FacilityIcao == string.Empty || comboAtis.SelectedItem == null || txtAtisText.Text == string.Empty)
             {
-                WWB.A(btnSaveVoice, false);
-                XWB.A(soundPlayer);
+                btnSaveVoice.Checked = false;
+                soundPlayer.Stop();
                 return;
             }
-            if (SUB.A(btnSaveVoice))
+            if (btnSaveVoice.Checked)
             {
                 try
                 {
                     cbInstance.Speaker = IB.C;
                     cbInstance.Rate = 175u;
-                    cbInstance.B(EL.A(ZF.A(44812), JI.A(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), NM.A(ZF.A(44862), text11, ZF.A(44899)));
-                    ZWB.A(soundPlayer);
+                    cbInstance.B(string.Format(ZF.A(44812), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), string.Concat(ZF.A(44862), text11, ZF.A(44899)));
+                    soundPlayer.PlayLooping();
                 }
                 catch (Exception)
                 {
                     TfInstance.A(ZF.A(1744), ZF.A(44918), true, ZF.A(4981), 12f);
-                    YSB.A(TfInstance);
+                    TfInstance.ShowDialog();
                 }
             }
             else
             {
-                XWB.A(soundPlayer);
-                if (IL.A(FG.A(ZF.A(42659), JI.A(Environment.SpecialFolder.ApplicationData))))
+                soundPlayer.Stop();
+                if (File.Exists(string.Format(ZF.A(42659), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData))))
                 {
-                    AVB.A(FG.A(ZF.A(42659), JI.A(Environment.SpecialFolder.ApplicationData)));
+                    File.Delete(string.Format(ZF.A(42659), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)));
                 }
             }
         }
 
         /// <summary>
-        /// qe can only stay checked with oz.A, a KL.A() value, a selection in ta, a profile in ow,
+        /// qe can only stay checked with oz.A, a vATISCore.vShared.FacilityIcao value, a selection in ta, a profile in ow,
         /// and text in both qc and qr. Each failing case unchecks it.
         /// </summary>
         private void ShowSettingsForm(object sender, EventArgs e)
         {
-            if (GO.A(KL.A(), string.Empty) || !Session.IsConnected || RTB.A(comboAtis) == null)
+            if (vATISCore.vShared.FacilityIcao == string.Empty || !Session.IsConnected || comboAtis.SelectedItem == null)
             {
-                WWB.A(btnSettings, false);
+                btnSettings.Checked = false;
             }
             else if (text12 == null)
             {
-                WWB.A(btnSettings, false);
+                btnSettings.Checked = false;
                 TfInstance.A(ZF.A(1744), ZF.A(45068), true, ZF.A(4981), 12f);
-                YSB.A(TfInstance);
+                TfInstance.ShowDialog();
             }
             else
             {
                 if (text12 != null)
                 {
-                    if (GO.A(EM.A(txtAddPresetTitle), string.Empty) || GO.A(EM.A(txtAddPresetContent), string.Empty))
+                    if (txtAddPresetTitle.Text == string.Empty || txtAddPresetContent.Text == string.Empty)
                     {
-                        WWB.A(btnSettings, false);
+                        btnSettings.Checked = false;
                         TfInstance.A(ZF.A(1744), ZF.A(45145), true, ZF.A(4981), 12f);
-                        YSB.A(TfInstance);
+                        TfInstance.ShowDialog();
                         return;
                     }
                 }
-                if (FM.A(EM.A(txtAddPresetTitle), ""))
+                if (txtAddPresetTitle.Text != "")
                 {
-                    if (FM.A(EM.A(txtAddPresetContent), ""))
+                    if (txtAddPresetContent.Text != "")
                     {
-                        var frequencyPattern = PWB.A(ZF.A(43970));
+                        var frequencyPattern = new Regex(ZF.A(43970));
                         // With qe checked and qr matching, D() resends the frequency before pe
                         // starts. E() then runs on this thread.
-                        if (SUB.A(btnSettings))
+                        if (btnSettings.Checked)
                         {
-                            if (SWB.A(frequencyPattern, EM.A(txtAddPresetContent)))
+                            if (frequencyPattern.IsMatch(txtAddPresetContent.Text))
                             {
-                                EG.A(btnSettings, ZF.A(45260));
+                                btnSettings.Text = ZF.A(45260);
                                 D();
-                                if (!RUB.A(backgroundWorker4))
+                                if (!backgroundWorker4.IsBusy)
                                 {
-                                    OW.A(backgroundWorker4);
+                                    backgroundWorker4.RunWorkerAsync();
                                 }
                                 E();
                                 return;
                             }
                         }
-                        if (!SWB.A(frequencyPattern, EM.A(txtAddPresetContent)))
+                        if (!frequencyPattern.IsMatch(txtAddPresetContent.Text))
                         {
                             // M is passed to BXB.A before unchecking qe and to AXB.A after, so
                             // that this handler is kept off while qe changes.
-                            BXB.A(btnSettings, ShowSettingsForm);
-                            WWB.A(btnSettings, false);
+                            btnSettings.CheckedChanged -= ShowSettingsForm;
+                            btnSettings.Checked = false;
                             TfInstance.A(ZF.A(45281), ZF.A(45316), true, ZF.A(4981), 11f);
-                            GM.A(TfInstance, this);
-                            DUB.B(this, new Action(AB));
-                            EG.A(btnSettings, ZF.A(44238));
-                            AXB.A(btnSettings, ShowSettingsForm);
+                            TfInstance.ShowDialog(this);
+                            this.BeginInvoke(new Action(AB));
+                            btnSettings.Text = ZF.A(44238);
+                            btnSettings.CheckedChanged += ShowSettingsForm;
                         }
                         else
                         {
-                            DUB.B(this, new Action(BB));
-                            EG.A(btnSettings, ZF.A(44238));
-                            WWB.A(btnSettings, false);
+                            this.BeginInvoke(new Action(BB));
+                            btnSettings.Text = ZF.A(44238);
+                            btnSettings.Checked = false;
                         }
                         return;
                     }
                 }
-                DUB.B(this, new Action(CB));
-                WWB.A(btnSettings, false);
+                this.BeginInvoke(new Action(CB));
+                btnSettings.Checked = false;
             }
         }
 
@@ -409,27 +416,27 @@ namespace A
         /// </summary>
         private void E(object sender, RunWorkerCompletedEventArgs e)
         {
-            EG.A(btnSettings, ZF.A(45260));
+            btnSettings.Text = ZF.A(45260);
             try
             {
-                AVB.A(EL.A(ZF.A(45484), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()));
+                File.Delete(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 cbInstance.Speaker = IB.C;
                 cbInstance.Rate = 175u;
-                cbInstance.B(EL.A(ZF.A(45484), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()), LI.A(ZF.A(45531), text11));
-                using (var reader = FXB.A(EL.A(ZF.A(45484), JI.A(Environment.SpecialFolder.ApplicationData), KL.A())))
+                cbInstance.B(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao), string.Concat(ZF.A(45531), text11));
+                using (var reader = new WaveFileReader(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao)))
                 {
-                    var format = EXB.A(7350, 16, 1);
-                    using (var converted = DXB.A(format, reader))
+                    var format = new WaveFormat(7350, 16, 1);
+                    using (var converted = new WaveFormatConversionStream(format, reader))
                     {
-                        CXB.A(EL.A(ZF.A(45586), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()), converted);
+                        WaveFileWriter.CreateWaveFile(string.Format(ZF.A(45586), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao), converted);
                     }
                 }
-                AVB.A(EL.A(ZF.A(45631), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()));
-                AVB.A(EL.A(ZF.A(45484), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()));
-                var channel = vcInstance.ConnectChannelByUrl(EL.A(ZF.A(43748), EM.A(txtAddPresetTitle), KL.A()), EL.A(ZF.A(45682), KL.A(), EM.A(IcInstance.fb)));
-                DUB.B(this, new Action(DB));
+                File.Delete(string.Format(ZF.A(45631), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
+                File.Delete(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
+                var channel = vcInstance.ConnectChannelByUrl(string.Format(ZF.A(43748), txtAddPresetTitle.Text, vATISCore.vShared.FacilityIcao), string.Format(ZF.A(45682), vATISCore.vShared.FacilityIcao, IcInstance.fb.Text));
+                this.BeginInvoke(new Action(DB));
                 vcInstance.JoinChannel(channel);
-                vcInstance.StartBroadcast(EL.A(ZF.A(45586), JI.A(Environment.SpecialFolder.ApplicationData), KL.A()));
+                vcInstance.StartBroadcast(string.Format(ZF.A(45586), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 vcInstance.SetChannelRouting(channel, true, true, false);
                 // ov is assigned last, so a failure in any step above leaves the earlier channel
                 // in ov and only shows the message.
@@ -438,7 +445,7 @@ namespace A
             catch
             {
                 TfInstance.A(ZF.A(1744), ZF.A(45711), true, ZF.A(4981), 12f);
-                YSB.A(TfInstance);
+                TfInstance.ShowDialog();
             }
         }
 
@@ -453,22 +460,22 @@ namespace A
         }
 
         /// <summary>
-        /// ph runs only while oz.A, qi, qe and a selection in ta all hold. Otherwise HXB.A(ph) is
+        /// ph runs only while oz.A, qi, qe and a selection in ta all hold. Otherwise ph.Stop() is
         /// called and qi is unchecked.
         /// </summary>
         private void UserServer(object sender, EventArgs e)
         {
-            if (Session.IsConnected && SUB.A(btnConnect) && SUB.A(btnSettings) && RTB.A(comboAtis) != null)
+            if (Session.IsConnected && btnConnect.Checked && btnSettings.Checked && comboAtis.SelectedItem != null)
             {
-                IXB.A(systemTimer);
+                systemTimer.Start();
             }
             else
             {
-                HXB.A(systemTimer);
-                WWB.A(btnConnect, false);
+                systemTimer.Stop();
+                btnConnect.Checked = false;
             }
             systemTimer.Elapsed -= new ElapsedEventHandler(A);
-            GXB.A(systemTimer, new ElapsedEventHandler(A));
+            systemTimer.Elapsed += new ElapsedEventHandler(A);
         }
 
         /// <summary>
@@ -478,74 +485,74 @@ namespace A
         /// </summary>
         private void A(ComboBox comboBox)
         {
-            int next = (KX.A(comboBox) + 1) % BX.A(CX.A(comboBox));
-            HW.A(comboBox, next);
+            int next = (comboBox.SelectedIndex + 1) % comboBox.Items.Count;
+            comboBox.SelectedIndex = next;
         }
 
         /// <summary>
         /// Handler for ph ticks. System.Timers.Timer raises Elapsed on a pool thread unless a
-        /// synchronizing object is set, which is why form work here goes through HWB.B(this, ...).
+        /// synchronizing object is set, which is why form work here goes through this.Invoke(...).
         /// </summary>
         private void A(object sender, ElapsedEventArgs e)
         {
-            if (!RUB.A(backgroundWorker3))
+            if (!backgroundWorker3.IsBusy)
             {
-                OW.A(backgroundWorker3);
+                backgroundWorker3.RunWorkerAsync();
             }
-            NTB.A(1000);
-            if (FM.A(text8, JXB.A()))
+            Thread.Sleep(1000);
+            if (text8 != vATISCore.vShared.oldMetar)
             {
                 flag2 = true;
-                HWB.B(this, new Action(EB));
-                if (!RUB.A(backgroundWorker2))
+                this.Invoke(new Action(EB));
+                if (!backgroundWorker2.IsBusy)
                 {
-                    HWB.B(this, new Action(FB));
+                    this.Invoke(new Action(FB));
                 }
                 E();
             }
         }
 
         /// <summary>
-        /// Collects facilities whose ID equals KL.A() and whose IDS is filled. If several match,
-        /// the last one's IDS is used. With no match, ids lacks KL.A() and no request is made, so
+        /// Collects facilities whose ID equals vATISCore.vShared.FacilityIcao and whose IDS is filled. If several match,
+        /// the last one's IDS is used. With no match, ids lacks vATISCore.vShared.FacilityIcao and no request is made, so
         /// state.vc is never requested while empty.
         /// </summary>
         internal void E()
         {
             var state = new PF();
             state.vd = this;
-            string path = FG.A(ZF.A(3683), JI.A(Environment.SpecialFolder.ApplicationData));
+            string path = string.Format(ZF.A(3683), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
             D settings = new D();
-            if (IL.A(path))
+            if (File.Exists(path))
             {
                 settings = global::A.D.A(path);
             }
-            var ids = BQ.A();
+            var ids = new List<string>();
             state.vc = string.Empty;
             foreach (vFacility facility in settings.Facilities)
             {
-                if (FM.A(facility.IDS, ""))
+                if (facility.IDS != "")
                 {
-                    if (GO.A(facility.ID, KL.A()))
+                    if (facility.ID == vATISCore.vShared.FacilityIcao)
                     {
-                        EX.A(ids, facility.ID);
+                        ids.Add(facility.ID);
                         state.vc = facility.IDS;
                     }
                 }
             }
-            if (TSB.A(ids, KL.A()))
+            if (ids.Contains(vATISCore.vShared.FacilityIcao))
             {
-                HttpWebRequest request = (HttpWebRequest)XY.A(state.vc);
-                KXB.A(request, 15000);
-                UY.A(request, ZF.A(45845));
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(state.vc);
+                request.Timeout = 15000;
+                request.Method = ZF.A(45845);
                 try
                 {
                     // HttpWebRequest reports error statuses and timeouts as WebException. state.A
                     // therefore runs only after a successful response, and those failures are
                     // ignored. Any other exception type still propagates.
-                    using (HttpWebResponse response = (HttpWebResponse)SY.A(request))
+                    using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                     {
-                        HWB.B(this, new Action(state.A));
+                        this.Invoke(new Action(state.A));
                     }
                 }
                 catch (WebException)
@@ -558,18 +565,18 @@ namespace A
         {
             if (Session.IsConnected)
             {
-                if (RTB.A(comboAtis) != null)
+                if (comboAtis.SelectedItem != null)
                 {
-                    if (!RUB.A(backgroundWorker2))
+                    if (!backgroundWorker2.IsBusy)
                     {
-                        OW.A(backgroundWorker2);
+                        backgroundWorker2.RunWorkerAsync();
                     }
-                    if (SUB.A(btnSettings))
+                    if (btnSettings.Checked)
                     {
-                        DUB.B(this, new Action(GB));
-                        if (!RUB.A(backgroundWorker4))
+                        this.BeginInvoke(new Action(GB));
+                        if (!backgroundWorker4.IsBusy)
                         {
-                            OW.A(backgroundWorker4);
+                            backgroundWorker4.RunWorkerAsync();
                         }
                     }
                 }
@@ -583,57 +590,57 @@ namespace A
         /// </summary>
         private void R(object sender, EventArgs e)
         {
-            if (RTB.A(comboKeyWords) != null)
+            if (comboKeyWords.SelectedItem != null)
             {
-                DUB.B(this, new Action(HB));
-                WWB.A(btnSettings, false);
-                EG.A(btnSettings, ZF.A(44238));
-                E selected = (E)RTB.A(comboKeyWords);
+                this.BeginInvoke(new Action(HB));
+                btnSettings.Checked = false;
+                btnSettings.Text = ZF.A(44238);
+                E selected = (E)comboKeyWords.SelectedItem;
                 text12 = selected.B;
-                EG.A(comboKeyWords, selected.B);
-                EG.A(comboAtis, "");
-                HW.A(comboAtis, -1);
+                comboKeyWords.Text = selected.B;
+                comboAtis.Text = "";
+                comboAtis.SelectedIndex = -1;
                 ClearControls(this);
-                EG.A(txtAddPresetContent, ZF.A(42947));
-                SM.A(btnPresetTest, true);
-                EG.A(lblConnectionInfo, FG.A(ZF.A(45854), text12));
-                JL.A(lblConnectionInfo, true);
-                EG.A(comboKeyWords, text12);
+                txtAddPresetContent.Text = ZF.A(42947);
+                btnPresetTest.Enabled = true;
+                lblConnectionInfo.Text = string.Format(ZF.A(45854), text12);
+                lblConnectionInfo.Visible = true;
+                comboKeyWords.Text = text12;
                 try
                 {
-                    XmlDocument document = QM.A();
+                    XmlDocument document = new XmlDocument();
                     // With XmlResolver null, XmlDocument resolves no external DTDs or entities
                     // while loading.
                     document.XmlResolver = null;
-                    PM.A(document, FG.A(ZF.A(45879), JI.A(Environment.SpecialFolder.ApplicationData)));
+                    document.Load(string.Format(ZF.A(45879), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)));
                     // Departure and arrival nodes are each added to both qt and qq. Both lists end
                     // with the union of the two, and the MYB.A checks prevent repeats.
-                    XmlNodeList departureNodes = LW.A(VM.A(document), FG.A(ZF.A(45938), KL.A()));
+                    XmlNodeList departureNodes = document.DocumentElement.SelectNodes(string.Format(ZF.A(45938), vATISCore.vShared.FacilityIcao));
                     foreach (XmlNode node in departureNodes)
                     {
-                        if (!MYB.A(FL.A(lstAtisPresets), XM.A(node)))
+                        if (!lstAtisPresets.Items.Contains(node.InnerText))
                         {
-                            DL.A(FL.A(lstAtisPresets), XM.A(node));
-                            LYB.A(lstAtisPresets, true);
+                            lstAtisPresets.Items.Add(node.InnerText);
+                            lstAtisPresets.Sorted = true;
                         }
-                        if (!MYB.A(FL.A(lstAtisLayout), XM.A(node)))
+                        if (!lstAtisLayout.Items.Contains(node.InnerText))
                         {
-                            DL.A(FL.A(lstAtisLayout), XM.A(node));
-                            LYB.A(lstAtisLayout, true);
+                            lstAtisLayout.Items.Add(node.InnerText);
+                            lstAtisLayout.Sorted = true;
                         }
                     }
-                    XmlNodeList arrivalNodes = LW.A(VM.A(document), FG.A(ZF.A(46015), KL.A()));
+                    XmlNodeList arrivalNodes = document.DocumentElement.SelectNodes(string.Format(ZF.A(46015), vATISCore.vShared.FacilityIcao));
                     foreach (XmlNode node in arrivalNodes)
                     {
-                        if (!MYB.A(FL.A(lstAtisPresets), XM.A(node)))
+                        if (!lstAtisPresets.Items.Contains(node.InnerText))
                         {
-                            DL.A(FL.A(lstAtisPresets), XM.A(node));
-                            LYB.A(lstAtisPresets, true);
+                            lstAtisPresets.Items.Add(node.InnerText);
+                            lstAtisPresets.Sorted = true;
                         }
-                        if (!MYB.A(FL.A(lstAtisLayout), XM.A(node)))
+                        if (!lstAtisLayout.Items.Contains(node.InnerText))
                         {
-                            DL.A(FL.A(lstAtisLayout), XM.A(node));
-                            LYB.A(lstAtisLayout, true);
+                            lstAtisLayout.Items.Add(node.InnerText);
+                            lstAtisLayout.Sorted = true;
                         }
                     }
                 }
@@ -642,22 +649,22 @@ namespace A
                     // A load failure only shows this message. The profile settings below are still
                     // applied, with qt and qq possibly empty or partial.
                     TfInstance.A(ZF.A(46092), ZF.A(46135), true, ZF.A(4981), 12f);
-                    YSB.A(TfInstance);
+                    TfInstance.ShowDialog();
                 }
                 var settings = global::A.D.A(dataFilePath);
                 foreach (vFacility facility in settings.Facilities)
                 {
-                    if (GO.A(facility.ID, KL.A()))
+                    if (facility.ID == vATISCore.vShared.FacilityIcao)
                     {
                         foreach (vProfile profile in facility.Profiles)
                         {
                             // If two profiles share this name, each is applied in turn and the
                             // later one wins.
-                            if (GO.A(profile.Name, text12))
+                            if (profile.Name == text12)
                             {
                                 // Each option below is true only when its profile value equals
                                 // ZF.A(10986). Null or any other value gives false.
-                                if (GO.A(KYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeNoiseAbatement == ZF.A(10986))
                                 {
                                     lblNotamLine7.Checked = true;
                                 }
@@ -665,7 +672,7 @@ namespace A
                                 {
                                     lblNotamLine7.Checked = false;
                                 }
-                                if (GO.A(JYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeGuidance == ZF.A(10986))
                                 {
                                     lblHours.Checked = true;
                                 }
@@ -673,7 +680,7 @@ namespace A
                                 {
                                     lblHours.Checked = false;
                                 }
-                                if (GO.A(IYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeCloudAbove == ZF.A(10986))
                                 {
                                     lblLastVersion.Checked = true;
                                 }
@@ -681,7 +688,7 @@ namespace A
                                 {
                                     lblLastVersion.Checked = false;
                                 }
-                                if (GO.A(HYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeConditionsWord == ZF.A(10986))
                                 {
                                     lblMinutes.Checked = true;
                                 }
@@ -689,7 +696,7 @@ namespace A
                                 {
                                     lblMinutes.Checked = false;
                                 }
-                                if (GO.A(GYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeMilitaryExercise == ZF.A(10986))
                                 {
                                     lblRefresh.Checked = true;
                                 }
@@ -697,7 +704,7 @@ namespace A
                                 {
                                     lblRefresh.Checked = false;
                                 }
-                                if (GO.A(FYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeMilitaryNotam == ZF.A(10986))
                                 {
                                     lblStatus.Checked = true;
                                 }
@@ -710,17 +717,17 @@ namespace A
                                 // was reset above.
                                 if (profile.VoiceServer != null)
                                 {
-                                    EG.A(txtAddPresetTitle, profile.VoiceServer);
+                                    txtAddPresetTitle.Text = profile.VoiceServer;
                                 }
                                 if (profile.Frequency != null)
                                 {
-                                    EG.A(txtAddPresetContent, profile.Frequency);
+                                    txtAddPresetContent.Text = profile.Frequency;
                                 }
                                 if (profile.DepArrNotice != null)
                                 {
-                                    EG.A(txtRemarks, profile.DepArrNotice);
+                                    txtRemarks.Text = profile.DepArrNotice;
                                 }
-                                if (GO.A(EYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeRvrNotam == ZF.A(10986))
                                 {
                                     lblYourVersion.Checked = true;
                                 }
@@ -728,7 +735,7 @@ namespace A
                                 {
                                     lblYourVersion.Checked = false;
                                 }
-                                if (GO.A(DYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeBirdsaamNotam == ZF.A(10986))
                                 {
                                     lblNotamLine5.Checked = true;
                                 }
@@ -736,7 +743,7 @@ namespace A
                                 {
                                     lblNotamLine5.Checked = false;
                                 }
-                                if (GO.A(CYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeAccidentsNotam == ZF.A(10986))
                                 {
                                     lblNotamLine3.Checked = true;
                                 }
@@ -744,7 +751,7 @@ namespace A
                                 {
                                     lblNotamLine3.Checked = false;
                                 }
-                                if (GO.A(BYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeOtherNotam == ZF.A(10986))
                                 {
                                     lblNotamLine6.Checked = true;
                                 }
@@ -752,7 +759,7 @@ namespace A
                                 {
                                     lblNotamLine6.Checked = false;
                                 }
-                                if (GO.A(AYB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeBowMessage == ZF.A(10986))
                                 {
                                     lblNotamLine2.Checked = true;
                                 }
@@ -760,7 +767,7 @@ namespace A
                                 {
                                     lblNotamLine2.Checked = false;
                                 }
-                                if (GO.A(ZXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeWndwsNotam == ZF.A(10986))
                                 {
                                     lblNotamLine4.Checked = true;
                                 }
@@ -768,7 +775,7 @@ namespace A
                                 {
                                     lblNotamLine4.Checked = false;
                                 }
-                                if (GO.A(YXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeArrFogNotam == ZF.A(10986))
                                 {
                                     lblNotamLine1.Checked = true;
                                 }
@@ -778,9 +785,9 @@ namespace A
                                 }
                                 if (profile.NOTAM != null)
                                 {
-                                    EG.A(txtNotamManual, profile.NOTAM);
+                                    txtNotamManual.Text = profile.NOTAM;
                                 }
-                                if (GO.A(XXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeSid == ZF.A(10986))
                                 {
                                     lblPresetLine6.Checked = true;
                                 }
@@ -788,7 +795,7 @@ namespace A
                                 {
                                     lblPresetLine6.Checked = false;
                                 }
-                                if (GO.A(WXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeStar == ZF.A(10986))
                                 {
                                     lblPresetLine5.Checked = true;
                                 }
@@ -796,7 +803,7 @@ namespace A
                                 {
                                     lblPresetLine5.Checked = false;
                                 }
-                                if (GO.A(VXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeApproach == ZF.A(10986))
                                 {
                                     lblPresetAltLine6.Checked = true;
                                 }
@@ -806,13 +813,13 @@ namespace A
                                 }
                                 if (profile.CtcPosition != null)
                                 {
-                                    EG.A(txtSetting1, profile.CtcPosition);
+                                    txtSetting1.Text = profile.CtcPosition;
                                 }
                                 if (profile.CtcFreq != null)
                                 {
-                                    EG.A(txtSetting2, profile.CtcFreq);
+                                    txtSetting2.Text = profile.CtcFreq;
                                 }
-                                if (GO.A(UXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeCtc == ZF.A(10986))
                                 {
                                     lblPresetLine4.Checked = true;
                                 }
@@ -820,7 +827,7 @@ namespace A
                                 {
                                     lblPresetLine4.Checked = false;
                                 }
-                                if (GO.A(TXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeDepFreq == ZF.A(10986))
                                 {
                                     lblPresetAltLine5.Checked = true;
                                 }
@@ -828,7 +835,7 @@ namespace A
                                 {
                                     lblPresetAltLine5.Checked = false;
                                 }
-                                if (GO.A(SXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeContactApp == ZF.A(10986))
                                 {
                                     lblPresetLine3.Checked = true;
                                 }
@@ -836,7 +843,7 @@ namespace A
                                 {
                                     lblPresetLine3.Checked = false;
                                 }
-                                if (GO.A(RXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeAppFreq == ZF.A(10986))
                                 {
                                     Label11.Checked = true;
                                 }
@@ -846,9 +853,9 @@ namespace A
                                 }
                                 if (profile.NormalUpdateTime != null)
                                 {
-                                    EG.A(txtFor, profile.NormalUpdateTime);
+                                    txtFor.Text = profile.NormalUpdateTime;
                                 }
-                                if (GO.A(QXB.A(profile), ZF.A(10986)))
+                                if (profile.IncATandExpApch == ZF.A(10986))
                                 {
                                     lblPositionWind.Checked = true;
                                 }
@@ -856,7 +863,7 @@ namespace A
                                 {
                                     lblPositionWind.Checked = false;
                                 }
-                                if (GO.A(PXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeContactTwr == ZF.A(10986))
                                 {
                                     Label7.Checked = true;
                                 }
@@ -864,7 +871,7 @@ namespace A
                                 {
                                     Label7.Checked = false;
                                 }
-                                if (GO.A(OXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeDepartArr == ZF.A(10986))
                                 {
                                     Label6.Checked = true;
                                 }
@@ -874,9 +881,9 @@ namespace A
                                 }
                                 if (profile.MagneticDegrees != null)
                                 {
-                                    EG.A(txtPositionWind, profile.MagneticDegrees);
+                                    txtPositionWind.Text = profile.MagneticDegrees;
                                 }
-                                if (GO.A(NXB.A(profile), ZF.A(10986)))
+                                if (profile.IncludeMetar == ZF.A(10986))
                                 {
                                     lblPresetNote.Checked = true;
                                 }
@@ -886,9 +893,9 @@ namespace A
                                 }
                                 if (profile.HazardousWeatherArea != null)
                                 {
-                                    EG.A(txtSetting3, profile.HazardousWeatherArea);
+                                    txtSetting3.Text = profile.HazardousWeatherArea;
                                 }
-                                if (GO.A(profile.EUParse, ZF.A(10986)))
+                                if (profile.EUParse == ZF.A(10986))
                                 {
                                     Label8.Checked = true;
                                 }
@@ -896,31 +903,31 @@ namespace A
                                 {
                                     Label8.Checked = false;
                                 }
-                                USB.A(GO.A(profile.EUParse, ZF.A(10986)) ? ZF.A(10986) : ZF.A(10975));
+                                vATISCore.vShared.EuParse = profile.EUParse == ZF.A(10986) ? ZF.A(10986) : ZF.A(10975);
                                 if (profile.DepartingRwys != null)
                                 {
                                     string departing = profile.DepartingRwys;
-                                    var departingRunways = KP.A(departing, new[] { ',' });
+                                    var departingRunways = departing.Split(new[] { ',' });
                                     // Enumerable.Contains uses default string equality. A piece
                                     // must match the item text exactly, including case and any
                                     // spaces KP.A leaves around commas.
-                                    for (int index = 0; index < LXB.A(FL.A(lstAtisPresets)); index++)
+                                    for (int index = 0; index < lstAtisPresets.Items.Count; index++)
                                     {
-                                        if (System.Linq.Enumerable.Contains(departingRunways, NI.A(HTB.A(FL.A(lstAtisPresets), index))))
+                                        if (System.Linq.Enumerable.Contains(departingRunways, lstAtisPresets.Items[index].ToString()))
                                         {
-                                            MXB.A(lstAtisPresets, index, true);
+                                            lstAtisPresets.SetSelected(index, true);
                                         }
                                     }
                                 }
                                 if (profile.ArrivingRwys != null)
                                 {
                                     string arriving = profile.ArrivingRwys;
-                                    var arrivingRunways = KP.A(arriving, new[] { ',' });
-                                    for (int index = 0; index < LXB.A(FL.A(lstAtisLayout)); index++)
+                                    var arrivingRunways = arriving.Split(new[] { ',' });
+                                    for (int index = 0; index < lstAtisLayout.Items.Count; index++)
                                     {
-                                        if (System.Linq.Enumerable.Contains(arrivingRunways, NI.A(HTB.A(FL.A(lstAtisLayout), index))))
+                                        if (System.Linq.Enumerable.Contains(arrivingRunways, lstAtisLayout.Items[index].ToString()))
                                         {
-                                            MXB.A(lstAtisLayout, index, true);
+                                            lstAtisLayout.SetSelected(index, true);
                                         }
                                     }
                                 }
@@ -928,9 +935,9 @@ namespace A
                         }
                     }
                 }
-                if (KL.A() != null)
+                if (vATISCore.vShared.FacilityIcao != null)
                 {
-                    JL.A(btnShowErrorLog, true);
+                    btnShowErrorLog.Visible = true;
                 }
             }
         }
@@ -941,33 +948,33 @@ namespace A
         /// </summary>
         private void PresetRemove(object sender, EventArgs e)
         {
-            if (RTB.A(comboKeyWords) != null)
+            if (comboKeyWords.SelectedItem != null)
             {
-                if (OM.A(this, FG.A(ZF.A(46293), NI.A(RTB.A(comboKeyWords))), ZF.A(2478), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                if (MessageBox.Show(this, string.Format(ZF.A(46293), comboKeyWords.SelectedItem.ToString()), ZF.A(2478), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    _ = (E)RTB.A(comboKeyWords);
-                    XmlDocument document = QM.A();
+                    _ = (E)comboKeyWords.SelectedItem;
+                    XmlDocument document = new XmlDocument();
                     document.XmlResolver = null;
-                    PM.A(document, dataFilePath);
-                    var pathParts = new string[] { ZF.A(2507), KL.A(), ZF.A(46495), NI.A(RTB.A(comboKeyWords)), ZF.A(2596) };
-                    XmlElement element = (XmlElement)MM.A(document, XTB.A(pathParts));
-                    KM.A(LM.A(element), element);
-                    JM.A(document, dataFilePath);
-                    EG.A(comboAtis, "");
-                    HW.A(comboAtis, -1);
+                    document.Load(dataFilePath);
+                    var pathParts = new string[] { ZF.A(2507), vATISCore.vShared.FacilityIcao, ZF.A(46495), comboKeyWords.SelectedItem.ToString(), ZF.A(2596) };
+                    XmlElement element = (XmlElement)document.SelectSingleNode(string.Concat(pathParts));
+                    element.ParentNode.RemoveChild(element);
+                    document.Save(dataFilePath);
+                    comboAtis.Text = "";
+                    comboAtis.SelectedIndex = -1;
                     ClearControls(this);
-                    EG.A(txtAddPresetContent, ZF.A(42947));
-                    JL.A(lblConnectionInfo, false);
+                    txtAddPresetContent.Text = ZF.A(42947);
+                    lblConnectionInfo.Visible = false;
                     text12 = null;
-                    OYB.A(CX.A(comboKeyWords), RTB.A(comboKeyWords));
-                    NYB.A(CX.A(comboKeyWords));
-                    XmlDocument reloaded = QM.A();
+                    comboKeyWords.Items.Remove(comboKeyWords.SelectedItem);
+                    comboKeyWords.Items.Clear();
+                    XmlDocument reloaded = new XmlDocument();
                     reloaded.XmlResolver = null;
-                    PM.A(reloaded, dataFilePath);
-                    XmlNodeList profileNodes = LW.A(reloaded, NM.A(ZF.A(2507), KL.A(), ZF.A(11861)));
+                    reloaded.Load(dataFilePath);
+                    XmlNodeList profileNodes = reloaded.SelectNodes(string.Concat(ZF.A(2507), vATISCore.vShared.FacilityIcao, ZF.A(11861)));
                     foreach (XmlNode node in profileNodes)
                     {
-                        WSB.A(CX.A(comboKeyWords), new E(XM.A(JW.A(node, ZF.A(11902))), XM.A(JW.A(node, ZF.A(11902)))));
+                        comboKeyWords.Items.Add(new E(node[ZF.A(11902)].InnerText, node[ZF.A(11902)].InnerText));
                     }
                 }
             }
@@ -980,38 +987,38 @@ namespace A
         private void PresetInsert(object sender, EventArgs e)
         {
             D settings = new D();
-            if (IL.A(dataFilePath))
+            if (File.Exists(dataFilePath))
             {
                 settings = global::A.D.A(dataFilePath);
             }
             FrmDialogSave dialog = new FrmDialogSave(ZF.A(46564), ZF.A(46651), true, "", ZF.A(46702), 0);
-            DialogResult result = GM.A(dialog, this);
+            DialogResult result = dialog.ShowDialog(this);
             if (result == DialogResult.OK)
             {
-                if (FM.A(EM.A(dialog.txtResult), ""))
+                if (dialog.txtResult.Text != "")
                 {
-                    DM.A(EM.A(dialog.txtResult));
-                    XmlDocument document = QM.A();
+                    dialog.txtResult.Text.Trim();
+                    XmlDocument document = new XmlDocument();
                     document.XmlResolver = null;
-                    PM.A(document, dataFilePath);
-                    var pathParts = new string[] { ZF.A(2507), KL.A(), ZF.A(46495), EM.A(dialog.txtResult), ZF.A(2596) };
-                    XmlElement existing = (XmlElement)MM.A(document, XTB.A(pathParts));
+                    document.Load(dataFilePath);
+                    var pathParts = new string[] { ZF.A(2507), vATISCore.vShared.FacilityIcao, ZF.A(46495), dialog.txtResult.Text, ZF.A(2596) };
+                    XmlElement existing = (XmlElement)document.SelectSingleNode(string.Concat(pathParts));
                     if (existing != null)
                     {
-                        CM.A(this, ZF.A(46787), ZF.A(1744), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(this, ZF.A(46787), ZF.A(1744), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
-                    // The profile goes to every facility whose ID equals KL.A(). oa is saved by
+                    // The profile goes to every facility whose ID equals vATISCore.vShared.FacilityIcao. oa is saved by
                     // bru even when none matched.
                     foreach (vFacility facility in settings.Facilities)
                     {
-                        if (GO.A(facility.ID, KL.A()))
+                        if (facility.ID == vATISCore.vShared.FacilityIcao)
                         {
-                            var profile = QYB.A();
-                            profile.Name = EM.A(dialog.txtResult);
-                            text12 = EM.A(dialog.txtResult);
-                            WSB.A(CX.A(comboKeyWords), new E(text12, text12));
-                            PYB.A(facility.Profiles, profile);
+                            var profile = new vProfile();
+                            profile.Name = dialog.txtResult.Text;
+                            text12 = dialog.txtResult.Text;
+                            comboKeyWords.Items.Add(new E(text12, text12));
+                            facility.Profiles.Add(profile);
                         }
                     }
                     settings.bru(dataFilePath);

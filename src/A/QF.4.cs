@@ -14,48 +14,48 @@ namespace A
 		{
 			K k = new K();
 			// Nothing is stopped or reset unless the dialog returns OK.
-			if ((YSB.A(k) == DialogResult.OK))
+			if ((k.ShowDialog() == DialogResult.OK))
 			{
-				RYB.A(vATISCore.vShared.Subscribers);
-				OUB.A(this.backgroundWorker2);
-				OUB.A(this.backgroundWorker3);
-				OUB.A(this.backgroundWorker4);
+				vATISCore.vShared.Subscribers.Clear();
+				this.backgroundWorker2.CancelAsync();
+				this.backgroundWorker3.CancelAsync();
+				this.backgroundWorker4.CancelAsync();
 				this.flag3 = true;
 				this.vcInstance.StopBroadcast();
-				if (SUB.A(this.btnSettings))
+				if (this.btnSettings.Checked)
 				{
 					this.vcInstance.LeaveChannel(QF.number1);
 				}
 				QF.Session.C();
-				JL.A(this.btnDisconnect, false);
-				JL.A(this.btnDeleteVatis, true);
-				WWB.A(this.btnSettings, false);
-				EG.A(this.btnSettings, ZF.A(44238));
-				WWB.A(this.btnConnect, false);
-				XWB.A(this.soundPlayer);
-				WWB.A(this.btnSaveVoice, false);
-				EG.A(this.btnShowErrorLog, FG.A(ZF.A(11818), KL.A()));
-				EG.A(this.comboAtis, "");
-				HW.A(this.comboAtis, -1);
+				this.btnDisconnect.Visible = false;
+				this.btnDeleteVatis.Visible = true;
+				this.btnSettings.Checked = false;
+				this.btnSettings.Text = ZF.A(44238);
+				this.btnConnect.Checked = false;
+				this.soundPlayer.Stop();
+				this.btnSaveVoice.Checked = false;
+				this.btnShowErrorLog.Text = string.Format(ZF.A(11818), vATISCore.vShared.FacilityIcao);
+				this.comboAtis.Text = "";
+				this.comboAtis.SelectedIndex = -1;
 				this.ClearControls((Control)this);
-				EG.A(this.txtAddPresetContent, ZF.A(42947));
-				NYB.A(CX.A(this.comboKeyWords));
+				this.txtAddPresetContent.Text = ZF.A(42947);
+				this.comboKeyWords.Items.Clear();
 				QF.flag2 = false;
-				JL.A(this.lblConnectionInfo, false);
+				this.lblConnectionInfo.Visible = false;
                 this.text12 = null;
-				VWB.A(FL.A(this.lstAtisPresets));
-				VWB.A(FL.A(this.lstAtisLayout));
-				XmlDocument document = QM.A();
-				PM.A(document, this.dataFilePath);
-				SM.A(this.btnPresetTest, true);
-				XmlNodeList nodes = LW.A(document, NM.A(ZF.A(2507), KL.A(), ZF.A(11861)));
-				IEnumerator enumerator = KW.A(nodes);
+				this.lstAtisPresets.Items.Clear();
+				this.lstAtisLayout.Items.Clear();
+				XmlDocument document = new XmlDocument();
+				document.Load(this.dataFilePath);
+				this.btnPresetTest.Enabled = true;
+				XmlNodeList nodes = document.SelectNodes(string.Concat(ZF.A(2507), vATISCore.vShared.FacilityIcao, ZF.A(11861)));
+				IEnumerator enumerator = nodes.GetEnumerator();
 				try
 				{
-					while (QV.A(enumerator))
+					while (enumerator.MoveNext())
 					{
-						XmlNode xmlNode = (XmlNode)SV.A(enumerator);
-						WSB.A(CX.A(this.comboKeyWords), new E(XM.A(JW.A(xmlNode, ZF.A(11902))), XM.A(JW.A(xmlNode, ZF.A(11902)))));
+						XmlNode xmlNode = (XmlNode)enumerator.Current;
+						this.comboKeyWords.Items.Add(new E(xmlNode[ZF.A(11902)].InnerText, xmlNode[ZF.A(11902)].InnerText));
 					}
 				}
 				finally
@@ -65,12 +65,12 @@ namespace A
 					IDisposable disposable = enumerator as IDisposable;
 					if (disposable != null)
 					{
-						NG.A(disposable);
+						disposable.Dispose();
 					}
 				}
-				if ((KL.A() != null))
+				if ((vATISCore.vShared.FacilityIcao != null))
 				{
-					JL.A(this.btnShowErrorLog, true);
+					this.btnShowErrorLog.Visible = true;
 				}
 			}
 		}
@@ -84,7 +84,7 @@ namespace A
 				// The pk field is released only when disposing is true, and then set to null.
 				if ((disposing & (this.components != null)))
 				{
-					NG.A(this.components);
+					this.components.Dispose();
 					this.components = null;
 				}
 				base.Dispose(disposing);

@@ -29,8 +29,8 @@ namespace A
         public QF()
         {
             InitializeComponent();
-            soundPlayer = new SoundPlayer(EL.A(ZF.A(44812), JI.A(Environment.SpecialFolder.ApplicationData), ZF.A(44839)));
-            dataFilePath = Path.Combine(JI.A(Environment.SpecialFolder.ApplicationData), "vATIS", "profiles.xml");
+            soundPlayer = new SoundPlayer(string.Format(ZF.A(44812), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ZF.A(44839)));
+            dataFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS", "profiles.xml");
             vcInstance = new VC();
             vcInstance.Initialize();
             cbInstance = new CB();
@@ -68,7 +68,7 @@ namespace A
             Label8.MouseUp += ToggleButton_MouseUp;
             foreach (Control page in tabMain.TabPages)
             {
-                foreach (Control control in XG.B(page))
+                foreach (Control control in page.Controls)
                 {
                     if (control is DarkCheckBox || control is DarkRadioButton)
                     {
@@ -76,14 +76,14 @@ namespace A
                     }
                     else if (control is BorderedPanel)
                     {
-                        foreach (Control box in XG.B(control))
+                        foreach (Control box in control.Controls)
                         {
                             box.Leave += PresetTest;
                         }
                     }
                 }
             }
-            foreach (Control control in XG.B(pnlInformation))
+            foreach (Control control in pnlInformation.Controls)
             {
                 control.MouseUp += RemarksPanel_MouseUp;
             }
@@ -268,15 +268,15 @@ namespace A
         private void ShowServerError(FD type)
         {
             TfInstance.A(ZF.A(1744), type.ToString(), true, ZF.A(4981), 12f);
-            YSB.A(TfInstance);
+            TfInstance.ShowDialog();
         }
 
         private void Q()
         {
-            EG.A(boxMetar, text8);
-            if (!RUB.A(backgroundWorker2))
+            boxMetar.Text = text8;
+            if (!backgroundWorker2.IsBusy)
             {
-                OW.A(backgroundWorker2);
+                backgroundWorker2.RunWorkerAsync();
             }
         }
 
@@ -287,18 +287,18 @@ namespace A
 
         private void S()
         {
-            JL.A(btnDeleteVatis, false);
+            btnDeleteVatis.Visible = false;
         }
 
         private void T()
         {
-            JL.A(btnDisconnect, true);
+            btnDisconnect.Visible = true;
         }
 
         private void U()
         {
-            HXB.A(systemTimer);
-            RYB.A(vATISCore.vShared.Subscribers);
+            systemTimer.Stop();
+            vATISCore.vShared.Subscribers.Clear();
         }
 
         private void V()
@@ -344,7 +344,7 @@ namespace A
 
         private void DB()
         {
-            XWB.A(soundPlayer);
+            soundPlayer.Stop();
         }
 
         private void EB()
@@ -379,7 +379,7 @@ namespace A
             internal void A()
             {
                 TfInstance.A(ZF.A(1744), vb.A.Reason, true, ZF.A(4981), 12f);
-                GM.A(TfInstance, va);
+                TfInstance.ShowDialog(va);
             }
         }
 
@@ -396,7 +396,7 @@ namespace A
             {
                 using (WebClient client = new WebClient())
                 {
-                    client.UploadString(vc, EM.A(vd.txtAtisText));
+                    client.UploadString(vc, vd.txtAtisText.Text);
                 }
             }
         }
@@ -412,7 +412,7 @@ namespace A
 
             internal void Resolve()
             {
-                int index = Array.FindIndex(LetterKeys, id => Str(id) == NI.A(RTB.A(Owner.comboAtis)));
+                int index = Array.FindIndex(LetterKeys, id => Str(id) == Owner.comboAtis.SelectedItem.ToString());
                 if (index >= 0)
                 {
                     Phonetic = Str(LetterNames[index]);

@@ -4,10 +4,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Media;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using vATIS.UI;
@@ -114,13 +118,13 @@ namespace A
         {
             // The table gives the version as its number alone, which Version cannot parse without
             // a minor part.
-            ClientVersion = KSB.A(ZF.A(53423) + ".0");
+            ClientVersion = new Version(ZF.A(53423) + ".0");
             string clientName = ZF.A(221);
             Version version = ClientVersion;
             int clientId = 0;
             string keyFormat = ZF.A(53430);
             object[] keyParts = new object[] { 0u, 0u, 0u, 0u };
-            Session = new OD(new BD(clientName, version, (ushort)clientId, VEB.A(keyFormat, keyParts)));
+            Session = new OD(new BD(clientName, version, (ushort)clientId, string.Format(keyFormat, keyParts)));
             string[] letters = new string[]
             {
                 ZF.A(15285),
@@ -159,7 +163,7 @@ namespace A
         {
             // The window is activated before the message is handed on, so it is restored and
             // brought forward even if the handler does nothing else.
-            if (JU.A(ref m) == UB.B)
+            if (m.Msg == UB.B)
             {
                 ActivateWindow();
             }
@@ -173,7 +177,7 @@ namespace A
                 CreateParams createParams = base.CreateParams;
                 // ORing 0x20000 into the existing value keeps every other bit the base property
                 // already set.
-                MSB.A(createParams, NSB.A(createParams) | 131072);
+                createParams.ClassStyle = createParams.ClassStyle | 131072;
                 return createParams;
             }
         }
@@ -184,38 +188,38 @@ namespace A
         /// </summary>
         private void ActivateWindow()
         {
-            if (SSB.A(this) == FormWindowState.Minimized)
+            if (this.WindowState == FormWindowState.Minimized)
             {
-                RSB.A(this, FormWindowState.Normal);
+                this.WindowState = FormWindowState.Normal;
             }
-            bool previous = QSB.A(this);
-            PSB.A(this, true);
-            PSB.A(this, previous);
+            bool previous = this.TopMost;
+            this.TopMost = true;
+            this.TopMost = previous;
         }
 
         private void OnClientQueryReceived(object sender, CD<DE> e)
         {
-            ClientQueryType clientQueryType = FIB.B(e.A);
+            ClientQueryType clientQueryType = e.A.QueryType;
             // Only capability queries are handled; every other query type is ignored.
             if (clientQueryType != ClientQueryType.Capabilities)
             {
                 return;
             }
-            if (TSB.A(EIB.B(e.A), ZF.A(10929)))
+            if (e.A.Payload.Contains(ZF.A(10929)))
             {
                 // The check keeps a sender from being added to EuroSubscribers more than once when
                 // it answers repeatedly.
-                if (!TSB.A(vATISCore.vShared.EuroSubscribers, VCB.A(e.A)))
+                if (!vATISCore.vShared.EuroSubscribers.Contains(e.A.From))
                 {
-                    EX.A(vATISCore.vShared.EuroSubscribers, VCB.A(e.A));
+                    vATISCore.vShared.EuroSubscribers.Add(e.A.From);
                 }
             }
         }
 
         private void OnCapabilitiesRequested(object sender, CD<XD> e)
         {
-            // The reply goes back to the requester, addressed by VCB.A(e.A).
-            Session.A(new CE(FG.A(ZF.A(10958), KL.A()), VCB.A(e.A), ClientQueryType.Capabilities, BQ.A()));
+            // The reply goes back to the requester, addressed by e.A.From.
+            Session.A(new CE(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.Capabilities, new List<string>()));
         }
 
         private void PresetTest(object sender, EventArgs e)
@@ -225,76 +229,76 @@ namespace A
 
         private void ToggleButton_MouseUp(object sender, MouseEventArgs e)
         {
-            USB.A(Label8.Checked ? ZF.A(10986) : ZF.A(10975));
+            vATISCore.vShared.EuParse = Label8.Checked ? ZF.A(10986) : ZF.A(10975);
             // The remarks are rebuilt straight after the toggle so the new state shows at once.
             this.SaveProfile(true, true);
         }
 
         private void OnTextMessageReceived(object sender, CD<IF> e)
         {
-            string command = SZ.A(SPB.B(e.A));
+            string command = e.A.Message.ToLower();
             // A null command means the message is ignored, and no reply is sent.
             if (command == null)
             {
                 return;
             }
-            if (GO.A(command, ZF.A(10995)))
+            if (command == ZF.A(10995))
             {
-                Session.A(new IF(FG.A(ZF.A(10958), KL.A()), VCB.A(e.A), FG.A(ZF.A(11096), KL.A())));
+                Session.A(new IF(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, string.Format(ZF.A(11096), vATISCore.vShared.FacilityIcao)));
                 // The reply is sent even if the sender is already subscribed. Only the list
                 // addition is skipped for duplicates.
-                if (!TSB.A(vATISCore.vShared.Subscribers, VCB.A(e.A)))
+                if (!vATISCore.vShared.Subscribers.Contains(e.A.From))
                 {
-                    EX.A(vATISCore.vShared.Subscribers, VCB.A(e.A));
+                    vATISCore.vShared.Subscribers.Add(e.A.From);
                 }
             }
-            else if (GO.A(command, ZF.A(11014)))
+            else if (command == ZF.A(11014))
             {
-                Session.A(new IF(FG.A(ZF.A(10958), KL.A()), VCB.A(e.A), FG.A(ZF.A(11464), KL.A())));
-                VSB.A(vATISCore.vShared.Subscribers, VCB.A(e.A));
+                Session.A(new IF(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, string.Format(ZF.A(11464), vATISCore.vShared.FacilityIcao)));
+                vATISCore.vShared.Subscribers.Remove(e.A.From);
             }
-            else if (GO.A(command, ZF.A(11037)))
+            else if (command == ZF.A(11037))
             {
-                Session.A(new IF(FG.A(ZF.A(10958), KL.A()), VCB.A(e.A), FG.A(ZF.A(11754), GG.A(HG.A(IG.A())))));
+                Session.A(new IF(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, string.Format(ZF.A(11754), Assembly.GetExecutingAssembly().GetName().Version)));
             }
-            else if (GO.A(command, ZF.A(11054)))
+            else if (command == ZF.A(11054))
             {
-                Session.A(new IF(FG.A(ZF.A(10958), KL.A()), VCB.A(e.A), FG.A(ZF.A(11791), TI.A(WI.A(), UI.A(VI.A())).ToString())));
+                Session.A(new IF(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, string.Format(ZF.A(11791), (DateTime.Now - Process.GetCurrentProcess().StartTime).ToString())));
             }
-            else if (GO.A(command, ZF.A(11071)))
+            else if (command == ZF.A(11071))
             {
                 // The reply holds every current subscriber, joined with the separator.
-                Session.A(new IF(FG.A(ZF.A(10958), KL.A()), VCB.A(e.A), IFB.A(ZF.A(4966), WZ.A(vATISCore.vShared.Subscribers))));
+                Session.A(new IF(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, string.Join(ZF.A(4966), vATISCore.vShared.Subscribers.ToArray())));
             }
         }
 
         private void ShowSetupDialog(object sender, EventArgs e)
         {
             K k = new K();
-            YSB.A(k);
-            EG.A(btnShowErrorLog, FG.A(ZF.A(11818), KL.A()));
-            SM.A(btnPresetTest, true);
-            XSB.A(tabMain, GroupBox3);
+            k.ShowDialog();
+            btnShowErrorLog.Text = string.Format(ZF.A(11818), vATISCore.vShared.FacilityIcao);
+            btnPresetTest.Enabled = true;
+            tabMain.SelectTab(GroupBox3);
             // Loading happens only when IL.A accepts the path. Otherwise the combo box keeps
             // whatever items it already had.
-            if (IL.A(dataFilePath))
+            if (File.Exists(dataFilePath))
             {
-                XmlDocument xmlDocument = QM.A();
+                XmlDocument xmlDocument = new XmlDocument();
                 // With a null resolver, loading the file does not fetch external DTDs or entities.
                 xmlDocument.XmlResolver = null;
-                PM.A(xmlDocument, dataFilePath);
-                SM.A(btnPresetTest, true);
-                XmlNodeList xmlNodeList = LW.A(xmlDocument, NM.A(ZF.A(2507), KL.A(), ZF.A(11861)));
+                xmlDocument.Load(dataFilePath);
+                btnPresetTest.Enabled = true;
+                XmlNodeList xmlNodeList = xmlDocument.SelectNodes(string.Concat(ZF.A(2507), vATISCore.vShared.FacilityIcao, ZF.A(11861)));
                 // The enumerator is walked by hand. The finally block disposes it when it supports
                 // IDisposable, as foreach would, even if adding an item throws.
-                IEnumerator enumerator = KW.A(xmlNodeList);
+                IEnumerator enumerator = xmlNodeList.GetEnumerator();
                 try
                 {
-                    while (QV.A(enumerator))
+                    while (enumerator.MoveNext())
                     {
-                        XmlNode xmlNode = (XmlNode)SV.A(enumerator);
+                        XmlNode xmlNode = (XmlNode)enumerator.Current;
                         // The same node value is passed as both arguments to E.
-                        WSB.A(CX.A(comboKeyWords), new E(XM.A(JW.A(xmlNode, ZF.A(11902))), XM.A(JW.A(xmlNode, ZF.A(11902)))));
+                        comboKeyWords.Items.Add(new E(xmlNode[ZF.A(11902)].InnerText, xmlNode[ZF.A(11902)].InnerText));
                     }
                 }
                 finally
@@ -302,59 +306,59 @@ namespace A
                     IDisposable disposable = enumerator as IDisposable;
                     if (disposable != null)
                     {
-                        NG.A(disposable);
+                        disposable.Dispose();
                     }
                 }
             }
-            // button13 is enabled only when KL.A() returns a value.
-            if (KL.A() != null)
+            // button13 is enabled only when vATISCore.vShared.FacilityIcao returns a value.
+            if (vATISCore.vShared.FacilityIcao != null)
             {
-                JL.A(btnShowErrorLog, true);
+                btnShowErrorLog.Visible = true;
             }
         }
 
         private void TextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            ZSB.A(e, ATB.A(BTB.A(e)));
+            e.KeyChar = char.ToUpper(e.KeyChar);
         }
 
         private void TextBox2_KeyPress(object sender, KeyPressEventArgs e)
         {
-            ZSB.A(e, ATB.A(BTB.A(e)));
+            e.KeyChar = char.ToUpper(e.KeyChar);
         }
 
         private void EnableButtons(object sender, EventArgs e)
         {
-            SM.A(btnPresetRemove, true);
-            SM.A(btnPresetInsert, true);
+            btnPresetRemove.Enabled = true;
+            btnPresetInsert.Enabled = true;
         }
 
         private void RemarksPanel_MouseUp(object sender, MouseEventArgs e)
         {
             // The list is rebuilt from the current state of the panel's XB buttons on every call.
             // Earlier results are never reused.
-            IEnumerable<DarkCheckBox> buttons = Enumerable.Cast<DarkCheckBox>(Enumerable.OfType<DarkCheckBox>(XG.B(pnlInformation)));
+            IEnumerable<DarkCheckBox> buttons = Enumerable.Cast<DarkCheckBox>(Enumerable.OfType<DarkCheckBox>(pnlInformation.Controls));
             IEnumerable<DarkCheckBox> selected = Enumerable.Where<DarkCheckBox>(buttons, A);
             IEnumerable<string> texts = Enumerable.Select<DarkCheckBox, string>(selected, bto);
             // Sorting by C makes the text order independent of the order the buttons sit in the
             // panel.
             List<string> list = Enumerable.ToList<string>(Enumerable.OrderBy<string, string>(texts, C));
             // With nothing selected the remarks become the empty string, not null.
-            if (EFB.A(list) == 0)
+            if (list.Count == 0)
             {
                 remarksText = "";
             }
-            else if (EFB.A(list) == 1)
+            else if (list.Count == 1)
             {
-                remarksText = NM.A(ZF.A(4963), CFB.A(list, 0), ZF.A(11911));
+                remarksText = string.Concat(ZF.A(4963), list[0], ZF.A(11911));
             }
             else
             {
                 // With two or more entries, only the last one is rewritten, with a fixed text
                 // placed by LI.A. For example, with three entries a, b and c, only c changes; a
                 // and b keep their text before all three are joined.
-                CTB.A(list, EFB.A(list) - 1, LI.A(ZF.A(11950), CFB.A(list, EFB.A(list) - 1)));
-                remarksText = NM.A(ZF.A(4963), IFB.A(ZF.A(4966), WZ.A(list)), ZF.A(11911));
+                list[(list.Count - 1)] = string.Concat(ZF.A(11950), list[(list.Count - 1)]);
+                remarksText = string.Concat(ZF.A(4963), string.Join(ZF.A(4966), list.ToArray()), ZF.A(11911));
             }
             this.SaveProfile(true, true);
         }
@@ -363,22 +367,22 @@ namespace A
         {
             // Selected items get a background of RGB(100,100,100); the others use the item's own
             // background colour.
-            Brush selectedBrush = WS.A(AH.A(100, 100, 100));
-            MTB.A(e);
-            Graphics graphics = JTB.A(e);
-            Brush brush = (LTB.A(e) & DrawItemState.Selected) == DrawItemState.Selected ? selectedBrush : WS.A(KTB.A(e));
-            VS.A(graphics, brush, FTB.A(e));
+            Brush selectedBrush = new SolidBrush(Color.FromArgb(100, 100, 100));
+            e.DrawBackground();
+            Graphics graphics = e.Graphics;
+            Brush brush = (e.State & DrawItemState.Selected) == DrawItemState.Selected ? selectedBrush : new SolidBrush(e.BackColor);
+            graphics.FillRectangle(brush, e.Bounds);
             // DrawItem can arrive with index -1, for example on an empty list. Then only the
             // background is painted.
-            if (ITB.A(e) >= 0)
+            if (e.Index >= 0)
             {
                 // Item text is drawn in RGB(192,192,192) inside the item bounds.
-                using (Brush textBrush = WS.A(AH.A(192, 192, 192)))
+                using (Brush textBrush = new SolidBrush(Color.FromArgb(192, 192, 192)))
                 {
-                    AT.A(JTB.A(e), NI.A(HTB.A(FL.A((ListBox)sender), ITB.A(e))), GTB.A(e), textBrush, YT.A(FTB.A(e)), ETB.A());
+                    e.Graphics.DrawString(((ListBox)sender).Items[e.Index].ToString(), e.Font, textBrush, e.Bounds, StringFormat.GenericDefault);
                 }
             }
-            DTB.A(e);
+            e.DrawFocusRectangle();
             selectedBrush.Dispose();
             brush.Dispose();
         }
@@ -389,8 +393,8 @@ namespace A
             // without sending anything.
             if (Session.IsConnected)
             {
-                Session.A(new SE(FG.A(ZF.A(10958), KL.A()), KL.A()));
-                NTB.A(500);
+                Session.A(new SE(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), vATISCore.vShared.FacilityIcao));
+                Thread.Sleep(500);
             }
         }
     }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace A
@@ -278,7 +279,7 @@ namespace A
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)CQ.A(eventHandler2, value);
+					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Combine(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelConnected, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
@@ -290,7 +291,7 @@ namespace A
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)DQ.A(eventHandler2, value);
+					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Remove(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelConnected, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
@@ -306,7 +307,7 @@ namespace A
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)CQ.A(eventHandler2, value);
+					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Combine(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelDisconnected, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
@@ -318,7 +319,7 @@ namespace A
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)DQ.A(eventHandler2, value);
+					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Remove(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelDisconnected, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
@@ -334,7 +335,7 @@ namespace A
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)CQ.A(eventHandler2, value);
+					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Combine(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelEventC, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
@@ -346,7 +347,7 @@ namespace A
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)DQ.A(eventHandler2, value);
+					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Remove(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelEventC, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
@@ -362,7 +363,7 @@ namespace A
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)CQ.A(eventHandler2, value);
+					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Combine(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelEventD, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
@@ -374,7 +375,7 @@ namespace A
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)DQ.A(eventHandler2, value);
+					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Remove(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelEventD, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
@@ -415,23 +416,23 @@ namespace A
 
 		private void AddInputDevice(StringBuilder name, nint userData)
 		{
-			inputDeviceNames.Add(NI.A(name));
+			inputDeviceNames.Add(name.ToString());
 		}
 
 		private void AddOutputDevice(StringBuilder name, nint userData)
 		{
-			outputDeviceNames.Add(NI.A(name));
+			outputDeviceNames.Add(name.ToString());
 		}
 
 		public void GetAudioDevices(out string[] inputDevices, out string[] outputDevices)
 		{
-			inputDeviceNames = BQ.A();
-			outputDeviceNames = BQ.A();
+			inputDeviceNames = new List<string>();
+			outputDeviceNames = new List<string>();
 			VvlNative.HardwareNameCallback a = new VvlNative.HardwareNameCallback(AddInputDevice);
 			VvlNative.HardwareNameCallback b = new VvlNative.HardwareNameCallback(AddOutputDevice);
 			VvlNative.LocalCodecGetHardwareInfo(speaker, a, IntPtr.Zero, b, IntPtr.Zero, out var _, out var _);
-			inputDevices = WZ.A(inputDeviceNames);
-			outputDevices = WZ.A(outputDeviceNames);
+			inputDevices = inputDeviceNames.ToArray();
+			outputDevices = outputDeviceNames.ToArray();
 		}
 
 		public bool SetHeadsetInputDevice(int deviceIndex)
@@ -505,16 +506,16 @@ namespace A
 
 		public int ConnectChannelByUrl(string url, int port, string callsign)
 		{
-			if (!OO.A(url, ZF.A(8667)))
+			if (!Regex.IsMatch(url, ZF.A(8667)))
 			{
-				url = FG.A(ZF.A(8684), url);
+				url = string.Format(ZF.A(8684), url);
 			}
-			Uri uri = AY.A(url);
-			string @do = BAB.A(uri);
+			Uri uri = new Uri(url);
+			string @do = uri.AbsolutePath;
 			char[] separator = new char[1] { '/' };
-			string credPath = AAB.A(@do, separator);
-			int resolvedPort = ((!YZ.A(uri)) ? XZ.A(uri) : port);
-			return ConnectChannel(ZZ.A(uri), resolvedPort, credPath, callsign);
+			string credPath = @do.Trim(separator);
+			int resolvedPort = ((!uri.IsDefaultPort) ? uri.Port : port);
+			return ConnectChannel(uri.Host, resolvedPort, credPath, callsign);
 		}
 
 		public int ConnectChannel(string host, string roomName, string callsign)
@@ -526,97 +527,97 @@ namespace A
 		{
 			if (!initialized)
 			{
-				throw UZ.A(ZF.A(8701));
+				throw new InvalidOperationException(ZF.A(8701));
 			}
 			IPAddress serverIp;
 			try
 			{
-				IPHostEntry iPHostEntry = TL.A(host);
-				serverIp = SL.A(iPHostEntry)[0];
+				IPHostEntry iPHostEntry = Dns.GetHostEntry(host);
+				serverIp = iPHostEntry.AddressList[0];
 			}
 			catch
 			{
 				return 0;
 			}
 			PC pC = new PC();
-			QAB.A(pC, host);
-			PAB.A(pC, serverIp);
-			OAB.A(pC, (port == 0) ? 3782 : port);
-			NAB.A(pC, roomName);
-			MAB.A(pC, callsign);
+			pC.ServerHostname = host;
+			pC.ServerIP = serverIp;
+			pC.ServerPort = (port == 0) ? 3782 : port;
+			pC.RoomName = roomName;
+			pC.Callsign = callsign;
 			PC uv = pC;
 			lock (syncRoot)
 			{
-				if (LAB.A(channels, uv))
+				if (channels.ContainsValue(uv))
 				{
-					return Enumerable.First(Enumerable.Select(Enumerable.Where(KAB.A(channels), (PC p) => QY.A(p, uv)), GetChannelId));
+					return Enumerable.First(Enumerable.Select(Enumerable.Where(channels.Values, (PC p) => p.Equals(uv)), GetChannelId));
 				}
-				JAB.A(uv, NextId());
-				IAB.A(channels, CAB.A(uv), uv);
-				HAB.A(channelCallbacks, CAB.A(uv), new VvlNative.ChannelMessageCallback(OnChannelStatus));
-				EAB.A(uv, VvlNative.CreateVoiceChannel(NI.A(QZ.B(uv)), (ushort)PZ.B(uv), NZ.B(uv), GAB.A(uv), 0, 0, "", transport, FAB.A(channelCallbacks, CAB.A(uv)), FW.A(CAB.A(uv))));
+				uv.ChannelID = NextId();
+				channels.Add(uv.ChannelID, uv);
+				channelCallbacks.Add(uv.ChannelID, new VvlNative.ChannelMessageCallback(OnChannelStatus));
+				uv.VoiceChannel = VvlNative.CreateVoiceChannel(uv.ServerIP.ToString(), (ushort)uv.ServerPort, uv.RoomName, uv.Callsign, 0, 0, "", transport, channelCallbacks[uv.ChannelID], (IntPtr)uv.ChannelID);
 			}
-			VvlNative.Connect(DAB.A(uv), 0, mixer, VZ.A(DAB.A(uv)));
-			VvlNative.Connect(mixer, VZ.A(DAB.A(uv)), DAB.A(uv), 0);
-			return CAB.A(uv);
+			VvlNative.Connect(uv.VoiceChannel, 0, mixer, (int)uv.VoiceChannel);
+			VvlNative.Connect(mixer, (int)uv.VoiceChannel, uv.VoiceChannel, 0);
+			return uv.ChannelID;
 		}
 
 		public void JoinChannel(int channelId)
 		{
-			if (!UAB.A(channels, channelId))
+			if (!channels.ContainsKey(channelId))
 			{
-				throw TAB.A(ZF.A(8742));
+				throw new ArgumentException(ZF.A(8742));
 			}
-			nint handle = DAB.A(SAB.A(channels, channelId));
-			RAB.A(SAB.A(channels, channelId), RC.B);
+			nint handle = channels[channelId].VoiceChannel;
+			channels[channelId].Status = RC.B;
 			VvlNative.VoiceChannelJoinRoom(handle);
 		}
 
 		public void LeaveChannel(int channelId)
 		{
-			if (!UAB.A(channels, channelId))
+			if (!channels.ContainsKey(channelId))
 			{
-				throw TAB.A(ZF.A(8742));
+				throw new ArgumentException(ZF.A(8742));
 			}
-			nint handle = DAB.A(SAB.A(channels, channelId));
-			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(handle), 2, 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(handle), 1, 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 8, VZ.A(handle), 0);
-			RAB.A(SAB.A(channels, channelId), RC.C);
+			nint handle = channels[channelId].VoiceChannel;
+			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)handle, 2, 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)handle, 1, 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 8, (int)handle, 0);
+			channels[channelId].Status = RC.C;
 			VvlNative.VoiceChannelDisconnectFromRoom(handle);
 		}
 
 		public void SetChannelRouting(int channelId, bool transmit, bool receivePrimary, bool receiveSecondary)
 		{
-			if (!UAB.A(channels, channelId))
+			if (!channels.ContainsKey(channelId))
 			{
-				throw TAB.A(ZF.A(8742));
+				throw new ArgumentException(ZF.A(8742));
 			}
 			if (transmit && !receivePrimary && !receiveSecondary)
 			{
-				throw TAB.A(ZF.A(8821));
+				throw new ArgumentException(ZF.A(8821));
 			}
-			nint handle = DAB.A(SAB.A(channels, channelId));
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 8, VZ.A(handle), transmit ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(handle), 2, receivePrimary ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(handle), 1, receiveSecondary ? 1 : 0);
+			nint handle = channels[channelId].VoiceChannel;
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 8, (int)handle, transmit ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)handle, 2, receivePrimary ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)handle, 1, receiveSecondary ? 1 : 0);
 		}
 
 		private void OnChannelStatus(nint channel, nint statusCode, nint userData)
 		{
-			int num = VZ.A(userData);
-			QC qC = (QC)VZ.A(statusCode);
+			int num = (int)userData;
+			QC qC = (QC)((int)statusCode);
 			QC qC2 = qC;
 			switch (qC2)
 			{
 			default:
 				return;
 			case QC.A:
-				RAB.A(SAB.A(channels, num), RC.D);
+				channels[num].Status = RC.D;
 				OnChannelConnected(num);
 				return;
 			case QC.B:
-				RAB.A(SAB.A(channels, num), RC.A);
+				channels[num].Status = RC.A;
 				OnChannelDisconnected(num);
 				return;
 			case QC.C:
@@ -630,12 +631,12 @@ namespace A
 
 		public void StartBroadcast(string filePath)
 		{
-			if (!WJ.A(filePath))
+			if (!string.IsNullOrEmpty(filePath))
 			{
 				VvlNative.ConcatenatedFilePlayerStopPlaying(broadcastPlayer);
 				VvlNative.ConcatenatedFilePlayerResetContent(broadcastPlayer);
 				VvlNative.ConcatenatedFilePlayerConcatenateFile(broadcastPlayer, filePath);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(broadcastPlayer), 8, 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)broadcastPlayer, 8, 1);
 				VvlNative.ConcatenatedFilePlayerStartPlaying(broadcastPlayer, 1);
 			}
 		}
@@ -652,8 +653,8 @@ namespace A
 				EventHandler<OC> eventHandler = channelConnected;
 				VC sender = this;
 				OC oC = new OC();
-				WAB.A(oC, channelId);
-				VAB.A(eventHandler, sender, oC);
+				oC.ChannelID = channelId;
+				eventHandler(sender, oC);
 			}
 		}
 
@@ -664,8 +665,8 @@ namespace A
 				EventHandler<OC> eventHandler = channelDisconnected;
 				VC sender = this;
 				OC oC = new OC();
-				WAB.A(oC, channelId);
-				VAB.A(eventHandler, sender, oC);
+				oC.ChannelID = channelId;
+				eventHandler(sender, oC);
 			}
 		}
 
@@ -676,8 +677,8 @@ namespace A
 				EventHandler<OC> eventHandler = channelEventC;
 				VC sender = this;
 				OC oC = new OC();
-				WAB.A(oC, channelId);
-				VAB.A(eventHandler, sender, oC);
+				oC.ChannelID = channelId;
+				eventHandler(sender, oC);
 			}
 		}
 
@@ -688,8 +689,8 @@ namespace A
 				EventHandler<OC> eventHandler = channelEventD;
 				VC sender = this;
 				OC oC = new OC();
-				WAB.A(oC, channelId);
-				VAB.A(eventHandler, sender, oC);
+				oC.ChannelID = channelId;
+				eventHandler(sender, oC);
 			}
 		}
 
@@ -709,24 +710,24 @@ namespace A
 
 		public void SetMicrophoneMuted(bool muted)
 		{
-			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(headset), 9, (!muted) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)headset, 9, (!muted) ? 1 : 0);
 		}
 
 		public LC GetChannelStatus(int channelId)
 		{
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (!UAB.A(channels, channelId))
+				if (!channels.ContainsKey(channelId))
 				{
 					return LC.A;
 				}
-				nint handle = DAB.A(SAB.A(channels, channelId));
+				nint handle = channels[channelId].VoiceChannel;
 				LC lC = LC.A;
-				bool flag = VvlNative.AudioMixerHasMixerConnection(mixer, VZ.A(handle), 1) != 0;
-				bool flag2 = VvlNative.AudioMixerHasMixerConnection(mixer, VZ.A(handle), 2) != 0;
-				bool flag3 = VvlNative.AudioMixerHasMixerConnection(mixer, 8, VZ.A(handle)) != 0;
+				bool flag = VvlNative.AudioMixerHasMixerConnection(mixer, (int)handle, 1) != 0;
+				bool flag2 = VvlNative.AudioMixerHasMixerConnection(mixer, (int)handle, 2) != 0;
+				bool flag3 = VvlNative.AudioMixerHasMixerConnection(mixer, 8, (int)handle) != 0;
 				if (flag || flag2)
 				{
 					lC |= LC.B;
@@ -735,8 +736,8 @@ namespace A
 				{
 					lC |= LC.C;
 				}
-				float num = VvlNative.AudioMixerGetLastInputTime(mixer, VZ.A(handle));
-				float num2 = VvlNative.AudioMixerGetLastOutputTime(mixer, VZ.A(handle));
+				float num = VvlNative.AudioMixerGetLastInputTime(mixer, (int)handle);
+				float num2 = VvlNative.AudioMixerGetLastOutputTime(mixer, (int)handle);
 				if (num < 0.6f && (double)num != -1.0)
 				{
 					lC |= LC.H;
@@ -745,7 +746,7 @@ namespace A
 				{
 					lC |= LC.I;
 				}
-				switch (XAB.A(SAB.A(channels, channelId)))
+				switch (channels[channelId].Status)
 				{
 				case RC.A:
 					break;
@@ -763,13 +764,13 @@ namespace A
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
 		public ushort GetLocalPort()
 		{
-			if (!YAB.A(transport, IntPtr.Zero))
+			if (!(transport == IntPtr.Zero))
 			{
 				return VvlNative.UDPAudioPortGetPortNumber(transport);
 			}
@@ -789,9 +790,9 @@ namespace A
 		public void StartRecording(string filePath)
 		{
 			VvlNative.LocalCodecBeginMicTest(headset);
-			if (!WJ.A(filePath))
+			if (!string.IsNullOrEmpty(filePath))
 			{
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(headset), VZ.A(recorder), 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)headset, (int)recorder, 1);
 				VvlNative.FileBasedRecorderSetFileName(recorder, filePath);
 				VvlNative.FileBasedRecorderStartRecording(recorder);
 			}
@@ -799,22 +800,22 @@ namespace A
 
 		public NC StopRecording()
 		{
-			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(headset), VZ.A(recorder), 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)headset, (int)recorder, 0);
 			VvlNative.FileBasedRecorderStopRecording(recorder);
 			return (NC)VvlNative.LocalCodecEndMicTest(headset);
 		}
 
 		public void StartPlayback()
 		{
-			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(recorder), VZ.A(headset), 1);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(recorder), VZ.A(speaker), 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)recorder, (int)headset, 1);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)recorder, (int)speaker, 0);
 			VvlNative.FileBasedRecorderStartPlaying(recorder, 0);
 		}
 
 		public void StopPlayback()
 		{
-			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(recorder), VZ.A(headset), 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(recorder), VZ.A(speaker), 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)recorder, (int)headset, 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)recorder, (int)speaker, 0);
 			VvlNative.FileBasedRecorderStopPlaying(recorder);
 		}
 
@@ -825,24 +826,24 @@ namespace A
 
 		public void EnumeratePlayers(int channelId, TC callback)
 		{
-			if (!UAB.A(channels, channelId))
+			if (!channels.ContainsKey(channelId))
 			{
-				throw TAB.A(ZF.A(8742));
+				throw new ArgumentException(ZF.A(8742));
 			}
-			ZAB.A(SAB.A(channels, channelId), callback);
-			nint handle = DAB.A(SAB.A(channels, channelId));
-			StringBuilder sbNick = NJ.A();
+			channels[channelId].EnumeratePlayerListCallback = callback;
+			nint handle = channels[channelId].VoiceChannel;
+			StringBuilder sbNick = new StringBuilder();
 			short pflags;
-			StringBuilder sbClientName = NJ.A();
-			VvlNative.VoiceChannelGetRoomInfo(handle, new VvlNative.RoomMemberCallback(OnPlayerEnumerated), sbNick, out pflags, sbClientName, FW.A(channelId));
+			StringBuilder sbClientName = new StringBuilder();
+			VvlNative.VoiceChannelGetRoomInfo(handle, new VvlNative.RoomMemberCallback(OnPlayerEnumerated), sbNick, out pflags, sbClientName, (IntPtr)channelId);
 		}
 
 		private void OnPlayerEnumerated(nint channel, short playerId, string playerName, uint address, ushort port, int flags, float quality, nint userData)
 		{
-			if (!WJ.A(playerName))
+			if (!string.IsNullOrEmpty(playerName))
 			{
-				int num = VZ.A(userData);
-				ABB.A(BBB.A(SAB.A(channels, num)), playerName);
+				int num = (int)userData;
+				channels[num].EnumeratePlayerListCallback(playerName);
 			}
 		}
 
@@ -853,8 +854,8 @@ namespace A
 		{
 			try
 			{
-				IPAddress iPAddress = GBB.A(address);
-				byte[] array = FBB.A(iPAddress);
+				IPAddress iPAddress = IPAddress.Parse(address);
+				byte[] array = iPAddress.GetAddressBytes();
 				return (uint)((array[0] << 24) | (array[1] << 16) | (array[2] << 8) | array[3]);
 			}
 			catch (System.Exception)
@@ -866,16 +867,16 @@ namespace A
 		public void Dispose()
 		{
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				Dictionary<int, PC>.ValueCollection.Enumerator enumerator = EBB.A(KAB.A(channels));
+				Dictionary<int, PC>.ValueCollection.Enumerator enumerator = channels.Values.GetEnumerator();
 				try
 				{
-					while (CBB.A(ref enumerator))
+					while (enumerator.MoveNext())
 					{
-						PC current = DBB.A(ref enumerator);
-						VvlNative.DestroyVoiceChannel(DAB.A(current));
+						PC current = enumerator.Current;
+						VvlNative.DestroyVoiceChannel(current.VoiceChannel);
 					}
 				}
 				finally
@@ -897,7 +898,7 @@ namespace A
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
@@ -907,16 +908,16 @@ namespace A
 			bool flag2 = linesOnSpeaker || listenLineOnSpeaker || allOnSpeaker;
 			bool flag3 = linesOnSpeaker || sharedLineOnSpeaker || allOnSpeaker;
 			bool flag4 = linesOnSpeaker || receiveLineOnSpeaker || allOnSpeaker;
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 2, VZ.A(headset), (!flag) ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 2, VZ.A(speaker), flag ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 3, VZ.A(headset), (!flag2) ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 3, VZ.A(speaker), flag2 ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 4, VZ.A(headset), (!flag3) ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 4, VZ.A(speaker), flag3 ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 5, VZ.A(headset), (!flag4 && !receiveLineMuted) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 2, (int)headset, (!flag) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 2, (int)speaker, flag ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 3, (int)headset, (!flag2) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 3, (int)speaker, flag2 ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 4, (int)headset, (!flag3) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 4, (int)speaker, flag3 ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 5, (int)headset, (!flag4 && !receiveLineMuted) ? 1 : 0);
 			nint handle = mixer;
 			int a = 5;
-			int handle2 = VZ.A(speaker);
+			int handle2 = (int)speaker;
 			int format;
 			if (!flag4 || receiveLineMuted)
 			{
@@ -934,31 +935,31 @@ namespace A
 		{
 			if (!initialized)
 			{
-				throw UZ.A(ZF.A(8701));
+				throw new InvalidOperationException(ZF.A(8701));
 			}
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (YAB.A(transport, IntPtr.Zero) || IpToUInt32(host) == 0)
+				if (transport == IntPtr.Zero || IpToUInt32(host) == 0)
 				{
 					return 0;
 				}
-				string selfAccount = FG.A(ZF.A(8926), selfName);
-				string airportAccount = FG.A(ZF.A(8926), airportName);
+				string selfAccount = string.Format(ZF.A(8926), selfName);
+				string airportAccount = string.Format(ZF.A(8926), airportName);
 				nint num = VvlNative.CreateDirectVoiceLink(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
 				int num2 = NextId();
-				HBB.A(lines, num2, num);
-				VvlNative.Connect(num, 0, mixer, VZ.A(num));
-				VvlNative.Connect(mixer, VZ.A(num), num, 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(num), 1);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 4, 1);
+				lines.Add(num2, num);
+				VvlNative.Connect(num, 0, mixer, (int)num);
+				VvlNative.Connect(mixer, (int)num, num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, (int)num, 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)num, 4, 1);
 				UpdateRouting();
 				return num2;
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
@@ -966,31 +967,31 @@ namespace A
 		{
 			if (!initialized)
 			{
-				throw UZ.A(ZF.A(8701));
+				throw new InvalidOperationException(ZF.A(8701));
 			}
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (YAB.A(transport, IntPtr.Zero) || IpToUInt32(host) == 0)
+				if (transport == IntPtr.Zero || IpToUInt32(host) == 0)
 				{
 					return 0;
 				}
-				string selfAccount = FG.A(ZF.A(8937), selfName);
-				string airportAccount = FG.A(ZF.A(8937), airportName);
+				string selfAccount = string.Format(ZF.A(8937), selfName);
+				string airportAccount = string.Format(ZF.A(8937), airportName);
 				nint num = VvlNative.CreateDirectVoiceLink(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
 				int num2 = NextId();
-				HBB.A(lines, num2, num);
-				VvlNative.Connect(num, 0, mixer, VZ.A(num));
-				VvlNative.Connect(mixer, VZ.A(num), num, 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 3, 1);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(num), 1);
+				lines.Add(num2, num);
+				VvlNative.Connect(num, 0, mixer, (int)num);
+				VvlNative.Connect(mixer, (int)num, num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)num, 3, 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, (int)num, 1);
 				UpdateRouting();
 				return num2;
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
@@ -998,33 +999,33 @@ namespace A
 		{
 			if (!initialized)
 			{
-				throw UZ.A(ZF.A(8701));
+				throw new InvalidOperationException(ZF.A(8701));
 			}
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (YAB.A(transport, IntPtr.Zero) || IpToUInt32(host) == 0)
+				if (transport == IntPtr.Zero || IpToUInt32(host) == 0)
 				{
 					return 0;
 				}
-				string selfAccount = FG.A(ZF.A(8937), selfName);
-				string airportAccount = FG.A(ZF.A(8937), airportName);
+				string selfAccount = string.Format(ZF.A(8937), selfName);
+				string airportAccount = string.Format(ZF.A(8937), airportName);
 				nint num = VvlNative.CreateDirectVoiceLink(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
 				int num2 = NextId();
-				HBB.A(lines, num2, num);
-				VvlNative.Connect(num, 0, mixer, VZ.A(num));
-				VvlNative.Connect(mixer, VZ.A(num), num, 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 9, VZ.A(num), 1);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 1, VZ.A(num), 1);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 2, VZ.A(num), 1);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 3, 1);
+				lines.Add(num2, num);
+				VvlNative.Connect(num, 0, mixer, (int)num);
+				VvlNative.Connect(mixer, (int)num, num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 9, (int)num, 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 1, (int)num, 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 2, (int)num, 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)num, 3, 1);
 				UpdateRouting();
 				return num2;
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
@@ -1032,30 +1033,30 @@ namespace A
 		{
 			if (!initialized)
 			{
-				throw UZ.A(ZF.A(8701));
+				throw new InvalidOperationException(ZF.A(8701));
 			}
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (YAB.A(transport, IntPtr.Zero) || IpToUInt32(host) == 0)
+				if (transport == IntPtr.Zero || IpToUInt32(host) == 0)
 				{
 					return 0;
 				}
-				string selfAccount = FG.A(ZF.A(8948), selfName);
-				string airportAccount = FG.A(ZF.A(8948), airportName);
+				string selfAccount = string.Format(ZF.A(8948), selfName);
+				string airportAccount = string.Format(ZF.A(8948), airportName);
 				nint num = VvlNative.CreateDirectVoiceLink(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
 				int num2 = NextId();
-				HBB.A(lines, num2, num);
-				VvlNative.Connect(num, 0, mixer, VZ.A(num));
-				VvlNative.Connect(mixer, VZ.A(num), num, 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 10, VZ.A(num), 1);
+				lines.Add(num2, num);
+				VvlNative.Connect(num, 0, mixer, (int)num);
+				VvlNative.Connect(mixer, (int)num, num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 10, (int)num, 1);
 				UpdateRouting();
 				return num2;
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
@@ -1063,154 +1064,154 @@ namespace A
 		{
 			if (!initialized)
 			{
-				throw UZ.A(ZF.A(8701));
+				throw new InvalidOperationException(ZF.A(8701));
 			}
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (YAB.A(transport, IntPtr.Zero) || IpToUInt32(host) == 0)
+				if (transport == IntPtr.Zero || IpToUInt32(host) == 0)
 				{
 					return 0;
 				}
-				string selfAccount = FG.A(ZF.A(8948), selfName);
-				string airportAccount = FG.A(ZF.A(8948), airportName);
+				string selfAccount = string.Format(ZF.A(8948), selfName);
+				string airportAccount = string.Format(ZF.A(8948), airportName);
 				nint num = VvlNative.CreateDirectVoiceLink(IpToUInt32(host), (ushort)port, selfAccount, airportAccount, transport);
 				int num2 = NextId();
-				HBB.A(lines, num2, num);
-				VvlNative.Connect(num, 0, mixer, VZ.A(num));
-				VvlNative.Connect(mixer, VZ.A(num), num, 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 5, 1);
+				lines.Add(num2, num);
+				VvlNative.Connect(num, 0, mixer, (int)num);
+				VvlNative.Connect(mixer, (int)num, num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)num, 5, 1);
 				UpdateRouting();
 				return num2;
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
 		public void DisconnectTalkLine(int lineId)
 		{
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (!KBB.A(lines, lineId))
+				if (!lines.ContainsKey(lineId))
 				{
 					return;
 				}
-				nint num = JBB.A(lines, lineId);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 9, VZ.A(num), 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 1, VZ.A(num), 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 2, VZ.A(num), 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(num), 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 3, 0);
-				VvlNative.Connect(mixer, VZ.A(num), IntPtr.Zero, 0);
+				nint num = lines[lineId];
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 9, (int)num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 1, (int)num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 2, (int)num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, (int)num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)num, 3, 0);
+				VvlNative.Connect(mixer, (int)num, IntPtr.Zero, 0);
 				VvlNative.Connect(num, 0, IntPtr.Zero, 0);
 				VvlNative.DestroyDirectVoiceLink(num);
-				bool flag = IBB.A(lines, lineId);
+				bool flag = lines.Remove(lineId);
 				UpdateRouting();
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
 		public void DisconnectSharedLine(int lineId)
 		{
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (!KBB.A(lines, lineId))
+				if (!lines.ContainsKey(lineId))
 				{
 					return;
 				}
-				nint num = JBB.A(lines, lineId);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(num), 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 4, 0);
-				VvlNative.Connect(mixer, VZ.A(num), IntPtr.Zero, 0);
+				nint num = lines[lineId];
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, (int)num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)num, 4, 0);
+				VvlNative.Connect(mixer, (int)num, IntPtr.Zero, 0);
 				VvlNative.Connect(num, 0, IntPtr.Zero, 0);
 				VvlNative.DestroyDirectVoiceLink(num);
-				bool flag = IBB.A(lines, lineId);
+				bool flag = lines.Remove(lineId);
 				UpdateRouting();
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
 		public void DisconnectSendLine(int lineId)
 		{
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (!KBB.A(lines, lineId))
+				if (!lines.ContainsKey(lineId))
 				{
 					return;
 				}
-				nint num = JBB.A(lines, lineId);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 10, VZ.A(num), 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(num), 5, 0);
-				VvlNative.Connect(mixer, VZ.A(num), IntPtr.Zero, 0);
+				nint num = lines[lineId];
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 10, (int)num, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)num, 5, 0);
+				VvlNative.Connect(mixer, (int)num, IntPtr.Zero, 0);
 				VvlNative.Connect(num, 0, IntPtr.Zero, 0);
 				VvlNative.DestroyDirectVoiceLink(num);
-				bool flag = IBB.A(lines, lineId);
+				bool flag = lines.Remove(lineId);
 				UpdateRouting();
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
 		public void SuspendSharedLine(int lineId)
 		{
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (!KBB.A(lines, lineId))
+				if (!lines.ContainsKey(lineId))
 				{
 					return;
 				}
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(JBB.A(lines, lineId)), 0);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(JBB.A(lines, lineId)), 4, 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, (int)lines[lineId], 0);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)lines[lineId], 4, 0);
 				UpdateRouting();
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
 		public void ResumeSharedLine(int lineId)
 		{
 			object obj;
-			RJ.A(obj = syncRoot);
+			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				if (!KBB.A(lines, lineId))
+				if (!lines.ContainsKey(lineId))
 				{
 					return;
 				}
-				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, VZ.A(JBB.A(lines, lineId)), 1);
-				VvlNative.AudioMixerMakeMixerConnection(mixer, VZ.A(JBB.A(lines, lineId)), 4, 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, 7, (int)lines[lineId], 1);
+				VvlNative.AudioMixerMakeMixerConnection(mixer, (int)lines[lineId], 4, 1);
 				UpdateRouting();
 			}
 			finally
 			{
-				PJ.A(obj);
+				Monitor.Exit(obj);
 			}
 		}
 
 		private static int GetChannelId(PC channel)
 		{
-			return CAB.A(channel);
+			return channel.ChannelID;
 		}
 	}
 }

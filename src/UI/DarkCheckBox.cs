@@ -25,7 +25,7 @@ namespace vATIS.UI
 			this.outerBorderPen = new Pen(Color.FromArgb(55, 55, 55));
 			this.innerBorderPen = new Pen(Color.FromArgb(35, 35, 35));
 			this.checkShadowPen = new Pen(DO.A(), 2f);
-			this.checkPen = new Pen(PR.A(), 2f);
+			this.checkPen = new Pen(Color.Silver, 2f);
 		}
 
 		public override bool AutoSize

@@ -89,8 +89,8 @@ namespace vATIS.UI
 			{
 				// The dot diameter is Height-15, with its shadow one pixel right and below. Height
 				// 20 gives a 5-pixel dot at (5,7). At Height 15 the dot has zero size.
-				this.graphics.FillEllipse(YV.A(), 6, 8, this.Height - 15, this.Height - 15);
-				this.graphics.FillEllipse(XV.A(), 5, 7, this.Height - 15, this.Height - 15);
+				this.graphics.FillEllipse(Brushes.Black, 6, 8, this.Height - 15, this.Height - 15);
+				this.graphics.FillEllipse(Brushes.Silver, 5, 7, this.Height - 15, this.Height - 15);
 			}
 			this.textSize = this.graphics.MeasureString(this.Text, this.Font);
 			// Text starts at Height-3, just past the circle's right edge at Height-5. Height/2

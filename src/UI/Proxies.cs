@@ -3,12 +3,6 @@ using System.Drawing.Drawing2D;
 
 namespace vATIS.UI
 {
-	internal static class PR { internal static Color A() { return Color.Silver; } }
-
-	internal static class XV { internal static Brush A() { return Brushes.Silver; } }
-
-	internal static class YV { internal static Brush A() { return Brushes.Black; } }
-
 	/// <summary>
 	/// Rounded rectangle with corner radius r.
 	/// </summary>
