@@ -1,8 +1,6 @@
-global using GB = vATIS.MmResult;
-global using IB = vATIS.PlaybackState;
-
 using System;
 using System.Runtime.InteropServices;
+using vATIS;
 
 namespace A
 {
@@ -15,24 +13,24 @@ namespace A
         private static extern bool A(IntPtr handle, uint language);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechStartupEx")]
-        private static extern GB A(out IntPtr handle, uint deviceNumber, uint deviceOptions, CB.X callback, ref IntPtr callbackParameter);
+        private static extern MmResult A(out IntPtr handle, uint deviceNumber, uint deviceOptions, CB.X callback, ref IntPtr callbackParameter);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechSpeak")]
-        private static extern GB A(IntPtr handle, [MarshalAs(UnmanagedType.LPStr)] string text, uint flags);
+        private static extern MmResult A(IntPtr handle, [MarshalAs(UnmanagedType.LPStr)] string text, uint flags);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechAddBuffer")]
-        private static extern GB A(IntPtr handle, IntPtr buffer);
+        private static extern MmResult A(IntPtr handle, IntPtr buffer);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechReset")]
-        private static extern GB A(IntPtr handle, bool reset);
+        private static extern MmResult A(IntPtr handle, bool reset);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechShutdown")]
-        private static extern GB A(IntPtr handle);
+        private static extern MmResult A(IntPtr handle);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechSetSpeaker")]
-        private static extern GB SetSpeaker(IntPtr handle, IB speaker);
+        private static extern MmResult SetSpeaker(IntPtr handle, PlaybackState speaker);
 
-        public IB Speaker
+        public PlaybackState Speaker
         {
             set
             {
@@ -149,7 +147,7 @@ namespace A
         {
         }
 
-        public DB(GB result) : base("The speech engine returned " + result + ".")
+        public DB(MmResult result) : base("The speech engine returned " + result + ".")
         {
         }
     }

@@ -2,13 +2,14 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
+using vATIS;
 
 namespace A
 {
     public sealed partial class CB : IDisposable
     {
         public const uint bq = 200u;
-        public const IB br = IB.A;
+        public const PlaybackState br = PlaybackState.A;
         private const uint bs = 4u;
         /// <summary>
         /// These equal the literals bsa checks. Results with the 16384 bit set are examined, 32767
@@ -28,25 +29,25 @@ namespace A
         private Stream ci;
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechSetRate")]
-        private static extern GB brz(IntPtr handle, uint rate);
+        private static extern MmResult brz(IntPtr handle, uint rate);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechPause")]
-        private static extern GB B(IntPtr handle);
+        private static extern MmResult B(IntPtr handle);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechResume")]
-        private static extern GB C(IntPtr handle);
+        private static extern MmResult C(IntPtr handle);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechSync")]
-        private static extern GB D(IntPtr handle);
+        private static extern MmResult D(IntPtr handle);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechGetSpeakerParams")]
-        private static extern GB B(IntPtr handle, uint speaker, out IntPtr speakerParams, out IntPtr defaultParams, out IntPtr minimumParams, out IntPtr maximumParams);
+        private static extern MmResult B(IntPtr handle, uint speaker, out IntPtr speakerParams, out IntPtr defaultParams, out IntPtr minimumParams, out IntPtr maximumParams);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechOpenInMemory")]
-        private static extern GB C(IntPtr handle, uint format);
+        private static extern MmResult C(IntPtr handle, uint format);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechCloseInMemory")]
-        private static extern GB E(IntPtr handle);
+        private static extern MmResult E(IntPtr handle);
 
         [DllImport("user32.dll", EntryPoint = "RegisterWindowMessage")]
         private static extern uint B([MarshalAs(UnmanagedType.LPStr)] string messageName);
@@ -61,14 +62,14 @@ namespace A
             bsa("default");
         }
 
-        public CB(string dictionary, uint rate, IB language)
+        public CB(string dictionary, uint rate, PlaybackState language)
         {
             bsa(dictionary);
             this.Speaker = language;
             this.Rate = rate;
         }
 
-        public CB(uint rate, IB language)
+        public CB(uint rate, PlaybackState language)
         {
             bsa("default");
             this.Speaker = language;
@@ -112,7 +113,7 @@ namespace A
                     throw new DB("The speech dictionary could not be loaded.");
                 }
             }
-            // A(GB) turns any nonzero result into a DB exception.
+            // A(MmResult) turns any nonzero result into a DB exception.
             CB.A(CB.A(out cb, uint.MaxValue, 0u, cg, ref cb));
             bsc(" ");
         }
@@ -218,7 +219,7 @@ namespace A
             CB.A(CB.A(cb, text, 1u));
         }
 
-        private static void A(GB result)
+        private static void A(MmResult result)
         {
             if ((uint)result != 0u)
             {

@@ -1,5 +1,4 @@
 // The version request is the one line an existing class already reads: vATIS.QueryPdu.
-global using JF = vATIS.QueryPdu;
 
 using System;
 using System.IO;
@@ -36,7 +35,7 @@ namespace A
 
         public event EventHandler<CD<WE>> PingReceived;
 
-        public event EventHandler<CD<JF>> VersionRequestReceived;
+        public event EventHandler<CD<QueryPdu>> VersionRequestReceived;
 
         public event EventHandler<CD<TE>> MetarResponseReceived;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using vATIS;
 
 namespace A
 {
@@ -12,7 +13,7 @@ namespace A
 		private int serverPort;
 		private string roomName;
 		private string callsign;
-		private RC status;
+		private ChannelMode status;
 		private VC.TC enumeratePlayerListCallback;
 
 		internal int ChannelID
@@ -99,7 +100,7 @@ namespace A
 			}
 		}
 
-		internal RC Status
+		internal ChannelMode Status
 		{
 			get
 			{

@@ -13,6 +13,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using vATIS;
 using vATIS.UI;
 using Metacraft.Vatsim.Network;
 
@@ -619,7 +620,7 @@ namespace A
 			Session.A(new AF(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, e.A.TimeStamp));
 		}
 
-		private void HandleVersionRequest(object sender, CD<JF> e)
+		private void HandleVersionRequest(object sender, CD<QueryPdu> e)
 		{
 			Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, string.Format("8959", "221", ClientVersion)));
 		}

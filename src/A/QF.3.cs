@@ -11,6 +11,7 @@ using System.Timers;
 using System.Windows.Forms;
 using System.Xml;
 using NAudio.Wave;
+using vATIS;
 using vATIS.UI;
 using vATISCore;
 
@@ -313,7 +314,7 @@ namespace A
             {
                 try
                 {
-                    cbInstance.Speaker = IB.C;
+                    cbInstance.Speaker = vATIS.PlaybackState.C;
                     cbInstance.Rate = 175u;
                     cbInstance.B(string.Format(ZF.A(44812), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), string.Concat(ZF.A(44862), text11, ZF.A(44899)));
                     soundPlayer.PlayLooping();
@@ -420,7 +421,7 @@ namespace A
             try
             {
                 File.Delete(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
-                cbInstance.Speaker = IB.C;
+                cbInstance.Speaker = vATIS.PlaybackState.C;
                 cbInstance.Rate = 175u;
                 cbInstance.B(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao), string.Concat(ZF.A(45531), text11));
                 using (var reader = new WaveFileReader(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao)))

@@ -1,7 +1,3 @@
-global using LC = vATIS.FeatureFlags;
-global using NC = vATIS.StatusLevel;
-global using QC = vATIS.Priority;
-global using RC = vATIS.ChannelMode;
 global using VvlNative = vATIS.VvlNative;
 
 using System;

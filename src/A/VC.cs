@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using vATIS;
 
 namespace A
 {
@@ -569,7 +570,7 @@ namespace A
 				throw new ArgumentException(ZF.A(8742));
 			}
 			nint handle = channels[channelId].VoiceChannel;
-			channels[channelId].Status = RC.B;
+			channels[channelId].Status = ChannelMode.B;
 			VvlNative.VoiceChannelJoinRoom(handle);
 		}
 
@@ -583,7 +584,7 @@ namespace A
 			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)handle, 2, 0);
 			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)handle, 1, 0);
 			VvlNative.AudioMixerMakeMixerConnection(mixer, 8, (int)handle, 0);
-			channels[channelId].Status = RC.C;
+			channels[channelId].Status = ChannelMode.C;
 			VvlNative.VoiceChannelDisconnectFromRoom(handle);
 		}
 
@@ -606,24 +607,24 @@ namespace A
 		private void OnChannelStatus(nint channel, nint statusCode, nint userData)
 		{
 			int num = (int)userData;
-			QC qC = (QC)((int)statusCode);
-			QC qC2 = qC;
+			Priority qC = (Priority)((int)statusCode);
+			Priority qC2 = qC;
 			switch (qC2)
 			{
 			default:
 				return;
-			case QC.A:
-				channels[num].Status = RC.D;
+			case Priority.A:
+				channels[num].Status = ChannelMode.D;
 				OnChannelConnected(num);
 				return;
-			case QC.B:
-				channels[num].Status = RC.A;
+			case Priority.B:
+				channels[num].Status = ChannelMode.A;
 				OnChannelDisconnected(num);
 				return;
-			case QC.C:
+			case Priority.C:
 				OnChannelEventC(num);
 				return;
-			case QC.D:
+			case Priority.D:
 				OnChannelEventD(num);
 				return;
 			}
@@ -713,7 +714,7 @@ namespace A
 			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)headset, 9, (!muted) ? 1 : 0);
 		}
 
-		public LC GetChannelStatus(int channelId)
+		public FeatureFlags GetChannelStatus(int channelId)
 		{
 			object obj;
 			Monitor.Enter(obj = syncRoot);
@@ -721,43 +722,43 @@ namespace A
 			{
 				if (!channels.ContainsKey(channelId))
 				{
-					return LC.A;
+					return FeatureFlags.A;
 				}
 				nint handle = channels[channelId].VoiceChannel;
-				LC lC = LC.A;
+				FeatureFlags lC = FeatureFlags.A;
 				bool flag = VvlNative.AudioMixerHasMixerConnection(mixer, (int)handle, 1) != 0;
 				bool flag2 = VvlNative.AudioMixerHasMixerConnection(mixer, (int)handle, 2) != 0;
 				bool flag3 = VvlNative.AudioMixerHasMixerConnection(mixer, 8, (int)handle) != 0;
 				if (flag || flag2)
 				{
-					lC |= LC.B;
+					lC |= FeatureFlags.B;
 				}
 				if (flag3)
 				{
-					lC |= LC.C;
+					lC |= FeatureFlags.C;
 				}
 				float num = VvlNative.AudioMixerGetLastInputTime(mixer, (int)handle);
 				float num2 = VvlNative.AudioMixerGetLastOutputTime(mixer, (int)handle);
 				if (num < 0.6f && (double)num != -1.0)
 				{
-					lC |= LC.H;
+					lC |= FeatureFlags.H;
 				}
 				if (num2 < 0.6f && (double)num2 != -1.0)
 				{
-					lC |= LC.I;
+					lC |= FeatureFlags.I;
 				}
 				switch (channels[channelId].Status)
 				{
-				case RC.A:
+				case ChannelMode.A:
 					break;
-				case RC.B:
-					lC |= LC.D;
+				case ChannelMode.B:
+					lC |= FeatureFlags.D;
 					break;
-				case RC.D:
-					lC |= LC.F;
+				case ChannelMode.D:
+					lC |= FeatureFlags.F;
 					break;
-				case RC.C:
-					lC |= LC.E;
+				case ChannelMode.C:
+					lC |= FeatureFlags.E;
 					break;
 				}
 				return lC;
@@ -798,11 +799,11 @@ namespace A
 			}
 		}
 
-		public NC StopRecording()
+		public StatusLevel StopRecording()
 		{
 			VvlNative.AudioMixerMakeMixerConnection(mixer, (int)headset, (int)recorder, 0);
 			VvlNative.FileBasedRecorderStopRecording(recorder);
-			return (NC)VvlNative.LocalCodecEndMicTest(headset);
+			return (StatusLevel)VvlNative.LocalCodecEndMicTest(headset);
 		}
 
 		public void StartPlayback()
