@@ -66,8 +66,8 @@ namespace vATIS.UI
 			this.graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
 			this.graphics.Clear(this.BackColor);
 			this.graphics.SmoothingMode = SmoothingMode.AntiAlias;
-			this.outerPath = VB.A(0, 3, 14, 14, 1);
-			this.innerPath = VB.A(1, 4, 12, 12, 1);
+			this.outerPath = RoundedRectangle.CreatePath(0, 3, 14, 14, 1);
+			this.innerPath = RoundedRectangle.CreatePath(1, 4, 12, 12, 1);
 			this.backgroundBrush = new PathGradientBrush(this.outerPath);
 			this.backgroundBrush.CenterColor = Color.FromArgb(50, 50, 50);
 			this.backgroundBrush.SurroundColors = new Color[] { Color.FromArgb(45, 45, 45) };

@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Drawing.Drawing2D;
 
 namespace vATIS.UI
@@ -6,9 +5,9 @@ namespace vATIS.UI
 	/// <summary>
 	/// Rounded rectangle with corner radius r.
 	/// </summary>
-	internal static class VB
+	internal static class RoundedRectangle
 	{
-		internal static GraphicsPath A(int x, int y, int w, int h, int r)
+		internal static GraphicsPath CreatePath(int x, int y, int w, int h, int r)
 		{
 			GraphicsPath path = new GraphicsPath();
 			path.AddArc(x, y, r * 2, r * 2, 180f, 90f);
