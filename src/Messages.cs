@@ -13,7 +13,7 @@ namespace A
     /// <summary>
     /// $ID client identification, sent to the server right after its identification.
     /// </summary>
-    public sealed class BE : PduBase
+    public sealed class ClientIdentification : PduBase
     {
         private ushort clientId;
 
@@ -29,7 +29,7 @@ namespace A
 
         private string challenge;
 
-        public BE(string from, ushort clientId, string clientName, int major, int minor, string cid, string systemUid, string challenge) : base(from, "SERVER")
+        public ClientIdentification(string from, ushort clientId, string clientName, int major, int minor, string cid, string systemUid, string challenge) : base(from, "SERVER")
         {
             this.clientId = clientId;
             this.clientName = clientName;
@@ -51,7 +51,7 @@ namespace A
     /// <summary>
     /// #AA add ATC: the controller's login.
     /// </summary>
-    public sealed class UD : PduBase
+    public sealed class AddAtc : PduBase
     {
         private string realName;
 
@@ -63,7 +63,7 @@ namespace A
 
         private DD protocol;
 
-        public UD(string from, string realName, string cid, string password, NetworkRating rating, DD protocol) : base(from, "SERVER")
+        public AddAtc(string from, string realName, string cid, string password, NetworkRating rating, DD protocol) : base(from, "SERVER")
         {
             this.realName = realName;
             this.cid = cid;
@@ -81,9 +81,9 @@ namespace A
     /// <summary>
     /// $CQ client query: the query code, then one field per payload item.
     /// </summary>
-    public sealed class CE : PduBase
+    public sealed class ClientQuery : PduBase
     {
-        public CE(string from, string to, ClientQueryType queryType, List<string> payload) : base(from, to)
+        public ClientQuery(string from, string to, ClientQueryType queryType, List<string> payload) : base(from, to)
         {
             QueryType = queryType;
             Payload = payload;
@@ -95,25 +95,25 @@ namespace A
 
         public override string Serialize()
         {
-            return DE.Join("$CQ", this, QueryType, Payload);
+            return ClientQueryResponse.Join("$CQ", this, QueryType, Payload);
         }
 
-        public static CE Parse(string[] fields)
+        public static ClientQuery Parse(string[] fields)
         {
             if (fields.Length < 3)
             {
                 throw new PduFormatException(ZF.A(10306), PduBase.Reassemble(fields));
             }
-            return new CE(fields[0], fields[1], MD.A(ClientQueryType.Unknown, fields[2]), fields.Skip(3).ToList());
+            return new ClientQuery(fields[0], fields[1], MD.A(ClientQueryType.Unknown, fields[2]), fields.Skip(3).ToList());
         }
     }
 
     /// <summary>
     /// $CR client query response, laid out like the query.
     /// </summary>
-    public sealed class DE : PduBase
+    public sealed class ClientQueryResponse : PduBase
     {
-        public DE(string from, string to, ClientQueryType queryType, List<string> payload) : base(from, to)
+        public ClientQueryResponse(string from, string to, ClientQueryType queryType, List<string> payload) : base(from, to)
         {
             QueryType = queryType;
             Payload = payload;
@@ -128,13 +128,13 @@ namespace A
             return Join("$CR", this, QueryType, Payload);
         }
 
-        public static DE Parse(string[] fields)
+        public static ClientQueryResponse Parse(string[] fields)
         {
             if (fields.Length < 3)
             {
                 throw new PduFormatException(ZF.A(10306), PduBase.Reassemble(fields));
             }
-            return new DE(fields[0], fields[1], MD.A(ClientQueryType.Unknown, fields[2]), fields.Skip(3).ToList());
+            return new ClientQueryResponse(fields[0], fields[1], MD.A(ClientQueryType.Unknown, fields[2]), fields.Skip(3).ToList());
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace A
     /// % ATC position: frequency (kHz above 100 MHz), facility, visibility range, rating and
     /// position. The closing elevation field is always 0 for a controller.
     /// </summary>
-    public sealed class XD : PduBase
+    public sealed class AtcPosition : PduBase
     {
         private int frequency;
 
@@ -165,7 +165,7 @@ namespace A
 
         private double longitude;
 
-        public XD(string from, int frequency, NetworkFacility facility, int visibilityRange, NetworkRating rating, double latitude, double longitude) : base(from, null)
+        public AtcPosition(string from, int frequency, NetworkFacility facility, int visibilityRange, NetworkRating rating, double latitude, double longitude) : base(from, null)
         {
             this.frequency = frequency;
             this.facility = facility;
@@ -180,22 +180,22 @@ namespace A
             return string.Format(CultureInfo.InvariantCulture, "%{0}:{1}:{2}:{3}:{4}:{5}:{6}:0", From, frequency, (int)facility, visibilityRange, (int)rating, latitude, longitude);
         }
 
-        public static XD Parse(string[] fields)
+        public static AtcPosition Parse(string[] fields)
         {
             if (fields.Length < 7)
             {
                 throw new PduFormatException(ZF.A(10306), PduBase.Reassemble(fields));
             }
-            return new XD(fields[0], int.Parse(fields[1]), (NetworkFacility)int.Parse(fields[2]), int.Parse(fields[3]), (NetworkRating)int.Parse(fields[4]), double.Parse(fields[5], CultureInfo.InvariantCulture), double.Parse(fields[6], CultureInfo.InvariantCulture));
+            return new AtcPosition(fields[0], int.Parse(fields[1]), (NetworkFacility)int.Parse(fields[2]), int.Parse(fields[3]), (NetworkRating)int.Parse(fields[4]), double.Parse(fields[5], CultureInfo.InvariantCulture), double.Parse(fields[6], CultureInfo.InvariantCulture));
         }
     }
 
     /// <summary>
     /// #TM text message. The text is the last field and may itself hold ':'.
     /// </summary>
-    public sealed class IF : PduBase
+    public sealed class TextMessage : PduBase
     {
-        public IF(string from, string to, string message) : base(from, to)
+        public TextMessage(string from, string to, string message) : base(from, to)
         {
             Message = message;
         }
@@ -207,24 +207,24 @@ namespace A
             return "#TM" + From + ":" + To + ":" + Message;
         }
 
-        public static IF Parse(string[] fields)
+        public static TextMessage Parse(string[] fields)
         {
             if (fields.Length < 3)
             {
                 throw new PduFormatException(ZF.A(10306), PduBase.Reassemble(fields));
             }
-            return new IF(fields[0], fields[1], string.Join(":", fields, 2, fields.Length - 2));
+            return new TextMessage(fields[0], fields[1], string.Join(":", fields, 2, fields.Length - 2));
         }
     }
 
     /// <summary>
     /// $AX weather request for one station's METAR.
     /// </summary>
-    public sealed class SE : PduBase
+    public sealed class MetarRequest : PduBase
     {
         private string station;
 
-        public SE(string from, string station) : base(from, "SERVER")
+        public MetarRequest(string from, string station) : base(from, "SERVER")
         {
             this.station = station;
         }
@@ -238,9 +238,9 @@ namespace A
     /// <summary>
     /// $AR weather response; Text is the METAR.
     /// </summary>
-    public sealed class TE : PduBase
+    public sealed class MetarResponse : PduBase
     {
-        public TE(string from, string to, string text) : base(from, to)
+        public MetarResponse(string from, string to, string text) : base(from, to)
         {
             Text = text;
         }
@@ -252,22 +252,22 @@ namespace A
             return "$AR" + From + ":" + To + ":METAR:" + Text;
         }
 
-        public static TE Parse(string[] fields)
+        public static MetarResponse Parse(string[] fields)
         {
             if (fields.Length < 4)
             {
                 throw new PduFormatException(ZF.A(10306), PduBase.Reassemble(fields));
             }
-            return new TE(fields[0], fields[1], fields[3]);
+            return new MetarResponse(fields[0], fields[1], fields[3]);
         }
     }
 
     /// <summary>
     /// $PI ping; the answer echoes TimeStamp.
     /// </summary>
-    public sealed class WE : PduBase
+    public sealed class Ping : PduBase
     {
-        public WE(string from, string to, string timeStamp) : base(from, to)
+        public Ping(string from, string to, string timeStamp) : base(from, to)
         {
             TimeStamp = timeStamp;
         }
@@ -279,24 +279,24 @@ namespace A
             return "$PI" + From + ":" + To + ":" + TimeStamp;
         }
 
-        public static WE Parse(string[] fields)
+        public static Ping Parse(string[] fields)
         {
             if (fields.Length < 3)
             {
                 throw new PduFormatException(ZF.A(10306), PduBase.Reassemble(fields));
             }
-            return new WE(fields[0], fields[1], fields[2]);
+            return new Ping(fields[0], fields[1], fields[2]);
         }
     }
 
     /// <summary>
     /// $PO pong, carrying the ping's timestamp.
     /// </summary>
-    public sealed class AF : PduBase
+    public sealed class Pong : PduBase
     {
         private string timeStamp;
 
-        public AF(string from, string to, string timeStamp) : base(from, to)
+        public Pong(string from, string to, string timeStamp) : base(from, to)
         {
             this.timeStamp = timeStamp;
         }
@@ -310,9 +310,9 @@ namespace A
     /// <summary>
     /// $!! kill: the server removes the client, giving a reason.
     /// </summary>
-    public sealed class PE : PduBase
+    public sealed class Kill : PduBase
     {
-        public PE(string from, string to, string reason) : base(from, to)
+        public Kill(string from, string to, string reason) : base(from, to)
         {
             Reason = reason;
         }
@@ -324,46 +324,46 @@ namespace A
             return "$!!" + From + ":" + To + ":" + Reason;
         }
 
-        public static PE Parse(string[] fields)
+        public static Kill Parse(string[] fields)
         {
             if (fields.Length < 3)
             {
                 throw new PduFormatException(ZF.A(10306), PduBase.Reassemble(fields));
             }
-            return new PE(fields[0], fields[1], fields[2]);
+            return new Kill(fields[0], fields[1], fields[2]);
         }
     }
 
     /// <summary>
     /// $ER server error: a three-digit code (Type), a parameter and a text.
     /// </summary>
-    public sealed class BF : PduBase
+    public sealed class ServerError : PduBase
     {
         private string parameter;
 
         private string text;
 
-        public BF(string from, string to, FD type, string parameter, string text) : base(from, to)
+        public ServerError(string from, string to, ServerErrorType type, string parameter, string text) : base(from, to)
         {
             Type = type;
             this.parameter = parameter;
             this.text = text;
         }
 
-        public FD Type { get; }
+        public ServerErrorType Type { get; }
 
         public override string Serialize()
         {
             return string.Format("$ER{0}:{1}:{2:000}:{3}:{4}", From, To, (int)Type, parameter, text);
         }
 
-        public static BF Parse(string[] fields)
+        public static ServerError Parse(string[] fields)
         {
             if (fields.Length < 5)
             {
                 throw new PduFormatException(ZF.A(10306), PduBase.Reassemble(fields));
             }
-            return new BF(fields[0], fields[1], (FD)int.Parse(fields[2]), fields[3], fields[4]);
+            return new ServerError(fields[0], fields[1], (ServerErrorType)int.Parse(fields[2]), fields[3], fields[4]);
         }
     }
 
@@ -371,13 +371,13 @@ namespace A
     /// $DI server identification: the server's version text and its challenge. The client answers
     /// with its own identification and login.
     /// </summary>
-    public sealed class FF : PduBase
+    public sealed class ServerIdentification : PduBase
     {
         private string version;
 
         private string challenge;
 
-        public FF(string from, string to, string version, string challenge) : base(from, to)
+        public ServerIdentification(string from, string to, string version, string challenge) : base(from, to)
         {
             this.version = version;
             this.challenge = challenge;
@@ -388,24 +388,24 @@ namespace A
             return "$DI" + From + ":" + To + ":" + version + ":" + challenge;
         }
 
-        public static FF Parse(string[] fields)
+        public static ServerIdentification Parse(string[] fields)
         {
             if (fields.Length < 4)
             {
                 throw new PduFormatException(ZF.A(10306), PduBase.Reassemble(fields));
             }
-            return new FF(fields[0], fields[1], fields[2], fields[3]);
+            return new ServerIdentification(fields[0], fields[1], fields[2], fields[3]);
         }
     }
 
     /// <summary>
     /// Any received line the session has no message for, kept as it came.
     /// </summary>
-    public sealed class QE : PduBase
+    public sealed class UnknownLine : PduBase
     {
         private string line;
 
-        public QE(string line) : base(null, null)
+        public UnknownLine(string line) : base(null, null)
         {
             this.line = line;
         }
@@ -419,21 +419,21 @@ namespace A
     /// <summary>
     /// The session is connected.
     /// </summary>
-    public sealed class PD : EventArgs
+    public sealed class ConnectedEventArgs : EventArgs
     {
     }
 
     /// <summary>
     /// The session is disconnected, by C() or because the link dropped.
     /// </summary>
-    public sealed class QD : EventArgs
+    public sealed class DisconnectedEventArgs : EventArgs
     {
     }
 
     /// <summary>
     /// $ER error codes, in FSD's numbering 0-17.
     /// </summary>
-    public enum FD
+    public enum ServerErrorType
     {
         A, // 0 no error
         B, // 1 callsign in use

@@ -232,40 +232,40 @@ namespace A
 
         private void J()
         {
-            ShowServerError(FD.B);
+            ShowServerError(ServerErrorType.B);
         }
 
         private void K()
         {
-            ShowServerError(FD.K);
+            ShowServerError(ServerErrorType.K);
         }
 
         private void L()
         {
-            ShowServerError(FD.R);
+            ShowServerError(ServerErrorType.R);
         }
 
         private void M()
         {
-            ShowServerError(FD.H);
+            ShowServerError(ServerErrorType.H);
         }
 
         private void N()
         {
-            ShowServerError(FD.C);
+            ShowServerError(ServerErrorType.C);
         }
 
         private void O()
         {
-            ShowServerError(FD.O);
+            ShowServerError(ServerErrorType.O);
         }
 
         private void P()
         {
-            ShowServerError(FD.M);
+            ShowServerError(ServerErrorType.M);
         }
 
-        private void ShowServerError(FD type)
+        private void ShowServerError(ServerErrorType type)
         {
             TfInstance.A(ZF.A(1744), type.ToString(), true, ZF.A(4981), 12f);
             TfInstance.ShowDialog();
@@ -374,11 +374,11 @@ namespace A
         {
             public QF va;
 
-            public CD<PE> vb;
+            public ValueEventArgs<Kill> vb;
 
             internal void A()
             {
-                TfInstance.A(ZF.A(1744), vb.A.Reason, true, ZF.A(4981), 12f);
+                TfInstance.A(ZF.A(1744), vb.Value.Reason, true, ZF.A(4981), 12f);
                 TfInstance.ShowDialog(va);
             }
         }

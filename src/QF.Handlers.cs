@@ -20,14 +20,14 @@ namespace A
     public sealed partial class QF : Form
     {
         /// <summary>
-        /// Runs once connected. It passes BE, UD, the IsValidATC query, the PublicIP query and then
-        /// the XD from D() to oz.A, in that order.
+        /// Runs once connected. It passes ClientIdentification, AddAtc, the IsValidATC query, the PublicIP query and then
+        /// the AtcPosition from D() to oz.A, in that order.
         /// </summary>
-        private void A(object sender, CD<FF> e)
+        private void A(object sender, ValueEventArgs<ServerIdentification> e)
         {
             var rating = (Metacraft.Vatsim.Network.NetworkRating)IcInstance.fa.SelectedIndex;
-            Session.A(new BE(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 22431, ZF.A(221), ClientVersion.Major, ClientVersion.Minor, IcInstance.fb.Text, null, ""));
-            Session.A(new UD(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), IcInstance.fc.Text, IcInstance.fb.Text, IcInstance.fd.Text, rating, DD.D));
+            Session.A(new ClientIdentification(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 22431, ZF.A(221), ClientVersion.Major, ClientVersion.Minor, IcInstance.fb.Text, null, ""));
+            Session.A(new AddAtc(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), IcInstance.fc.Text, IcInstance.fb.Text, IcInstance.fd.Text, rating, DD.D));
             var client = Session;
             var callsign = string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao);
             var recipient = ZF.A(10565);
@@ -36,8 +36,8 @@ namespace A
             // below sends null.
             var payload = new List<string>();
             payload.Add(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao));
-            client.A(new CE(callsign, recipient, queryType, payload));
-            Session.A(new CE(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.PublicIP, null));
+            client.A(new ClientQuery(callsign, recipient, queryType, payload));
+            Session.A(new ClientQuery(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.PublicIP, null));
             // D is shared with M and O, which call it again to resend the frequency.
             D();
             if (btnDeleteVatis.InvokeRequired)
@@ -48,17 +48,17 @@ namespace A
             {
                 btnDisconnect.Invoke(new MethodInvoker(T));
             }
-            // Clears the flag set in E, so a later QD event again runs the teardown in the QD
+            // Clears the flag set in E, so a later disconnect again runs the teardown in the disconnect
             // handler.
             flag3 = false;
         }
 
-        private void A(object sender, PD e)
+        private void A(object sender, ConnectedEventArgs e)
         {
         }
 
         /// <summary>
-        /// Sends an XD carrying the frequency from qr. The number is derived only when qr matches
+        /// Sends an AtcPosition carrying the frequency from qr. The number is derived only when qr matches
         /// the ZF.A(43970) pattern; otherwise 99998 is sent. og is written only on the matching
         /// path.
         /// </summary>
@@ -78,11 +78,11 @@ namespace A
                     int unset = 99998;
                     text4 = unset.ToString();
                 }
-                Session.A(new XD(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), int.Parse(text4), Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
+                Session.A(new AtcPosition(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), int.Parse(text4), Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
             }
             else
             {
-                Session.A(new XD(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 99998, Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
+                Session.A(new AtcPosition(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 99998, Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
             }
         }
 
@@ -171,7 +171,7 @@ namespace A
             btnSaveVoice.Checked = false;
             if (Session.IsConnected)
             {
-                // Set before oz.C(), because the QD handler only does its own teardown while ox is
+                // Set before oz.C(), because the disconnect handler only does its own teardown while ox is
                 // false.
                 flag3 = true;
                 this.BeginInvoke(new Action(U));
@@ -215,7 +215,7 @@ namespace A
         /// ox is true only while E is tearing the link down itself. Skipping here keeps Y, oz.C()
         /// and Z from running a second time.
         /// </summary>
-        private void A(object sender, QD e)
+        private void A(object sender, DisconnectedEventArgs e)
         {
             if (!flag3)
             {

@@ -329,11 +329,11 @@ namespace A
 			{
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
-					Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
+					Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
 				}
 				foreach (string current2 in vATISCore.vShared.Subscribers)
 				{
-					Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
+					Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
 					{
 						comboAtis.SelectedItem,
 						vATISCore.vShared.FacilityIcao,
@@ -370,11 +370,11 @@ namespace A
 				global::A.M.A(this);
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
-					Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
+					Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
 				}
 				foreach (string current2 in vATISCore.vShared.Subscribers)
 				{
-					Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
+					Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
 					{
 						comboAtis.SelectedItem,
 						vATISCore.vShared.FacilityIcao,
@@ -573,59 +573,59 @@ namespace A
 			}
 		}
 
-		private void HandleQEReceived(object sender, CD<QE> e)
+		private void HandleQEReceived(object sender, ValueEventArgs<UnknownLine> e)
 		{
 		}
 
-		private void HandleServerCommand(object sender, CD<BF> e)
+		private void HandleServerCommand(object sender, ValueEventArgs<ServerError> e)
 		{
-			switch (e.A.Type)
+			switch (e.Value.Type)
 			{
 			// Each of these commands disconnects first, then shows its UI on the form's thread.
 			// Other command types are ignored.
-			case FD.B:
+			case ServerErrorType.B:
 				Session.C();
 				Invoke(new Action(J));
 				return;
-			case FD.K:
+			case ServerErrorType.K:
 				Session.C();
 				Invoke(new Action(K));
 				return;
-			case FD.R:
+			case ServerErrorType.R:
 				Session.C();
 				Invoke(new Action(L));
 				return;
-			case FD.H:
+			case ServerErrorType.H:
 				Session.C();
 				Invoke(new Action(M));
 				return;
-			case FD.C:
+			case ServerErrorType.C:
 				Session.C();
 				Invoke(new Action(N));
 				return;
-			case FD.O:
+			case ServerErrorType.O:
 				Session.C();
 				Invoke(new Action(O));
 				return;
-			case FD.M:
+			case ServerErrorType.M:
 				Session.C();
 				Invoke(new Action(P));
 				return;
 			}
 		}
 
-		private void HandlePing(object sender, CD<WE> e)
+		private void HandlePing(object sender, ValueEventArgs<Ping> e)
 		{
 			// The sender's timestamp is echoed back unchanged.
-			Session.A(new AF(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, e.A.TimeStamp));
+			Session.A(new Pong(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, e.Value.TimeStamp));
 		}
 
-		private void HandleVersionRequest(object sender, CD<QueryPdu> e)
+		private void HandleVersionRequest(object sender, ValueEventArgs<QueryPdu> e)
 		{
-			Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, string.Format("8959", "221", ClientVersion)));
+			Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, string.Format("8959", "221", ClientVersion)));
 		}
 
-		private void HandleNotam(object sender, CD<TE> e)
+		private void HandleNotam(object sender, ValueEventArgs<MetarResponse> e)
 		{
 			RunwayNotam = "";
 			AerodromeNotam = "";
@@ -633,7 +633,7 @@ namespace A
 			WeatherNotam = "";
 			// Each NOTAM replaces all four lines, and the previous text is kept in PreviousNotam.
 			vATISCore.vShared.oldMetar = text8;
-			text8 = e.A.Text;
+			text8 = e.Value.Text;
 			Match match = Regex.Match(text8, "C\\. (.+)\\/(.+)");
 			// When the pattern does not match, group 1 is empty, so the BLW form is used with
 			// empty text.
@@ -689,7 +689,7 @@ namespace A
 			}
 		}
 
-		private void HandleServerNotice(object sender, CD<PE> e)
+		private void HandleServerNotice(object sender, ValueEventArgs<Kill> e)
 		{
 			QF.OF closure = new QF.OF();
 			closure.vb = e;
@@ -701,19 +701,19 @@ namespace A
 			Invoke(new Action(closure.A));
 		}
 
-		private void HandleClientQuery(object sender, CD<CE> e)
+		private void HandleClientQuery(object sender, ValueEventArgs<ClientQuery> e)
 		{
 			// The rating combo's item order must match the NetworkRating values. With no
 			// selection, the index is -1.
 			NetworkRating networkRating = (NetworkRating)IcInstance.fa.SelectedIndex;
-			switch (e.A.QueryType)
+			switch (e.Value.QueryType)
 			{
 			case ClientQueryType.Capabilities:
 			{
 				List<string> list = new List<string>();
 				list.Add("43661");
 				list.Add("43680");
-				DE dE = new DE(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.Capabilities, list);
+				ClientQueryResponse dE = new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.Capabilities, list);
 				Session.A(dE);
 				return;
 			}
@@ -724,7 +724,7 @@ namespace A
 				list2.Add(string.Format("43699", vATISCore.vShared.FacilityIcao));
 				int rating = (int)networkRating;
 				list2.Add(rating.ToString());
-				Session.A(new DE(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.RealName, list2));
+				Session.A(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.RealName, list2));
 				return;
 			}
 			case ClientQueryType.ATIS:
@@ -733,7 +733,7 @@ namespace A
 				if (!string.IsNullOrEmpty(txtAddPresetTitle.Text))
 				{
 					num++;
-					Session.A(new DE(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.ATIS, new List<string>
+					Session.A(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
 					{
 						"8984",
 						string.Format("43748", txtAddPresetTitle.Text, vATISCore.vShared.FacilityIcao.ToLower())
@@ -746,7 +746,7 @@ namespace A
 					foreach (string current in lines)
 					{
 						num++;
-						Session.A(new DE(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.ATIS, new List<string>
+						Session.A(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
 						{
 							"15273",
 							current.Trim()
@@ -756,7 +756,7 @@ namespace A
 				// The final message carries the total count, including itself. For example, a
 				// voice line plus two frequency lines gives 4.
 				num++;
-				Session.A(new DE(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.ATIS, new List<string>
+				Session.A(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
 				{
 					"15240",
 					num.ToString()
@@ -776,7 +776,7 @@ namespace A
 					value2,
 					IcInstance.fc.Text
 				});
-				Session.A(new IF(string.Format("10958", vATISCore.vShared.FacilityIcao), e.A.From, info));
+				Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, info));
 				return;
 			}
 			default:

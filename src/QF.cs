@@ -86,7 +86,7 @@ namespace A
 
         public static Version ClientVersion;
 
-        public static OD Session;
+        public static FsdSession Session;
 
         private VC vcInstance;
 
@@ -124,7 +124,7 @@ namespace A
             int clientId = 0;
             string keyFormat = ZF.A(53430);
             object[] keyParts = new object[] { 0u, 0u, 0u, 0u };
-            Session = new OD(new BD(clientName, version, (ushort)clientId, string.Format(keyFormat, keyParts)));
+            Session = new FsdSession(new BD(clientName, version, (ushort)clientId, string.Format(keyFormat, keyParts)));
             string[] letters = new string[]
             {
                 ZF.A(15285),
@@ -197,29 +197,29 @@ namespace A
             this.TopMost = previous;
         }
 
-        private void OnClientQueryReceived(object sender, CD<DE> e)
+        private void OnClientQueryReceived(object sender, ValueEventArgs<ClientQueryResponse> e)
         {
-            ClientQueryType clientQueryType = e.A.QueryType;
+            ClientQueryType clientQueryType = e.Value.QueryType;
             // Only capability queries are handled; every other query type is ignored.
             if (clientQueryType != ClientQueryType.Capabilities)
             {
                 return;
             }
-            if (e.A.Payload.Contains(ZF.A(10929)))
+            if (e.Value.Payload.Contains(ZF.A(10929)))
             {
                 // The check keeps a sender from being added to EuroSubscribers more than once when
                 // it answers repeatedly.
-                if (!vATISCore.vShared.EuroSubscribers.Contains(e.A.From))
+                if (!vATISCore.vShared.EuroSubscribers.Contains(e.Value.From))
                 {
-                    vATISCore.vShared.EuroSubscribers.Add(e.A.From);
+                    vATISCore.vShared.EuroSubscribers.Add(e.Value.From);
                 }
             }
         }
 
-        private void OnCapabilitiesRequested(object sender, CD<XD> e)
+        private void OnCapabilitiesRequested(object sender, ValueEventArgs<AtcPosition> e)
         {
-            // The reply goes back to the requester, addressed by e.A.From.
-            Session.A(new CE(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, ClientQueryType.Capabilities, new List<string>()));
+            // The reply goes back to the requester, addressed by e.Value.From.
+            Session.A(new ClientQuery(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.Capabilities, new List<string>()));
         }
 
         private void PresetTest(object sender, EventArgs e)
@@ -234,9 +234,9 @@ namespace A
             this.SaveProfile(true, true);
         }
 
-        private void OnTextMessageReceived(object sender, CD<IF> e)
+        private void OnTextMessageReceived(object sender, ValueEventArgs<TextMessage> e)
         {
-            string command = e.A.Message.ToLower();
+            string command = e.Value.Message.ToLower();
             // A null command means the message is ignored, and no reply is sent.
             if (command == null)
             {
@@ -244,31 +244,31 @@ namespace A
             }
             if (command == ZF.A(10995))
             {
-                Session.A(new IF(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, string.Format(ZF.A(11096), vATISCore.vShared.FacilityIcao)));
+                Session.A(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11096), vATISCore.vShared.FacilityIcao)));
                 // The reply is sent even if the sender is already subscribed. Only the list
                 // addition is skipped for duplicates.
-                if (!vATISCore.vShared.Subscribers.Contains(e.A.From))
+                if (!vATISCore.vShared.Subscribers.Contains(e.Value.From))
                 {
-                    vATISCore.vShared.Subscribers.Add(e.A.From);
+                    vATISCore.vShared.Subscribers.Add(e.Value.From);
                 }
             }
             else if (command == ZF.A(11014))
             {
-                Session.A(new IF(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, string.Format(ZF.A(11464), vATISCore.vShared.FacilityIcao)));
-                vATISCore.vShared.Subscribers.Remove(e.A.From);
+                Session.A(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11464), vATISCore.vShared.FacilityIcao)));
+                vATISCore.vShared.Subscribers.Remove(e.Value.From);
             }
             else if (command == ZF.A(11037))
             {
-                Session.A(new IF(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, string.Format(ZF.A(11754), Assembly.GetExecutingAssembly().GetName().Version)));
+                Session.A(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11754), Assembly.GetExecutingAssembly().GetName().Version)));
             }
             else if (command == ZF.A(11054))
             {
-                Session.A(new IF(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, string.Format(ZF.A(11791), (DateTime.Now - Process.GetCurrentProcess().StartTime).ToString())));
+                Session.A(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11791), (DateTime.Now - Process.GetCurrentProcess().StartTime).ToString())));
             }
             else if (command == ZF.A(11071))
             {
                 // The reply holds every current subscriber, joined with the separator.
-                Session.A(new IF(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.A.From, string.Join(ZF.A(4966), vATISCore.vShared.Subscribers.ToArray())));
+                Session.A(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Join(ZF.A(4966), vATISCore.vShared.Subscribers.ToArray())));
             }
         }
 
@@ -393,7 +393,7 @@ namespace A
             // without sending anything.
             if (Session.IsConnected)
             {
-                Session.A(new SE(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), vATISCore.vShared.FacilityIcao));
+                Session.A(new MetarRequest(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), vATISCore.vShared.FacilityIcao));
                 Thread.Sleep(500);
             }
         }

@@ -49,7 +49,7 @@ namespace Tests
         public void Dispose()
         {
             // The session is shared by every window, so this window's handlers leave it with the window.
-            foreach (FieldInfo field in typeof(OD).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+            foreach (FieldInfo field in typeof(FsdSession).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
             {
                 if (field.GetValue(QF.Session) is Delegate handlers)
                 {
@@ -260,30 +260,30 @@ namespace Tests
             using (TcpClient server = listener.AcceptTcpClient())
             using (StreamReader reader = new StreamReader(server.GetStream()))
             {
-                Call("HandlePing", null, new CD<WE>(new WE("SERVER", "X", "99"), null));
+                Call("HandlePing", null, new ValueEventArgs<Ping>(new Ping("SERVER", "X", "99"), null));
                 Assert.Equal("$PO10958:SERVER:99", reader.ReadLine());
-                Call("HandleClientQuery", null, new CD<CE>(new CE("PILOT", "X", ClientQueryType.Capabilities, null), null));
+                Call("HandleClientQuery", null, new ValueEventArgs<ClientQuery>(new ClientQuery("PILOT", "X", ClientQueryType.Capabilities, null), null));
                 Assert.StartsWith("$CR10958:PILOT:" + ClientQueryType.Capabilities.A() + ":43661:43680", reader.ReadLine());
                 QF.IcInstance.fc.Text = "Real Name";
-                Call("HandleClientQuery", null, new CD<CE>(new CE("PILOT", "X", ClientQueryType.RealName, null), null));
+                Call("HandleClientQuery", null, new ValueEventArgs<ClientQuery>(new ClientQuery("PILOT", "X", ClientQueryType.RealName, null), null));
                 Assert.StartsWith("$CR10958:PILOT:" + ClientQueryType.RealName.A() + ":Real Name:43699", reader.ReadLine());
                 form.txtAddPresetTitle.Text = "voice.example";
-                Call("HandleClientQuery", null, new CD<CE>(new CE("PILOT", "X", ClientQueryType.ATIS, null), null));
+                Call("HandleClientQuery", null, new ValueEventArgs<ClientQuery>(new ClientQuery("PILOT", "X", ClientQueryType.ATIS, null), null));
                 Assert.StartsWith("$CR10958:PILOT:" + ClientQueryType.ATIS.A() + ":8984:43748", reader.ReadLine());
                 Assert.StartsWith("$CR10958:PILOT:" + ClientQueryType.ATIS.A() + ":15240:2", reader.ReadLine());
-                Call("HandleClientQuery", null, new CD<CE>(new CE("PILOT", "X", ClientQueryType.INF, null), null));
+                Call("HandleClientQuery", null, new ValueEventArgs<ClientQuery>(new ClientQuery("PILOT", "X", ClientQueryType.INF, null), null));
                 Assert.StartsWith("#TM10958:PILOT:43808", reader.ReadLine());
                 vShared.Subscribers.Clear();
-                Call("OnTextMessageReceived", null, new CD<IF>(new IF("PILOT", "X", "10995"), null));
+                Call("OnTextMessageReceived", null, new ValueEventArgs<TextMessage>(new TextMessage("PILOT", "X", "10995"), null));
                 Assert.Equal("#TM10958:PILOT:11096", reader.ReadLine());
                 Assert.Equal(new[] { "PILOT" }, vShared.Subscribers);
-                Call("OnTextMessageReceived", null, new CD<IF>(new IF("OTHER", "X", "11071"), null));
+                Call("OnTextMessageReceived", null, new ValueEventArgs<TextMessage>(new TextMessage("OTHER", "X", "11071"), null));
                 Assert.Equal("#TM10958:OTHER:PILOT", reader.ReadLine());
-                Call("OnTextMessageReceived", null, new CD<IF>(new IF("PILOT", "X", "11014"), null));
+                Call("OnTextMessageReceived", null, new ValueEventArgs<TextMessage>(new TextMessage("PILOT", "X", "11014"), null));
                 Assert.Equal("#TM10958:PILOT:11464", reader.ReadLine());
                 Assert.Empty(vShared.Subscribers);
-                Call("OnTextMessageReceived", null, new CD<IF>(new IF("PILOT", "X", "unknown"), null));
-                Call("HandlePing", null, new CD<WE>(new WE("SERVER", "X", "1"), null));
+                Call("OnTextMessageReceived", null, new ValueEventArgs<TextMessage>(new TextMessage("PILOT", "X", "unknown"), null));
+                Call("HandlePing", null, new ValueEventArgs<Ping>(new Ping("SERVER", "X", "1"), null));
                 Assert.Equal("$PO10958:SERVER:1", reader.ReadLine());
                 QF.Session.C();
             }
@@ -299,7 +299,7 @@ namespace Tests
             using (TcpClient server = listener.AcceptTcpClient())
             using (StreamReader reader = new StreamReader(server.GetStream()))
             {
-                Call("A", null, new CD<FF>(new FF("SERVER", "CLIENT", "FSD", "abc"), null));
+                Call("A", null, new ValueEventArgs<ServerIdentification>(new ServerIdentification("SERVER", "CLIENT", "FSD", "abc"), null));
                 Assert.StartsWith("$ID10958:SERVER:579f:221:53423:0:1444280", reader.ReadLine());
                 Assert.StartsWith("#AA10958:SERVER:", reader.ReadLine());
                 Assert.Equal("$CQ10958:10565:" + ClientQueryType.IsValidATC.A() + ":10958", reader.ReadLine());
@@ -384,7 +384,7 @@ namespace Tests
             using (StreamReader reader = new StreamReader(server.GetStream()))
             {
                 server.ReceiveTimeout = 5000;
-                OffTheWindowThread(() => Call("HandleNotam", null, new CD<TE>(new TE("SERVER", "X", "KBOS 27015KT"), null)));
+                OffTheWindowThread(() => Call("HandleNotam", null, new ValueEventArgs<MetarResponse>(new MetarResponse("SERVER", "X", "KBOS 27015KT"), null)));
                 Assert.Equal("KBOS 27015KT", form.boxMetar.Text);
                 Assert.True((bool)Field("flag1"));
                 form.comboAtis.SelectedIndex = 0;
@@ -468,12 +468,12 @@ namespace Tests
             TcpListener listener = Listen();
             using (TcpClient server = listener.AcceptTcpClient())
             {
-                Call("HandleServerCommand", null, new CD<BF>(BF.Parse("SERVER:X:001:X:in use".Split(':')), null));
+                Call("HandleServerCommand", null, new ValueEventArgs<ServerError>(ServerError.Parse("SERVER:X:001:X:in use".Split(':')), null));
                 Assert.False(QF.Session.IsConnected);
                 QF.Session.A("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
                 using (listener.AcceptTcpClient())
                 {
-                    Call("HandleServerNotice", null, new CD<PE>(new PE("SERVER", "X", "reason"), null));
+                    Call("HandleServerNotice", null, new ValueEventArgs<Kill>(new Kill("SERVER", "X", "reason"), null));
                     Assert.False(QF.Session.IsConnected);
                     Assert.Contains("reason", shown.Last());
                 }

@@ -16,16 +16,16 @@ namespace Tests
     {
         public static IEnumerable<object[]> ReceivedLines => new[]
         {
-            new object[] { "$CQEGLL_ATIS:SERVER:" + ClientQueryType.Capabilities.A() + ":x", 3, (Func<string[], PduBase>)CE.Parse },
-            new object[] { "$CQEGLL_ATIS:SERVER:" + ClientQueryType.PublicIP.A(), 3, (Func<string[], PduBase>)CE.Parse },
-            new object[] { "$CRA:B:" + ClientQueryType.ATIS.A() + ":T:line one", 3, (Func<string[], PduBase>)DE.Parse },
-            new object[] { "%EGLL_ATIS:18300:4:0:5:51.4775:-0.46139:0", 1, (Func<string[], PduBase>)XD.Parse },
-            new object[] { "#TMA:B:text: with a colon", 3, (Func<string[], PduBase>)IF.Parse },
-            new object[] { "$ARserver:A:METAR:EGLL 121250Z 24010KT", 3, (Func<string[], PduBase>)TE.Parse },
-            new object[] { "$PISERVER:A:12345", 3, (Func<string[], PduBase>)WE.Parse },
-            new object[] { "$!!SERVER:A:reason", 3, (Func<string[], PduBase>)PE.Parse },
-            new object[] { "$ERserver:A:001:A:in use", 3, (Func<string[], PduBase>)BF.Parse },
-            new object[] { "$DISERVER:CLIENT:FSD 3:abc", 3, (Func<string[], PduBase>)FF.Parse },
+            new object[] { "$CQEGLL_ATIS:SERVER:" + ClientQueryType.Capabilities.A() + ":x", 3, (Func<string[], PduBase>)ClientQuery.Parse },
+            new object[] { "$CQEGLL_ATIS:SERVER:" + ClientQueryType.PublicIP.A(), 3, (Func<string[], PduBase>)ClientQuery.Parse },
+            new object[] { "$CRA:B:" + ClientQueryType.ATIS.A() + ":T:line one", 3, (Func<string[], PduBase>)ClientQueryResponse.Parse },
+            new object[] { "%EGLL_ATIS:18300:4:0:5:51.4775:-0.46139:0", 1, (Func<string[], PduBase>)AtcPosition.Parse },
+            new object[] { "#TMA:B:text: with a colon", 3, (Func<string[], PduBase>)TextMessage.Parse },
+            new object[] { "$ARserver:A:METAR:EGLL 121250Z 24010KT", 3, (Func<string[], PduBase>)MetarResponse.Parse },
+            new object[] { "$PISERVER:A:12345", 3, (Func<string[], PduBase>)Ping.Parse },
+            new object[] { "$!!SERVER:A:reason", 3, (Func<string[], PduBase>)Kill.Parse },
+            new object[] { "$ERserver:A:001:A:in use", 3, (Func<string[], PduBase>)ServerError.Parse },
+            new object[] { "$DISERVER:CLIENT:FSD 3:abc", 3, (Func<string[], PduBase>)ServerIdentification.Parse },
             new object[] { new QueryPdu("A", "B").Serialize(), Strings.Get(9672).Length, (Func<string[], PduBase>)QueryPdu.Parse },
         };
 
@@ -38,15 +38,15 @@ namespace Tests
 
         public static IEnumerable<object[]> ShortFields => new[]
         {
-            new object[] { (Func<string[], PduBase>)CE.Parse, 2 },
-            new object[] { (Func<string[], PduBase>)DE.Parse, 2 },
-            new object[] { (Func<string[], PduBase>)XD.Parse, 6 },
-            new object[] { (Func<string[], PduBase>)IF.Parse, 2 },
-            new object[] { (Func<string[], PduBase>)TE.Parse, 3 },
-            new object[] { (Func<string[], PduBase>)WE.Parse, 2 },
-            new object[] { (Func<string[], PduBase>)PE.Parse, 2 },
-            new object[] { (Func<string[], PduBase>)BF.Parse, 4 },
-            new object[] { (Func<string[], PduBase>)FF.Parse, 3 },
+            new object[] { (Func<string[], PduBase>)ClientQuery.Parse, 2 },
+            new object[] { (Func<string[], PduBase>)ClientQueryResponse.Parse, 2 },
+            new object[] { (Func<string[], PduBase>)AtcPosition.Parse, 6 },
+            new object[] { (Func<string[], PduBase>)TextMessage.Parse, 2 },
+            new object[] { (Func<string[], PduBase>)MetarResponse.Parse, 3 },
+            new object[] { (Func<string[], PduBase>)Ping.Parse, 2 },
+            new object[] { (Func<string[], PduBase>)Kill.Parse, 2 },
+            new object[] { (Func<string[], PduBase>)ServerError.Parse, 4 },
+            new object[] { (Func<string[], PduBase>)ServerIdentification.Parse, 3 },
             new object[] { (Func<string[], PduBase>)QueryPdu.Parse, 3 },
         };
 
@@ -61,12 +61,12 @@ namespace Tests
         [Fact]
         public void Sent_lines_follow_the_FSD_layout()
         {
-            Assert.Equal("$IDX:SERVER:579f:N:1:2:123:U", new BE("X", 22431, "N", 1, 2, "123", "U", "").Serialize());
-            Assert.Equal("$IDX:SERVER:579f:N:1:2:123::ch", new BE("X", 22431, "N", 1, 2, "123", null, "ch").Serialize());
-            Assert.Equal("#AAX:SERVER:Name:123:pw:4:100", new UD("X", "Name", "123", "pw", NetworkRating.C1, DD.D).Serialize());
-            Assert.Equal("$AXX:SERVER:METAR:EGLL", new SE("X", "EGLL").Serialize());
-            Assert.Equal("$POX:SERVER:77", new AF("X", "SERVER", "77").Serialize());
-            Assert.Equal("$CQX:SERVER:" + ClientQueryType.PublicIP.A(), new CE("X", "SERVER", ClientQueryType.PublicIP, null).Serialize());
+            Assert.Equal("$IDX:SERVER:579f:N:1:2:123:U", new ClientIdentification("X", 22431, "N", 1, 2, "123", "U", "").Serialize());
+            Assert.Equal("$IDX:SERVER:579f:N:1:2:123::ch", new ClientIdentification("X", 22431, "N", 1, 2, "123", null, "ch").Serialize());
+            Assert.Equal("#AAX:SERVER:Name:123:pw:4:100", new AddAtc("X", "Name", "123", "pw", NetworkRating.C1, DD.D).Serialize());
+            Assert.Equal("$AXX:SERVER:METAR:EGLL", new MetarRequest("X", "EGLL").Serialize());
+            Assert.Equal("$POX:SERVER:77", new Pong("X", "SERVER", "77").Serialize());
+            Assert.Equal("$CQX:SERVER:" + ClientQueryType.PublicIP.A(), new ClientQuery("X", "SERVER", ClientQueryType.PublicIP, null).Serialize());
         }
 
         [Fact]
@@ -74,37 +74,37 @@ namespace Tests
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            OD session = new OD(new BD("N", new Version(1, 0), 1, "k"));
+            FsdSession session = new FsdSession(new BD("N", new Version(1, 0), 1, "k"));
             BlockingCollection<object> got = new BlockingCollection<object>();
             session.Connected += (s, e) => got.Add(e);
             session.Disconnected += (s, e) => got.Add(e);
-            session.PingReceived += (s, e) => got.Add(e.A);
-            session.ErrorReceived += (s, e) => got.Add(e.A);
-            session.VersionRequestReceived += (s, e) => got.Add(e.A);
-            session.TextMessageReceived += (s, e) => got.Add(e.A);
-            session.OtherLineReceived += (s, e) => got.Add(e.A);
+            session.PingReceived += (s, e) => got.Add(e.Value);
+            session.ErrorReceived += (s, e) => got.Add(e.Value);
+            session.VersionRequestReceived += (s, e) => got.Add(e.Value);
+            session.TextMessageReceived += (s, e) => got.Add(e.Value);
+            session.OtherLineReceived += (s, e) => got.Add(e.Value);
             session.A("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
             using (TcpClient server = listener.AcceptTcpClient())
             {
                 StreamReader reader = new StreamReader(server.GetStream());
                 StreamWriter writer = new StreamWriter(server.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
                 Assert.True(session.IsConnected);
-                Assert.IsType<PD>(Next(got));
-                session.A(new IF("X", "Y", "hi"));
+                Assert.IsType<ConnectedEventArgs>(Next(got));
+                session.A(new TextMessage("X", "Y", "hi"));
                 Assert.Equal("#TMX:Y:hi", reader.ReadLine());
                 writer.WriteLine("$PI");
                 writer.WriteLine("$PISERVER:X:77");
-                Assert.Equal("77", Assert.IsType<WE>(Next(got)).TimeStamp);
+                Assert.Equal("77", Assert.IsType<Ping>(Next(got)).TimeStamp);
                 writer.WriteLine("$ERserver:X:007:p:t");
-                Assert.Equal(FD.H, Assert.IsType<BF>(Next(got)).Type);
+                Assert.Equal(ServerErrorType.H, Assert.IsType<ServerError>(Next(got)).Type);
                 writer.WriteLine(new QueryPdu("Y", "X").Serialize());
                 Assert.Equal("Y", Assert.IsType<QueryPdu>(Next(got)).From);
                 writer.WriteLine("#TMY:X:a:b");
-                Assert.Equal("a:b", Assert.IsType<IF>(Next(got)).Message);
+                Assert.Equal("a:b", Assert.IsType<TextMessage>(Next(got)).Message);
                 writer.WriteLine("$XXY:X");
-                Assert.IsType<QE>(Next(got));
+                Assert.IsType<UnknownLine>(Next(got));
             }
-            Assert.IsType<QD>(Next(got));
+            Assert.IsType<DisconnectedEventArgs>(Next(got));
             Assert.False(session.IsConnected);
             listener.Stop();
         }
@@ -114,7 +114,7 @@ namespace Tests
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            OD session = new OD(null);
+            FsdSession session = new FsdSession(null);
             int count = 0;
             session.Disconnected += (s, e) => { count++; session.C(); };
             session.A("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);

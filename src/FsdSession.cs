@@ -14,42 +14,42 @@ namespace A
     /// A reader thread parses every received line into its message and raises the matching event
     /// on that thread.
     /// </summary>
-    public sealed class OD
+    public sealed class FsdSession
     {
         private TcpClient client;
 
         /// <summary>
         /// The identity is not read here: the login handler writes the identification itself.
         /// </summary>
-        public OD(BD identity)
+        public FsdSession(BD identity)
         {
         }
 
-        public event EventHandler<CD<FF>> ServerIdentificationReceived;
+        public event EventHandler<ValueEventArgs<ServerIdentification>> ServerIdentificationReceived;
 
-        public event EventHandler<PD> Connected;
+        public event EventHandler<ConnectedEventArgs> Connected;
 
-        public event EventHandler<QD> Disconnected;
+        public event EventHandler<DisconnectedEventArgs> Disconnected;
 
-        public event EventHandler<CD<BF>> ErrorReceived;
+        public event EventHandler<ValueEventArgs<ServerError>> ErrorReceived;
 
-        public event EventHandler<CD<WE>> PingReceived;
+        public event EventHandler<ValueEventArgs<Ping>> PingReceived;
 
-        public event EventHandler<CD<QueryPdu>> VersionRequestReceived;
+        public event EventHandler<ValueEventArgs<QueryPdu>> VersionRequestReceived;
 
-        public event EventHandler<CD<TE>> MetarResponseReceived;
+        public event EventHandler<ValueEventArgs<MetarResponse>> MetarResponseReceived;
 
-        public event EventHandler<CD<PE>> KillRequestReceived;
+        public event EventHandler<ValueEventArgs<Kill>> KillRequestReceived;
 
-        public event EventHandler<CD<CE>> ClientQueryReceived;
+        public event EventHandler<ValueEventArgs<ClientQuery>> ClientQueryReceived;
 
-        public event EventHandler<CD<DE>> ClientQueryResponseReceived;
+        public event EventHandler<ValueEventArgs<ClientQueryResponse>> ClientQueryResponseReceived;
 
-        public event EventHandler<CD<XD>> AtcPositionReceived;
+        public event EventHandler<ValueEventArgs<AtcPosition>> AtcPositionReceived;
 
-        public event EventHandler<CD<IF>> TextMessageReceived;
+        public event EventHandler<ValueEventArgs<TextMessage>> TextMessageReceived;
 
-        public event EventHandler<CD<QE>> OtherLineReceived;
+        public event EventHandler<ValueEventArgs<UnknownLine>> OtherLineReceived;
 
         public bool IsConnected
         {
@@ -65,7 +65,7 @@ namespace A
             // The reader takes the stream here: once C() has closed the link, a new reader would throw.
             StreamReader reader = new StreamReader(link.GetStream(), Encoding.UTF8);
             client = link;
-            Connected?.Invoke(this, new PD());
+            Connected?.Invoke(this, new ConnectedEventArgs());
             new Thread(() => Read(link, reader)) { IsBackground = true }.Start();
         }
 
@@ -95,7 +95,7 @@ namespace A
                 return;
             }
             link.Close();
-            Disconnected?.Invoke(this, new QD());
+            Disconnected?.Invoke(this, new DisconnectedEventArgs());
         }
 
         private void Read(TcpClient link, StreamReader reader)
@@ -135,37 +135,37 @@ namespace A
             }
             if (line.StartsWith("%"))
             {
-                Raise(AtcPositionReceived, XD.Parse(Fields(line, 1)));
+                Raise(AtcPositionReceived, AtcPosition.Parse(Fields(line, 1)));
                 return;
             }
             switch (line.Length < 3 ? line : line.Substring(0, 3))
             {
             case "$DI":
-                Raise(ServerIdentificationReceived, FF.Parse(Fields(line, 3)));
+                Raise(ServerIdentificationReceived, ServerIdentification.Parse(Fields(line, 3)));
                 break;
             case "$ER":
-                Raise(ErrorReceived, BF.Parse(Fields(line, 3)));
+                Raise(ErrorReceived, ServerError.Parse(Fields(line, 3)));
                 break;
             case "$PI":
-                Raise(PingReceived, WE.Parse(Fields(line, 3)));
+                Raise(PingReceived, Ping.Parse(Fields(line, 3)));
                 break;
             case "$AR":
-                Raise(MetarResponseReceived, TE.Parse(Fields(line, 3)));
+                Raise(MetarResponseReceived, MetarResponse.Parse(Fields(line, 3)));
                 break;
             case "$!!":
-                Raise(KillRequestReceived, PE.Parse(Fields(line, 3)));
+                Raise(KillRequestReceived, Kill.Parse(Fields(line, 3)));
                 break;
             case "$CQ":
-                Raise(ClientQueryReceived, CE.Parse(Fields(line, 3)));
+                Raise(ClientQueryReceived, ClientQuery.Parse(Fields(line, 3)));
                 break;
             case "$CR":
-                Raise(ClientQueryResponseReceived, DE.Parse(Fields(line, 3)));
+                Raise(ClientQueryResponseReceived, ClientQueryResponse.Parse(Fields(line, 3)));
                 break;
             case "#TM":
-                Raise(TextMessageReceived, IF.Parse(Fields(line, 3)));
+                Raise(TextMessageReceived, TextMessage.Parse(Fields(line, 3)));
                 break;
             default:
-                Raise(OtherLineReceived, new QE(line));
+                Raise(OtherLineReceived, new UnknownLine(line));
                 break;
             }
         }
@@ -175,9 +175,9 @@ namespace A
             return line.Substring(prefixLength).Split(':');
         }
 
-        private void Raise<T>(EventHandler<CD<T>> handler, T message)
+        private void Raise<T>(EventHandler<ValueEventArgs<T>> handler, T message)
         {
-            handler?.Invoke(this, new CD<T>(message, null));
+            handler?.Invoke(this, new ValueEventArgs<T>(message, null));
         }
     }
 }
