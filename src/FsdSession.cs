@@ -59,17 +59,17 @@ namespace A
             }
         }
 
-        public void A(string host, int port)
+        public void Connect(string host, int port)
         {
             TcpClient link = new TcpClient(host, port);
-            // The reader takes the stream here: once C() has closed the link, a new reader would throw.
+            // The reader takes the stream here: once Disconnect() has closed the link, a new reader would throw.
             StreamReader reader = new StreamReader(link.GetStream(), Encoding.UTF8);
             client = link;
             Connected?.Invoke(this, new ConnectedEventArgs());
             new Thread(() => Read(link, reader)) { IsBackground = true }.Start();
         }
 
-        public void A(PduBase message)
+        public void Send(PduBase message)
         {
             // Without a link (the position timer also runs offline) there is nowhere to send to.
             if (!IsConnected)
@@ -80,13 +80,13 @@ namespace A
             client.GetStream().Write(bytes, 0, bytes.Length);
         }
 
-        public void C()
+        public void Disconnect()
         {
             Close(client);
         }
 
         /// <summary>
-        /// Only the first close of a link raises Disconnected, so the handler may call C() again.
+        /// Only the first close of a link raises Disconnected, so the handler may call Disconnect() again.
         /// </summary>
         private void Close(TcpClient link)
         {
@@ -121,7 +121,7 @@ namespace A
             catch (ObjectDisposedException)
             {
             }
-            // The server closed the link, or C() did; in the latter case this does nothing.
+            // The server closed the link, or Disconnect() did; in the latter case this does nothing.
             Close(link);
         }
 

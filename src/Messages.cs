@@ -424,7 +424,7 @@ namespace A
     }
 
     /// <summary>
-    /// The session is disconnected, by C() or because the link dropped.
+    /// The session is disconnected, by Disconnect() or because the link dropped.
     /// </summary>
     public sealed class DisconnectedEventArgs : EventArgs
     {

@@ -26,8 +26,8 @@ namespace A
         private void A(object sender, ValueEventArgs<ServerIdentification> e)
         {
             var rating = (Metacraft.Vatsim.Network.NetworkRating)IcInstance.fa.SelectedIndex;
-            Session.A(new ClientIdentification(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 22431, ZF.A(221), ClientVersion.Major, ClientVersion.Minor, IcInstance.fb.Text, null, ""));
-            Session.A(new AddAtc(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), IcInstance.fc.Text, IcInstance.fb.Text, IcInstance.fd.Text, rating, DD.D));
+            Session.Send(new ClientIdentification(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 22431, ZF.A(221), ClientVersion.Major, ClientVersion.Minor, IcInstance.fb.Text, null, ""));
+            Session.Send(new AddAtc(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), IcInstance.fc.Text, IcInstance.fb.Text, IcInstance.fd.Text, rating, DD.D));
             var client = Session;
             var callsign = string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao);
             var recipient = ZF.A(10565);
@@ -36,8 +36,8 @@ namespace A
             // below sends null.
             var payload = new List<string>();
             payload.Add(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao));
-            client.A(new ClientQuery(callsign, recipient, queryType, payload));
-            Session.A(new ClientQuery(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.PublicIP, null));
+            client.Send(new ClientQuery(callsign, recipient, queryType, payload));
+            Session.Send(new ClientQuery(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.PublicIP, null));
             // D is shared with M and O, which call it again to resend the frequency.
             D();
             if (btnDeleteVatis.InvokeRequired)
@@ -78,11 +78,11 @@ namespace A
                     int unset = 99998;
                     text4 = unset.ToString();
                 }
-                Session.A(new AtcPosition(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), int.Parse(text4), Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
+                Session.Send(new AtcPosition(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), int.Parse(text4), Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
             }
             else
             {
-                Session.A(new AtcPosition(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 99998, Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
+                Session.Send(new AtcPosition(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 99998, Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
             }
         }
 
@@ -163,7 +163,7 @@ namespace A
 
         /// <summary>
         /// Both branches reset ss, qh, qi, ta, qt, qq, qn and th the same way. Only the connected
-        /// branch also unchecks qe, resets its text and calls oz.C().
+        /// branch also unchecks qe, resets its text and calls oz.Disconnect().
         /// </summary>
         private void Disconnect(object sender, EventArgs e)
         {
@@ -171,7 +171,7 @@ namespace A
             btnSaveVoice.Checked = false;
             if (Session.IsConnected)
             {
-                // Set before oz.C(), because the disconnect handler only does its own teardown while ox is
+                // Set before oz.Disconnect(), because the disconnect handler only does its own teardown while ox is
                 // false.
                 flag3 = true;
                 this.BeginInvoke(new Action(U));
@@ -179,7 +179,7 @@ namespace A
                 {
                     this.BeginInvoke(new Action(V));
                 }
-                Session.C();
+                Session.Disconnect();
                 btnDisconnect.Visible = false;
                 btnDeleteVatis.Visible = true;
                 btnSettings.Checked = false;
@@ -212,7 +212,7 @@ namespace A
         }
 
         /// <summary>
-        /// ox is true only while E is tearing the link down itself. Skipping here keeps Y, oz.C()
+        /// ox is true only while E is tearing the link down itself. Skipping here keeps Y, oz.Disconnect()
         /// and Z from running a second time.
         /// </summary>
         private void A(object sender, DisconnectedEventArgs e)
@@ -222,7 +222,7 @@ namespace A
                 var player = new SoundPlayer(Properties.Resources.Message);
                 player.Play();
                 this.BeginInvoke(new Action(Y));
-                Session.C();
+                Session.Disconnect();
                 this.BeginInvoke(new Action(Z));
             }
         }

@@ -26,7 +26,7 @@ namespace A
 				{
 					this.vcInstance.LeaveChannel(QF.number1);
 				}
-				QF.Session.C();
+				QF.Session.Disconnect();
 				this.btnDisconnect.Visible = false;
 				this.btnDeleteVatis.Visible = true;
 				this.btnSettings.Checked = false;

@@ -230,8 +230,8 @@ namespace A
 			comboAtis.Text = "";
 			SD server = (SD)IcInstance.fe.SelectedItem;
 			// The connection starts before the profile lookup. Both failure paths below call
-			// oz.C() to drop it again.
-			Session.A(server.Address, 6809);
+			// oz.Disconnect() to drop it again.
+			Session.Connect(server.Address, 6809);
 			try
 			{
 				xmlDocument.Load(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS\\data.xml"));
@@ -252,7 +252,7 @@ namespace A
 					comboAtis.Text = "";
 					btnDisconnect.Visible = false;
 					btnDeleteVatis.Visible = true;
-					Session.C();
+					Session.Disconnect();
 				}
 			}
 			catch
@@ -262,7 +262,7 @@ namespace A
 				comboAtis.Text = "";
 				btnDeleteVatis.Visible = true;
 				btnDisconnect.Visible = false;
-				Session.C();
+				Session.Disconnect();
 			}
 		}
 
@@ -329,11 +329,11 @@ namespace A
 			{
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
-					Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
+					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
 				}
 				foreach (string current2 in vATISCore.vShared.Subscribers)
 				{
-					Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
+					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
 					{
 						comboAtis.SelectedItem,
 						vATISCore.vShared.FacilityIcao,
@@ -370,11 +370,11 @@ namespace A
 				global::A.M.A(this);
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
-					Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
+					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
 				}
 				foreach (string current2 in vATISCore.vShared.Subscribers)
 				{
-					Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
+					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
 					{
 						comboAtis.SelectedItem,
 						vATISCore.vShared.FacilityIcao,
@@ -431,7 +431,7 @@ namespace A
 				else
 				{
 					flag3 = true;
-					Session.C();
+					Session.Disconnect();
 					Application.Exit();
 				}
 			}
@@ -584,31 +584,31 @@ namespace A
 			// Each of these commands disconnects first, then shows its UI on the form's thread.
 			// Other command types are ignored.
 			case ServerErrorType.B:
-				Session.C();
+				Session.Disconnect();
 				Invoke(new Action(J));
 				return;
 			case ServerErrorType.K:
-				Session.C();
+				Session.Disconnect();
 				Invoke(new Action(K));
 				return;
 			case ServerErrorType.R:
-				Session.C();
+				Session.Disconnect();
 				Invoke(new Action(L));
 				return;
 			case ServerErrorType.H:
-				Session.C();
+				Session.Disconnect();
 				Invoke(new Action(M));
 				return;
 			case ServerErrorType.C:
-				Session.C();
+				Session.Disconnect();
 				Invoke(new Action(N));
 				return;
 			case ServerErrorType.O:
-				Session.C();
+				Session.Disconnect();
 				Invoke(new Action(O));
 				return;
 			case ServerErrorType.M:
-				Session.C();
+				Session.Disconnect();
 				Invoke(new Action(P));
 				return;
 			}
@@ -617,12 +617,12 @@ namespace A
 		private void HandlePing(object sender, ValueEventArgs<Ping> e)
 		{
 			// The sender's timestamp is echoed back unchanged.
-			Session.A(new Pong(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, e.Value.TimeStamp));
+			Session.Send(new Pong(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, e.Value.TimeStamp));
 		}
 
 		private void HandleVersionRequest(object sender, ValueEventArgs<QueryPdu> e)
 		{
-			Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, string.Format("8959", "221", ClientVersion)));
+			Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, string.Format("8959", "221", ClientVersion)));
 		}
 
 		private void HandleNotam(object sender, ValueEventArgs<MetarResponse> e)
@@ -697,7 +697,7 @@ namespace A
 			SoundPlayer soundPlayer = new SoundPlayer(Properties.Resources.Message);
 			soundPlayer.Play();
 			Invoke(new Action(R));
-			Session.C();
+			Session.Disconnect();
 			Invoke(new Action(closure.A));
 		}
 
@@ -714,7 +714,7 @@ namespace A
 				list.Add("43661");
 				list.Add("43680");
 				ClientQueryResponse dE = new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.Capabilities, list);
-				Session.A(dE);
+				Session.Send(dE);
 				return;
 			}
 			case ClientQueryType.RealName:
@@ -724,7 +724,7 @@ namespace A
 				list2.Add(string.Format("43699", vATISCore.vShared.FacilityIcao));
 				int rating = (int)networkRating;
 				list2.Add(rating.ToString());
-				Session.A(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.RealName, list2));
+				Session.Send(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.RealName, list2));
 				return;
 			}
 			case ClientQueryType.ATIS:
@@ -733,7 +733,7 @@ namespace A
 				if (!string.IsNullOrEmpty(txtAddPresetTitle.Text))
 				{
 					num++;
-					Session.A(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
+					Session.Send(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
 					{
 						"8984",
 						string.Format("43748", txtAddPresetTitle.Text, vATISCore.vShared.FacilityIcao.ToLower())
@@ -746,7 +746,7 @@ namespace A
 					foreach (string current in lines)
 					{
 						num++;
-						Session.A(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
+						Session.Send(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
 						{
 							"15273",
 							current.Trim()
@@ -756,7 +756,7 @@ namespace A
 				// The final message carries the total count, including itself. For example, a
 				// voice line plus two frequency lines gives 4.
 				num++;
-				Session.A(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
+				Session.Send(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
 				{
 					"15240",
 					num.ToString()
@@ -776,7 +776,7 @@ namespace A
 					value2,
 					IcInstance.fc.Text
 				});
-				Session.A(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, info));
+				Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, info));
 				return;
 			}
 			default:

@@ -219,7 +219,7 @@ namespace A
         private void OnCapabilitiesRequested(object sender, ValueEventArgs<AtcPosition> e)
         {
             // The reply goes back to the requester, addressed by e.Value.From.
-            Session.A(new ClientQuery(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.Capabilities, new List<string>()));
+            Session.Send(new ClientQuery(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.Capabilities, new List<string>()));
         }
 
         private void PresetTest(object sender, EventArgs e)
@@ -244,7 +244,7 @@ namespace A
             }
             if (command == ZF.A(10995))
             {
-                Session.A(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11096), vATISCore.vShared.FacilityIcao)));
+                Session.Send(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11096), vATISCore.vShared.FacilityIcao)));
                 // The reply is sent even if the sender is already subscribed. Only the list
                 // addition is skipped for duplicates.
                 if (!vATISCore.vShared.Subscribers.Contains(e.Value.From))
@@ -254,21 +254,21 @@ namespace A
             }
             else if (command == ZF.A(11014))
             {
-                Session.A(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11464), vATISCore.vShared.FacilityIcao)));
+                Session.Send(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11464), vATISCore.vShared.FacilityIcao)));
                 vATISCore.vShared.Subscribers.Remove(e.Value.From);
             }
             else if (command == ZF.A(11037))
             {
-                Session.A(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11754), Assembly.GetExecutingAssembly().GetName().Version)));
+                Session.Send(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11754), Assembly.GetExecutingAssembly().GetName().Version)));
             }
             else if (command == ZF.A(11054))
             {
-                Session.A(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11791), (DateTime.Now - Process.GetCurrentProcess().StartTime).ToString())));
+                Session.Send(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Format(ZF.A(11791), (DateTime.Now - Process.GetCurrentProcess().StartTime).ToString())));
             }
             else if (command == ZF.A(11071))
             {
                 // The reply holds every current subscriber, joined with the separator.
-                Session.A(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Join(ZF.A(4966), vATISCore.vShared.Subscribers.ToArray())));
+                Session.Send(new TextMessage(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, string.Join(ZF.A(4966), vATISCore.vShared.Subscribers.ToArray())));
             }
         }
 
@@ -393,7 +393,7 @@ namespace A
             // without sending anything.
             if (Session.IsConnected)
             {
-                Session.A(new MetarRequest(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), vATISCore.vShared.FacilityIcao));
+                Session.Send(new MetarRequest(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), vATISCore.vShared.FacilityIcao));
                 Thread.Sleep(500);
             }
         }

@@ -239,7 +239,7 @@ namespace Tests
                 form.btnSettings.Checked = true;
                 Assert.False(form.btnSettings.Checked);
                 Assert.Contains(message, shown.Last());
-                QF.Session.C();
+                QF.Session.Disconnect();
             }
             listener.Stop();
         }
@@ -248,7 +248,7 @@ namespace Tests
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            QF.Session.A("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            QF.Session.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
             return listener;
         }
 
@@ -285,7 +285,7 @@ namespace Tests
                 Call("OnTextMessageReceived", null, new ValueEventArgs<TextMessage>(new TextMessage("PILOT", "X", "unknown"), null));
                 Call("HandlePing", null, new ValueEventArgs<Ping>(new Ping("SERVER", "X", "1"), null));
                 Assert.Equal("$PO10958:SERVER:1", reader.ReadLine());
-                QF.Session.C();
+                QF.Session.Disconnect();
             }
             listener.Stop();
         }
@@ -307,7 +307,7 @@ namespace Tests
                 Assert.StartsWith("%10958:99998:4:0:", reader.ReadLine());
                 Call("TimerATIS", null, EventArgs.Empty);
                 Assert.StartsWith("%10958:99998:4:0:", reader.ReadLine());
-                QF.Session.C();
+                QF.Session.Disconnect();
             }
             listener.Stop();
         }
@@ -347,7 +347,7 @@ namespace Tests
                 // The weather request goes out when its worker completes on the window's thread.
                 OffTheWindowThread(() => System.Threading.Thread.Sleep(1000));
                 Assert.Equal("$AX10958:SERVER:METAR:KBOS", reader.ReadLine());
-                QF.Session.C();
+                QF.Session.Disconnect();
             }
             vShared.Subscribers.Clear();
             listener.Stop();
@@ -405,7 +405,7 @@ namespace Tests
                 vShared.oldMetar = "KBOS 27015KT";
                 OffTheWindowThread(Tick);
                 Assert.Equal(1, form.comboAtis.SelectedIndex);
-                QF.Session.C();
+                QF.Session.Disconnect();
                 // The first publish sends the text once.
                 Assert.DoesNotContain("#TM10958:PILOT:42279", reader.ReadToEnd());
             }
@@ -437,7 +437,7 @@ namespace Tests
                 Assert.True(closing.Cancel);
                 Assert.True(File.Exists(file));
                 Assert.True(QF.Session.IsConnected);
-                QF.Session.C();
+                QF.Session.Disconnect();
             }
             listener.Stop();
             File.Delete(file);
@@ -470,7 +470,7 @@ namespace Tests
             {
                 Call("HandleServerCommand", null, new ValueEventArgs<ServerError>(ServerError.Parse("SERVER:X:001:X:in use".Split(':')), null));
                 Assert.False(QF.Session.IsConnected);
-                QF.Session.A("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+                QF.Session.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
                 using (listener.AcceptTcpClient())
                 {
                     Call("HandleServerNotice", null, new ValueEventArgs<Kill>(new Kill("SERVER", "X", "reason"), null));

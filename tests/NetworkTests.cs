@@ -83,14 +83,14 @@ namespace Tests
             session.VersionRequestReceived += (s, e) => got.Add(e.Value);
             session.TextMessageReceived += (s, e) => got.Add(e.Value);
             session.OtherLineReceived += (s, e) => got.Add(e.Value);
-            session.A("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            session.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
             using (TcpClient server = listener.AcceptTcpClient())
             {
                 StreamReader reader = new StreamReader(server.GetStream());
                 StreamWriter writer = new StreamWriter(server.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
                 Assert.True(session.IsConnected);
                 Assert.IsType<ConnectedEventArgs>(Next(got));
-                session.A(new TextMessage("X", "Y", "hi"));
+                session.Send(new TextMessage("X", "Y", "hi"));
                 Assert.Equal("#TMX:Y:hi", reader.ReadLine());
                 writer.WriteLine("$PI");
                 writer.WriteLine("$PISERVER:X:77");
@@ -116,10 +116,10 @@ namespace Tests
             listener.Start();
             FsdSession session = new FsdSession(null);
             int count = 0;
-            session.Disconnected += (s, e) => { count++; session.C(); };
-            session.A("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
-            session.C();
-            session.C();
+            session.Disconnected += (s, e) => { count++; session.Disconnect(); };
+            session.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+            session.Disconnect();
+            session.Disconnect();
             Assert.Equal(1, count);
             Assert.False(session.IsConnected);
             listener.Stop();
