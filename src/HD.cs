@@ -49,7 +49,7 @@ namespace A
                     }
                 }
             }
-            // Reached when UBB.A yields null or its result is not a table key. The message carries
+            // Reached when ToUpper yields null or its result is not a table key. The message carries
             // the value as passed in.
             throw new ArgumentException(string.Format(ZF.A(9018), value));
         }

@@ -102,7 +102,7 @@ namespace A
                     }
                 }
             }
-            // Unknown covers every code missing from the table, and also the case where UBB.A
+            // Unknown covers every code missing from the table, and also the case where ToUpper
             // returns null.
             return ClientQueryType.Unknown;
         }

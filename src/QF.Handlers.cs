@@ -21,7 +21,7 @@ namespace A
     {
         /// <summary>
         /// Runs once connected. It passes ClientIdentification, AddAtc, the IsValidATC query, the PublicIP query and then
-        /// the AtcPosition from D() to oz.A, in that order.
+        /// the AtcPosition from D() to Session.Send, in that order.
         /// </summary>
         private void A(object sender, ValueEventArgs<ServerIdentification> e)
         {
@@ -58,8 +58,8 @@ namespace A
         }
 
         /// <summary>
-        /// Sends an AtcPosition carrying the frequency from qr. The number is derived only when qr matches
-        /// the ZF.A(43970) pattern; otherwise 99998 is sent. og is written only on the matching
+        /// Sends an AtcPosition carrying the frequency from txtAddPresetContent. The number is derived only when txtAddPresetContent matches
+        /// the ZF.A(43970) pattern; otherwise 99998 is sent. text4 is written only on the matching
         /// path.
         /// </summary>
         internal void D()
@@ -74,7 +74,7 @@ namespace A
                 }
                 else
                 {
-                    // An empty qr that still matches the pattern sends 99998 through og.
+                    // An empty txtAddPresetContent that still matches the pattern sends 99998 through text4.
                     int unset = 99998;
                     text4 = unset.ToString();
                 }
@@ -142,7 +142,7 @@ namespace A
         /// <summary>
         /// Encodes a frequency as its offset above 100 in thousandths: 118.300 gives (118.3 − 100)
         /// × 1000 = 18300. Out-of-range input gives the text of 99998, the same value D sends when
-        /// qr fails the pattern.
+        /// txtAddPresetContent fails the pattern.
         /// </summary>
         internal static string B(double frequency)
         {
@@ -162,8 +162,8 @@ namespace A
         }
 
         /// <summary>
-        /// Both branches reset ss, qh, qi, ta, qt, qq, qn and th the same way. Only the connected
-        /// branch also unchecks qe, resets its text and calls oz.Disconnect().
+        /// Both branches reset btnDisconnect, btnDeleteVatis, btnConnect, comboAtis, lstAtisPresets, lstAtisLayout, txtAtisText and lblConnectionInfo the same way. Only the connected
+        /// branch also unchecks btnSettings, resets its text and calls Session.Disconnect().
         /// </summary>
         private void Disconnect(object sender, EventArgs e)
         {
@@ -171,7 +171,7 @@ namespace A
             btnSaveVoice.Checked = false;
             if (Session.IsConnected)
             {
-                // Set before oz.Disconnect(), because the disconnect handler only does its own teardown while ox is
+                // Set before Session.Disconnect(), because the disconnect handler only does its own teardown while flag3 is
                 // false.
                 flag3 = true;
                 this.BeginInvoke(new Action(U));
@@ -212,7 +212,7 @@ namespace A
         }
 
         /// <summary>
-        /// ox is true only while E is tearing the link down itself. Skipping here keeps Y, oz.Disconnect()
+        /// flag3 is true only while E is tearing the link down itself. Skipping here keeps Y, Session.Disconnect()
         /// and Z from running a second time.
         /// </summary>
         private void A(object sender, DisconnectedEventArgs e)
@@ -238,7 +238,7 @@ namespace A
         }
 
         /// <summary>
-        /// Checks nx.fc, then nx.fb (filled and accepted by OO.A with ZF.A(44428)), then nx.fd.
+        /// Checks IcInstance.fc, then IcInstance.fb (filled and accepted by Regex.IsMatch with ZF.A(44428)), then IcInstance.fd.
         /// Only the first failing field is reported, and B() runs only when all three pass.
         /// </summary>
         private void DeleteVatis(object sender, EventArgs e)
@@ -299,8 +299,8 @@ namespace A
         }
 
         /// <summary>
-        /// Requires oz.A, a vATISCore.vShared.FacilityIcao value, a selection in ta and text in qn. Otherwise qf is
-        /// unchecked and nz.Stop() runs, so qf cannot stay checked without them.
+        /// Requires Session.IsConnected, a vATISCore.vShared.FacilityIcao value, a selection in comboAtis and text in txtAtisText. Otherwise btnSaveVoice is
+        /// unchecked and soundPlayer.Stop() runs, so btnSaveVoice cannot stay checked without them.
         /// </summary>
         private void SaveVoice(object sender, EventArgs e)
         {
@@ -336,8 +336,8 @@ namespace A
         }
 
         /// <summary>
-        /// qe can only stay checked with oz.A, a vATISCore.vShared.FacilityIcao value, a selection in ta, a profile in ow,
-        /// and text in both qc and qr. Each failing case unchecks it.
+        /// btnSettings can only stay checked with Session.IsConnected, a vATISCore.vShared.FacilityIcao value, a selection in comboAtis, a profile in text12,
+        /// and text in both txtAddPresetTitle and txtAddPresetContent. Each failing case unchecks it.
         /// </summary>
         private void ShowSettingsForm(object sender, EventArgs e)
         {
@@ -368,7 +368,7 @@ namespace A
                     if (txtAddPresetContent.Text != "")
                     {
                         var frequencyPattern = new Regex(ZF.A(43970));
-                        // With qe checked and qr matching, D() resends the frequency before pe
+                        // With btnSettings checked and txtAddPresetContent matching, D() resends the frequency before backgroundWorker4
                         // starts. E() then runs on this thread.
                         if (btnSettings.Checked)
                         {
@@ -386,8 +386,8 @@ namespace A
                         }
                         if (!frequencyPattern.IsMatch(txtAddPresetContent.Text))
                         {
-                            // M is passed to BXB.A before unchecking qe and to AXB.A after, so
-                            // that this handler is kept off while qe changes.
+                            // ShowSettingsForm is taken off CheckedChanged before unchecking btnSettings and put back after, so
+                            // that this handler is kept off while btnSettings changes.
                             btnSettings.CheckedChanged -= ShowSettingsForm;
                             btnSettings.Checked = false;
                             TfInstance.A(ZF.A(45281), ZF.A(45316), true, ZF.A(4981), 11f);
@@ -411,9 +411,9 @@ namespace A
         }
 
         /// <summary>
-        /// Runs when pe finishes. The order matters. The first file is passed to AVB.A, rewritten
-        /// by pg.B, then read back and converted into the second file. Only after both using blocks
-        /// have closed their streams does AVB.A run on the first file and on the ZF.A(45631) file.
+        /// Runs when backgroundWorker4 finishes. The order matters. The first file is passed to File.Delete, rewritten
+        /// by cbInstance.B, then read back and converted into the second file. Only after both using blocks
+        /// have closed their streams does File.Delete run on the first file and on the ZF.A(45631) file.
         /// </summary>
         private void E(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -439,8 +439,8 @@ namespace A
                 vcInstance.JoinChannel(channel);
                 vcInstance.StartBroadcast(string.Format(ZF.A(45586), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 vcInstance.SetChannelRouting(channel, true, true, false);
-                // ov is assigned last, so a failure in any step above leaves the earlier channel
-                // in ov and only shows the message.
+                // number1 is assigned last, so a failure in any step above leaves the earlier channel
+                // in number1 and only shows the message.
                 number1 = channel;
             }
             catch
@@ -461,8 +461,8 @@ namespace A
         }
 
         /// <summary>
-        /// ph runs only while oz.A, qi, qe and a selection in ta all hold. Otherwise ph.Stop() is
-        /// called and qi is unchecked.
+        /// systemTimer runs only while Session.IsConnected, btnConnect, btnSettings and a selection in comboAtis all hold. Otherwise systemTimer.Stop() is
+        /// called and btnConnect is unchecked.
         /// </summary>
         private void UserServer(object sender, EventArgs e)
         {
@@ -480,7 +480,7 @@ namespace A
         }
 
         /// <summary>
-        /// Moves the value from KX.A one step forward and wraps to zero. With BX.A at 3, a current
+        /// Moves the SelectedIndex one step forward and wraps to zero. With Items.Count at 3, a current
         /// value of 2 becomes 0, and -1 becomes 0. With no items, the int modulo divides by zero
         /// and throws DivideByZeroException.
         /// </summary>
@@ -491,7 +491,7 @@ namespace A
         }
 
         /// <summary>
-        /// Handler for ph ticks. System.Timers.Timer raises Elapsed on a pool thread unless a
+        /// Handler for systemTimer ticks. System.Timers.Timer raises Elapsed on a pool thread unless a
         /// synchronizing object is set, which is why form work here goes through this.Invoke(...).
         /// </summary>
         private void A(object sender, ElapsedEventArgs e)
@@ -586,8 +586,8 @@ namespace A
 
         /// <summary>
         /// Loads the chosen profile. Runway items are read from the ZF.A(45879) file before the
-        /// profile settings, because the runway checks at the end can only mark items already in qt
-        /// and qq.
+        /// profile settings, because the runway checks at the end can only mark items already in lstAtisPresets
+        /// and lstAtisLayout.
         /// </summary>
         private void R(object sender, EventArgs e)
         {
@@ -614,8 +614,8 @@ namespace A
                     // while loading.
                     document.XmlResolver = null;
                     document.Load(string.Format(ZF.A(45879), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)));
-                    // Departure and arrival nodes are each added to both qt and qq. Both lists end
-                    // with the union of the two, and the MYB.A checks prevent repeats.
+                    // Departure and arrival nodes are each added to both lstAtisPresets and lstAtisLayout. Both lists end
+                    // with the union of the two, and the Items.Contains checks prevent repeats.
                     XmlNodeList departureNodes = document.DocumentElement.SelectNodes(string.Format(ZF.A(45938), vATISCore.vShared.FacilityIcao));
                     foreach (XmlNode node in departureNodes)
                     {
@@ -648,7 +648,7 @@ namespace A
                 catch
                 {
                     // A load failure only shows this message. The profile settings below are still
-                    // applied, with qt and qq possibly empty or partial.
+                    // applied, with lstAtisPresets and lstAtisLayout possibly empty or partial.
                     TfInstance.A(ZF.A(46092), ZF.A(46135), true, ZF.A(4981), 12f);
                     TfInstance.ShowDialog();
                 }
@@ -714,7 +714,7 @@ namespace A
                                     lblStatus.Checked = false;
                                 }
                                 // Text fields are written only when the profile value is not null.
-                                // A null leaves whatever the previous profile put there; only qr
+                                // A null leaves whatever the previous profile put there; only txtAddPresetContent
                                 // was reset above.
                                 if (profile.VoiceServer != null)
                                 {
@@ -911,7 +911,7 @@ namespace A
                                     var departingRunways = departing.Split(new[] { ',' });
                                     // Enumerable.Contains uses default string equality. A piece
                                     // must match the item text exactly, including case and any
-                                    // spaces KP.A leaves around commas.
+                                    // spaces Split leaves around commas.
                                     for (int index = 0; index < lstAtisPresets.Items.Count; index++)
                                     {
                                         if (System.Linq.Enumerable.Contains(departingRunways, lstAtisPresets.Items[index].ToString()))
@@ -944,8 +944,8 @@ namespace A
         }
 
         /// <summary>
-        /// Removes the selected profile after Yes; Button2 makes No the default. oa is saved first,
-        /// then tj is refilled from a fresh load, so its items match what was written.
+        /// Removes the selected profile after Yes; Button2 makes No the default. dataFilePath is saved first,
+        /// then comboKeyWords is refilled from a fresh load, so its items match what was written.
         /// </summary>
         private void PresetRemove(object sender, EventArgs e)
         {
@@ -983,7 +983,7 @@ namespace A
 
         /// <summary>
         /// Adds an empty profile named from the dialog. A name already present for this facility in
-        /// oa stops with a warning, keeping names unique per facility.
+        /// dataFilePath stops with a warning, keeping names unique per facility.
         /// </summary>
         private void PresetInsert(object sender, EventArgs e)
         {
@@ -1009,7 +1009,7 @@ namespace A
                         MessageBox.Show(this, ZF.A(46787), ZF.A(1744), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
-                    // The profile goes to every facility whose ID equals vATISCore.vShared.FacilityIcao. oa is saved by
+                    // The profile goes to every facility whose ID equals vATISCore.vShared.FacilityIcao. dataFilePath is saved by
                     // bru even when none matched.
                     foreach (vFacility facility in settings.Facilities)
                     {

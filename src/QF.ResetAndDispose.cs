@@ -81,7 +81,7 @@ namespace A
 			if ((!this.flag5))
 			{
 				this.flag5 = true;
-				// The pk field is released only when disposing is true, and then set to null.
+				// The components field is released only when disposing is true, and then set to null.
 				if ((disposing & (this.components != null)))
 				{
 					this.components.Dispose();

@@ -230,7 +230,7 @@ namespace A
 			comboAtis.Text = "";
 			SD server = (SD)IcInstance.fe.SelectedItem;
 			// The connection starts before the profile lookup. Both failure paths below call
-			// oz.Disconnect() to drop it again.
+			// Session.Disconnect() to drop it again.
 			Session.Connect(server.Address, 6809);
 			try
 			{
@@ -312,7 +312,7 @@ namespace A
 
 		private void Update_Renamed(object sender, EventArgs e)
 		{
-			// Does nothing unless oz.A is true.
+			// Does nothing unless Session.IsConnected is true.
 			if (!Session.IsConnected)
 			{
 				return;
@@ -344,7 +344,7 @@ namespace A
 					})));
 				}
 			}
-			// Clearing ou inside this block lets the qe block below run in the same call when qe
+			// Clearing flag2 inside this block lets the btnSettings block below run in the same call when btnSettings
 			// is checked.
 			if (flag2)
 			{
@@ -409,8 +409,8 @@ namespace A
 				{
 					backgroundWorker3.RunWorkerAsync();
 				}
-				// This blocks the calling thread for half a second between starting pd and
-				// starting pc.
+				// This blocks the calling thread for half a second between starting backgroundWorker3 and
+				// starting backgroundWorker2.
 				Thread.Sleep(500);
 				if (!backgroundWorker2.IsBusy)
 				{
@@ -475,7 +475,7 @@ namespace A
 		{
 			if (text12 == null && flag4)
 			{
-				// pj is false while the controls are being reset, so this block cannot run again
+				// flag4 is false while the controls are being reset, so this block cannot run again
 				// if it is re-entered during that time.
 				flag4 = false;
 				TfInstance.A("1744", "42820", true, "4981", 11f);

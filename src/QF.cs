@@ -279,7 +279,7 @@ namespace A
             btnShowErrorLog.Text = string.Format(ZF.A(11818), vATISCore.vShared.FacilityIcao);
             btnPresetTest.Enabled = true;
             tabMain.SelectTab(GroupBox3);
-            // Loading happens only when IL.A accepts the path. Otherwise the combo box keeps
+            // Loading happens only when File.Exists accepts the path. Otherwise the combo box keeps
             // whatever items it already had.
             if (File.Exists(dataFilePath))
             {
@@ -355,9 +355,9 @@ namespace A
             else
             {
                 // With two or more entries, only the last one is rewritten, with a fixed text
-                // placed by LI.A. For example, with three entries a, b and c, only c changes; a
+                // placed by string.Concat. For example, with three entries a, b and c, only c changes; a
                 // and b keep their text before all three are joined.
-                list[(list.Count - 1)] = string.Concat(ZF.A(11950), list[(list.Count - 1)]);
+                list[list.Count - 1] = string.Concat(ZF.A(11950), list[list.Count - 1]);
                 remarksText = string.Concat(ZF.A(4963), string.Join(ZF.A(4966), list.ToArray()), ZF.A(11911));
             }
             this.SaveProfile(true, true);
