@@ -211,7 +211,7 @@ namespace A
     {
         public KC() : base(305, 190)
         {
-            Label lblVersion = this.AddLabel(QF.Text2, 16, 40, 273, 60);
+            Label lblVersion = this.AddLabel(QF.LatestVersionName, 16, 40, 273, 60);
             lblVersion.Font = new Font("Segoe UI", 36f, FontStyle.Bold, GraphicsUnit.Point, 0);
             lblVersion.ForeColor = Color.FromArgb(117, 197, 184);
             lblVersion.TextAlign = ContentAlignment.MiddleCenter;

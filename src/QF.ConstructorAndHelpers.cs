@@ -34,17 +34,17 @@ namespace A
             vcInstance = new VC();
             vcInstance.Initialize();
             cbInstance = new CB();
-            backgroundWorker1 = new BackgroundWorker();
-            backgroundWorker1.DoWork += CheckVersionDoWork;
-            backgroundWorker1.RunWorkerCompleted += CheckVersionCompleted;
-            backgroundWorker2 = new BackgroundWorker { WorkerSupportsCancellation = true };
-            backgroundWorker2.RunWorkerCompleted += ws_DonePositioning;
-            backgroundWorker3 = new BackgroundWorker { WorkerSupportsCancellation = true };
-            backgroundWorker3.RunWorkerCompleted += Worker_RunWorkerCompleted;
-            backgroundWorker4 = new BackgroundWorker { WorkerSupportsCancellation = true };
-            backgroundWorker4.RunWorkerCompleted += E;
-            backgroundWorker5 = new BackgroundWorker();
-            backgroundWorker5.RunWorkerCompleted += OnAtisWorkerCompleted;
+            versionWorker = new BackgroundWorker();
+            versionWorker.DoWork += CheckVersionDoWork;
+            versionWorker.RunWorkerCompleted += CheckVersionCompleted;
+            textWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
+            textWorker.RunWorkerCompleted += ws_DonePositioning;
+            metarWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
+            metarWorker.RunWorkerCompleted += Worker_RunWorkerCompleted;
+            voiceWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
+            voiceWorker.RunWorkerCompleted += E;
+            atisWorker = new BackgroundWorker();
+            atisWorker.RunWorkerCompleted += OnAtisWorkerCompleted;
             systemTimer = new System.Timers.Timer(60000);
             flag4 = true;
             Session.ServerIdentificationReceived += A;
@@ -97,7 +97,7 @@ namespace A
             FormClosing += (sender, e) => { if (e.CloseReason != CloseReason.ApplicationExitCall) HandleFormClosing(sender, e); };
             Load += ShowSetupDialog;
             Load += EnableButtons;
-            backgroundWorker1.RunWorkerAsync();
+            versionWorker.RunWorkerAsync();
         }
 
         private static bool A(char c)
@@ -273,10 +273,10 @@ namespace A
 
         private void Q()
         {
-            boxMetar.Text = text8;
-            if (!backgroundWorker2.IsBusy)
+            boxMetar.Text = currentMetar;
+            if (!textWorker.IsBusy)
             {
-                backgroundWorker2.RunWorkerAsync();
+                textWorker.RunWorkerAsync();
             }
         }
 
@@ -304,7 +304,7 @@ namespace A
         private void V()
         {
             vcInstance.StopBroadcast();
-            vcInstance.LeaveChannel(number1);
+            vcInstance.LeaveChannel(voiceChannel);
         }
 
         private void W()

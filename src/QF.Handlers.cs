@@ -50,7 +50,7 @@ namespace A
             }
             // Clears the flag set in E, so a later disconnect again runs the teardown in the disconnect
             // handler.
-            flag3 = false;
+            disconnecting = false;
         }
 
         private void A(object sender, ConnectedEventArgs e)
@@ -59,7 +59,7 @@ namespace A
 
         /// <summary>
         /// Sends an AtcPosition carrying the frequency from txtAddPresetContent. The number is derived only when txtAddPresetContent matches
-        /// the ZF.A(43970) pattern; otherwise 99998 is sent. text4 is written only on the matching
+        /// the ZF.A(43970) pattern; otherwise 99998 is sent. frequencyCode is written only on the matching
         /// path.
         /// </summary>
         internal void D()
@@ -70,19 +70,19 @@ namespace A
             {
                 if (txtAddPresetContent.Text != string.Empty)
                 {
-                    text4 = B(double.Parse(txtAddPresetContent.Text, CultureInfo.InvariantCulture));
+                    frequencyCode = B(double.Parse(txtAddPresetContent.Text, CultureInfo.InvariantCulture));
                 }
                 else
                 {
-                    // An empty txtAddPresetContent that still matches the pattern sends 99998 through text4.
+                    // An empty txtAddPresetContent that still matches the pattern sends 99998 through frequencyCode.
                     int unset = 99998;
-                    text4 = unset.ToString();
+                    frequencyCode = unset.ToString();
                 }
-                Session.Send(new AtcPosition(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), int.Parse(text4), Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
+                Session.Send(new AtcPosition(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), int.Parse(frequencyCode), Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, latitude, longitude));
             }
             else
             {
-                Session.Send(new AtcPosition(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 99998, Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, value1, value2));
+                Session.Send(new AtcPosition(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 99998, Metacraft.Vatsim.Network.NetworkFacility.TWR, 0, rating, latitude, longitude));
             }
         }
 
@@ -171,9 +171,9 @@ namespace A
             btnSaveVoice.Checked = false;
             if (Session.IsConnected)
             {
-                // Set before Session.Disconnect(), because the disconnect handler only does its own teardown while flag3 is
+                // Set before Session.Disconnect(), because the disconnect handler only does its own teardown while disconnecting is
                 // false.
-                flag3 = true;
+                disconnecting = true;
                 this.BeginInvoke(new Action(U));
                 if (btnSettings.Checked)
                 {
@@ -212,12 +212,12 @@ namespace A
         }
 
         /// <summary>
-        /// flag3 is true only while E is tearing the link down itself. Skipping here keeps Y, Session.Disconnect()
+        /// disconnecting is true only while E is tearing the link down itself. Skipping here keeps Y, Session.Disconnect()
         /// and Z from running a second time.
         /// </summary>
         private void A(object sender, DisconnectedEventArgs e)
         {
-            if (!flag3)
+            if (!disconnecting)
             {
                 var player = new SoundPlayer(Properties.Resources.Message);
                 player.Play();
@@ -316,7 +316,7 @@ namespace A
                 {
                     cbInstance.Speaker = vATIS.PlaybackState.C;
                     cbInstance.Rate = 175u;
-                    cbInstance.B(string.Format(ZF.A(44812), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), string.Concat(ZF.A(44862), text11, ZF.A(44899)));
+                    cbInstance.B(string.Format(ZF.A(44812), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), string.Concat(ZF.A(44862), spokenText, ZF.A(44899)));
                     soundPlayer.PlayLooping();
                 }
                 catch (Exception)
@@ -336,7 +336,7 @@ namespace A
         }
 
         /// <summary>
-        /// btnSettings can only stay checked with Session.IsConnected, a vATISCore.vShared.FacilityIcao value, a selection in comboAtis, a profile in text12,
+        /// btnSettings can only stay checked with Session.IsConnected, a vATISCore.vShared.FacilityIcao value, a selection in comboAtis, a profile in profileName,
         /// and text in both txtAddPresetTitle and txtAddPresetContent. Each failing case unchecks it.
         /// </summary>
         private void ShowSettingsForm(object sender, EventArgs e)
@@ -345,7 +345,7 @@ namespace A
             {
                 btnSettings.Checked = false;
             }
-            else if (text12 == null)
+            else if (profileName == null)
             {
                 btnSettings.Checked = false;
                 TfInstance.A(ZF.A(1744), ZF.A(45068), true, ZF.A(4981), 12f);
@@ -353,7 +353,7 @@ namespace A
             }
             else
             {
-                if (text12 != null)
+                if (profileName != null)
                 {
                     if (txtAddPresetTitle.Text == string.Empty || txtAddPresetContent.Text == string.Empty)
                     {
@@ -368,7 +368,7 @@ namespace A
                     if (txtAddPresetContent.Text != "")
                     {
                         var frequencyPattern = new Regex(ZF.A(43970));
-                        // With btnSettings checked and txtAddPresetContent matching, D() resends the frequency before backgroundWorker4
+                        // With btnSettings checked and txtAddPresetContent matching, D() resends the frequency before voiceWorker
                         // starts. E() then runs on this thread.
                         if (btnSettings.Checked)
                         {
@@ -376,9 +376,9 @@ namespace A
                             {
                                 btnSettings.Text = ZF.A(45260);
                                 D();
-                                if (!backgroundWorker4.IsBusy)
+                                if (!voiceWorker.IsBusy)
                                 {
-                                    backgroundWorker4.RunWorkerAsync();
+                                    voiceWorker.RunWorkerAsync();
                                 }
                                 E();
                                 return;
@@ -411,7 +411,7 @@ namespace A
         }
 
         /// <summary>
-        /// Runs when backgroundWorker4 finishes. The order matters. The first file is passed to File.Delete, rewritten
+        /// Runs when voiceWorker finishes. The order matters. The first file is passed to File.Delete, rewritten
         /// by cbInstance.B, then read back and converted into the second file. Only after both using blocks
         /// have closed their streams does File.Delete run on the first file and on the ZF.A(45631) file.
         /// </summary>
@@ -423,7 +423,7 @@ namespace A
                 File.Delete(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 cbInstance.Speaker = vATIS.PlaybackState.C;
                 cbInstance.Rate = 175u;
-                cbInstance.B(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao), string.Concat(ZF.A(45531), text11));
+                cbInstance.B(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao), string.Concat(ZF.A(45531), spokenText));
                 using (var reader = new WaveFileReader(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao)))
                 {
                     var format = new WaveFormat(7350, 16, 1);
@@ -439,9 +439,9 @@ namespace A
                 vcInstance.JoinChannel(channel);
                 vcInstance.StartBroadcast(string.Format(ZF.A(45586), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 vcInstance.SetChannelRouting(channel, true, true, false);
-                // number1 is assigned last, so a failure in any step above leaves the earlier channel
-                // in number1 and only shows the message.
-                number1 = channel;
+                // voiceChannel is assigned last, so a failure in any step above leaves the earlier channel
+                // in voiceChannel and only shows the message.
+                voiceChannel = channel;
             }
             catch
             {
@@ -496,16 +496,16 @@ namespace A
         /// </summary>
         private void A(object sender, ElapsedEventArgs e)
         {
-            if (!backgroundWorker3.IsBusy)
+            if (!metarWorker.IsBusy)
             {
-                backgroundWorker3.RunWorkerAsync();
+                metarWorker.RunWorkerAsync();
             }
             Thread.Sleep(1000);
-            if (text8 != vATISCore.vShared.oldMetar)
+            if (currentMetar != vATISCore.vShared.oldMetar)
             {
-                flag2 = true;
+                metarChanged = true;
                 this.Invoke(new Action(EB));
-                if (!backgroundWorker2.IsBusy)
+                if (!textWorker.IsBusy)
                 {
                     this.Invoke(new Action(FB));
                 }
@@ -568,16 +568,16 @@ namespace A
             {
                 if (comboAtis.SelectedItem != null)
                 {
-                    if (!backgroundWorker2.IsBusy)
+                    if (!textWorker.IsBusy)
                     {
-                        backgroundWorker2.RunWorkerAsync();
+                        textWorker.RunWorkerAsync();
                     }
                     if (btnSettings.Checked)
                     {
                         this.BeginInvoke(new Action(GB));
-                        if (!backgroundWorker4.IsBusy)
+                        if (!voiceWorker.IsBusy)
                         {
-                            backgroundWorker4.RunWorkerAsync();
+                            voiceWorker.RunWorkerAsync();
                         }
                     }
                 }
@@ -597,16 +597,16 @@ namespace A
                 btnSettings.Checked = false;
                 btnSettings.Text = ZF.A(44238);
                 E selected = (E)comboKeyWords.SelectedItem;
-                text12 = selected.B;
+                profileName = selected.B;
                 comboKeyWords.Text = selected.B;
                 comboAtis.Text = "";
                 comboAtis.SelectedIndex = -1;
                 ClearControls(this);
                 txtAddPresetContent.Text = ZF.A(42947);
                 btnPresetTest.Enabled = true;
-                lblConnectionInfo.Text = string.Format(ZF.A(45854), text12);
+                lblConnectionInfo.Text = string.Format(ZF.A(45854), profileName);
                 lblConnectionInfo.Visible = true;
-                comboKeyWords.Text = text12;
+                comboKeyWords.Text = profileName;
                 try
                 {
                     XmlDocument document = new XmlDocument();
@@ -661,7 +661,7 @@ namespace A
                         {
                             // If two profiles share this name, each is applied in turn and the
                             // later one wins.
-                            if (profile.Name == text12)
+                            if (profile.Name == profileName)
                             {
                                 // Each option below is true only when its profile value equals
                                 // ZF.A(10986). Null or any other value gives false.
@@ -966,7 +966,7 @@ namespace A
                     ClearControls(this);
                     txtAddPresetContent.Text = ZF.A(42947);
                     lblConnectionInfo.Visible = false;
-                    text12 = null;
+                    profileName = null;
                     comboKeyWords.Items.Remove(comboKeyWords.SelectedItem);
                     comboKeyWords.Items.Clear();
                     XmlDocument reloaded = new XmlDocument();
@@ -1017,8 +1017,8 @@ namespace A
                         {
                             var profile = new vProfile();
                             profile.Name = dialog.txtResult.Text;
-                            text12 = dialog.txtResult.Text;
-                            comboKeyWords.Items.Add(new E(text12, text12));
+                            profileName = dialog.txtResult.Text;
+                            comboKeyWords.Items.Add(new E(profileName, profileName));
                             facility.Profiles.Add(profile);
                         }
                     }

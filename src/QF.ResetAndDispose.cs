@@ -17,14 +17,14 @@ namespace A
 			if ((k.ShowDialog() == DialogResult.OK))
 			{
 				vATISCore.vShared.Subscribers.Clear();
-				this.backgroundWorker2.CancelAsync();
-				this.backgroundWorker3.CancelAsync();
-				this.backgroundWorker4.CancelAsync();
-				this.flag3 = true;
+				this.textWorker.CancelAsync();
+				this.metarWorker.CancelAsync();
+				this.voiceWorker.CancelAsync();
+				this.disconnecting = true;
 				this.vcInstance.StopBroadcast();
 				if (this.btnSettings.Checked)
 				{
-					this.vcInstance.LeaveChannel(QF.number1);
+					this.vcInstance.LeaveChannel(QF.voiceChannel);
 				}
 				QF.Session.Disconnect();
 				this.btnDisconnect.Visible = false;
@@ -40,9 +40,9 @@ namespace A
 				this.ClearControls((Control)this);
 				this.txtAddPresetContent.Text = ZF.A(42947);
 				this.comboKeyWords.Items.Clear();
-				QF.flag2 = false;
+				QF.metarChanged = false;
 				this.lblConnectionInfo.Visible = false;
-                this.text12 = null;
+                this.profileName = null;
 				this.lstAtisPresets.Items.Clear();
 				this.lstAtisLayout.Items.Clear();
 				XmlDocument document = new XmlDocument();
@@ -78,9 +78,9 @@ namespace A
 		protected override void Dispose(bool disposing)
 		{
 			// The flag makes repeated Dispose calls do nothing after the first.
-			if ((!this.flag5))
+			if ((!this.disposed))
 			{
-				this.flag5 = true;
+				this.disposed = true;
 				// The components field is released only when disposing is true, and then set to null.
 				if ((disposing & (this.components != null)))
 				{

@@ -238,12 +238,12 @@ namespace A
 				XmlNode xmlNode = xmlDocument.SelectSingleNode("profiles/PROFILE/VATSIM[@ID = '" + vATISCore.vShared.FacilityIcao + "']");
 				if (xmlNode != null)
 				{
-					text6 = xmlNode.Attributes["Datafile"].Value;
-					text5 = xmlNode.SelectSingleNode("ID").InnerText;
+					facilityDataFile = xmlNode.Attributes["Datafile"].Value;
+					facilityId = xmlNode.SelectSingleNode("ID").InnerText;
 					// Invariant culture parses coordinates with a dot as the decimal point
 					// whatever the system locale is.
-					value1 = double.Parse(xmlNode.SelectSingleNode("Latitude").InnerText, CultureInfo.InvariantCulture);
-					value2 = double.Parse(xmlNode.SelectSingleNode("Longitude").InnerText, CultureInfo.InvariantCulture);
+					latitude = double.Parse(xmlNode.SelectSingleNode("Latitude").InnerText, CultureInfo.InvariantCulture);
+					longitude = double.Parse(xmlNode.SelectSingleNode("Longitude").InnerText, CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -317,7 +317,7 @@ namespace A
 			{
 				return;
 			}
-			if (text12 == null)
+			if (profileName == null)
 			{
 				TfInstance.A("1744", "42155", true, "4981", 12f);
 				TfInstance.ShowDialog();
@@ -325,7 +325,7 @@ namespace A
 				return;
 			}
 			// On the first publish the block below sends the text, after it starts the workers.
-			if (!flag2)
+			if (!metarChanged)
 			{
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
@@ -344,28 +344,28 @@ namespace A
 					})));
 				}
 			}
-			// Clearing flag2 inside this block lets the btnSettings block below run in the same call when btnSettings
+			// Clearing metarChanged inside this block lets the btnSettings block below run in the same call when btnSettings
 			// is checked.
-			if (flag2)
+			if (metarChanged)
 			{
 				Invoke(new Action(H));
 				// The IsBusy checks are needed because RunWorkerAsync throws
 				// InvalidOperationException if the worker is already running.
-				if (!backgroundWorker2.IsBusy)
+				if (!textWorker.IsBusy)
 				{
-					backgroundWorker2.RunWorkerAsync();
+					textWorker.RunWorkerAsync();
 				}
-				if (!backgroundWorker4.IsBusy)
+				if (!voiceWorker.IsBusy)
 				{
-					backgroundWorker4.RunWorkerAsync();
+					voiceWorker.RunWorkerAsync();
 				}
-				if (!backgroundWorker5.IsBusy)
+				if (!atisWorker.IsBusy)
 				{
-					backgroundWorker5.RunWorkerAsync();
+					atisWorker.RunWorkerAsync();
 				}
 				SoundPlayer soundPlayer = new SoundPlayer(Properties.Resources.Online);
 				soundPlayer.Play();
-				flag2 = false;
+				metarChanged = false;
 				E();
 				global::A.M.A(this);
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
@@ -385,36 +385,36 @@ namespace A
 					})));
 				}
 			}
-			if (btnSettings.Checked && !flag2)
+			if (btnSettings.Checked && !metarChanged)
 			{
 				Invoke(new Action(I));
-				if (!backgroundWorker3.IsBusy)
+				if (!metarWorker.IsBusy)
 				{
-					backgroundWorker3.RunWorkerAsync();
+					metarWorker.RunWorkerAsync();
 				}
-				if (!backgroundWorker2.IsBusy)
+				if (!textWorker.IsBusy)
 				{
-					backgroundWorker2.RunWorkerAsync();
+					textWorker.RunWorkerAsync();
 				}
-				if (!backgroundWorker4.IsBusy)
+				if (!voiceWorker.IsBusy)
 				{
-					backgroundWorker4.RunWorkerAsync();
+					voiceWorker.RunWorkerAsync();
 				}
 				E();
 				return;
 			}
 			if (comboAtis.SelectedItem != null)
 			{
-				if (!backgroundWorker3.IsBusy)
+				if (!metarWorker.IsBusy)
 				{
-					backgroundWorker3.RunWorkerAsync();
+					metarWorker.RunWorkerAsync();
 				}
-				// This blocks the calling thread for half a second between starting backgroundWorker3 and
-				// starting backgroundWorker2.
+				// This blocks the calling thread for half a second between starting metarWorker and
+				// starting textWorker.
 				Thread.Sleep(500);
-				if (!backgroundWorker2.IsBusy)
+				if (!textWorker.IsBusy)
 				{
-					backgroundWorker2.RunWorkerAsync();
+					textWorker.RunWorkerAsync();
 				}
 			}
 		}
@@ -430,7 +430,7 @@ namespace A
 				}
 				else
 				{
-					flag3 = true;
+					disconnecting = true;
 					Session.Disconnect();
 					Application.Exit();
 				}
@@ -462,7 +462,7 @@ namespace A
 				// When several Version nodes exist, the values from the last one are kept.
 				foreach (XmlNode xmlNode in xmlNodeList)
 				{
-					Text2 = xmlNode.SelectSingleNode("VersionName").InnerText;
+					LatestVersionName = xmlNode.SelectSingleNode("VersionName").InnerText;
 					Text3 = xmlNode.SelectSingleNode("42813").InnerText;
 				}
 			}
@@ -473,7 +473,7 @@ namespace A
 
 		public void SaveProfile(bool reload = true, bool publish = true)
 		{
-			if (text12 == null && flag4)
+			if (profileName == null && flag4)
 			{
 				// flag4 is false while the controls are being reset, so this block cannot run again
 				// if it is re-entered during that time.
@@ -498,7 +498,7 @@ namespace A
 				{
 					foreach (vATISCore.vProfile current2 in current.Profiles)
 					{
-						if (current2.Name == text12)
+						if (current2.Name == profileName)
 						{
 							current2.VoiceServer = txtAddPresetTitle.Text;
 							current2.Frequency = txtAddPresetContent.Text;
@@ -543,30 +543,30 @@ namespace A
 				}
 			}
 			// The file is written only when a profile name is set, even if no profile matched.
-			if (text12 != null)
+			if (profileName != null)
 			{
 				d.bru(dataFilePath);
 			}
 			if (Session.IsConnected)
 			{
-				if (publish && !backgroundWorker2.IsBusy)
+				if (publish && !textWorker.IsBusy)
 				{
-					backgroundWorker2.RunWorkerAsync();
+					textWorker.RunWorkerAsync();
 				}
 			}
 		}
 
 		private void CheckVersionCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			Version2 = Assembly.GetExecutingAssembly().GetName().Version;
-			if (string.IsNullOrEmpty(Text2))
+			CurrentVersion = Assembly.GetExecutingAssembly().GetName().Version;
+			if (string.IsNullOrEmpty(LatestVersionName))
 			{
 				return;
 			}
 			// new Version throws on a malformed string. The comparison is by component, so 1.10 is
 			// newer than 1.9.
-			Version1 = new Version(Text2);
-			if (Version1 > Version2)
+			LatestVersion = new Version(LatestVersionName);
+			if (LatestVersion > CurrentVersion)
 			{
 				KC updateForm = new KC();
 				updateForm.ShowDialog(this);
@@ -632,55 +632,55 @@ namespace A
 			ExtraNotam = "";
 			WeatherNotam = "";
 			// Each NOTAM replaces all four lines, and the previous text is kept in PreviousNotam.
-			vATISCore.vShared.oldMetar = text8;
-			text8 = e.Value.Text;
-			Match match = Regex.Match(text8, "C\\. (.+)\\/(.+)");
+			vATISCore.vShared.oldMetar = currentMetar;
+			currentMetar = e.Value.Text;
+			Match match = Regex.Match(currentMetar, "C\\. (.+)\\/(.+)");
 			// When the pattern does not match, group 1 is empty, so the BLW form is used with
 			// empty text.
 			WeatherNotam = (match.Groups[1].Value == "SCT") ? ("CLD/WX " + match.Groups[2].Value) : ("CLD/WX BLW " + match.Groups[2].Value);
-			Match match2 = Regex.Match(text8, "43035");
+			Match match2 = Regex.Match(currentMetar, "43035");
 			if (match2.Success)
 			{
 				RunwayNotam = string.Format("43112", match2.Groups[1].Value, match2.Groups[2].Value);
 			}
 			// The matches run in order: match3 and match5 overwrite RunwayNotam, while match4 and
 			// match6 append to it.
-			Match match3 = Regex.Match(text8, "43133");
+			Match match3 = Regex.Match(currentMetar, "43133");
 			if (match3.Success)
 			{
 				RunwayNotam = string.Format("43176", match3.Groups[1].Value);
 			}
-			Match match4 = Regex.Match(text8, "43185");
+			Match match4 = Regex.Match(currentMetar, "43185");
 			if (match4.Success)
 			{
 				RunwayNotam = RunwayNotam + string.Format("43240", match4.Groups[1].Value);
 			}
-			Match match5 = Regex.Match(text8, "43271");
+			Match match5 = Regex.Match(currentMetar, "43271");
 			if (match5.Success)
 			{
 				RunwayNotam = string.Format("43374", match5.Groups[1].Value, match5.Groups[2].Value, match5.Groups[3].Value);
 			}
-			Match match6 = Regex.Match(text8, "43413");
+			Match match6 = Regex.Match(currentMetar, "43413");
 			if (match6.Success)
 			{
 				RunwayNotam = RunwayNotam + string.Format("43464", match6.Groups[1].Value, match6.Groups[2].Value);
 			}
 			if (vATISCore.vShared.EuParse == ZF.A(10986))
 			{
-				Match match7 = Regex.Match(text8, "40521");
+				Match match7 = Regex.Match(currentMetar, "40521");
 				AerodromeNotam = string.Format("8145", match7.Groups[1].Value);
 			}
 			else
 			{
-				Match match8 = Regex.Match(text8, "43525");
-				match8 = Regex.Match(text8, "43592");
+				Match match8 = Regex.Match(currentMetar, "43525");
+				match8 = Regex.Match(currentMetar, "43592");
 				AerodromeNotam = string.Format("43629", match8.Groups[1].Value);
 			}
-			foreach (Match match9 in Regex.Matches(text8, "40586"))
+			foreach (Match match9 in Regex.Matches(currentMetar, "40586"))
 			{
 				ExtraNotam = ExtraNotam + string.Format("43640", match9.Groups[1].Value, match9.Groups[2].Value, match9.Groups[3].Value);
 			}
-			flag1 = true;
+			metarReceived = true;
 			// Q runs only when this handler is called off the UI thread. On the UI thread it is
 			// not run at all.
 			if (boxMetar.InvokeRequired)
@@ -739,10 +739,10 @@ namespace A
 						string.Format("43748", txtAddPresetTitle.Text, vATISCore.vShared.FacilityIcao.ToLower())
 					}));
 				}
-				if (!string.IsNullOrEmpty(text7))
+				if (!string.IsNullOrEmpty(summaryText))
 				{
 					Regex regex = new Regex("(\\d+).*freq.*(\\d+\\.\\d+)(\\/(\\d+\\.\\d+))?");
-					List<string> lines = regex.Matches(text7).Cast<Match>().Select<Match, string>(K).ToList<string>();
+					List<string> lines = regex.Matches(summaryText).Cast<Match>().Select<Match, string>(K).ToList<string>();
 					foreach (string current in lines)
 					{
 						num++;
@@ -772,8 +772,8 @@ namespace A
 					ClientVersion,
 					GetLocalIpAddress(),
 					text1,
-					value1,
-					value2,
+					latitude,
+					longitude,
 					IcInstance.fc.Text
 				});
 				Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, info));

@@ -98,12 +98,12 @@ namespace A
         private void ws_DonePositioning(object sender, RunWorkerCompletedEventArgs e)
         {
             // If no report has arrived yet, leave every output as it was.
-            if (!flag1)
+            if (!metarReceived)
                 return;
 
             LetterLookup letter = new LetterLookup();
             letter.Owner = this;
-            boxMetar.Text = text8;
+            boxMetar.Text = currentMetar;
             string text = Regex.Replace(boxMetar.Text, Str(11959), "");
             text = text.Replace(Str(12000), "");
 
@@ -500,16 +500,16 @@ namespace A
             remarks = ReplaceStoredNames(remarks);
             notams = ReplaceStoredNames(notams);
 
-            text11 = string.Concat(new string[] { text, remarksText, remarks, departures, arrivals, advisory1, advisory2, advisory3, advisory8, advisory9, advisory10, advisory11, notams, advisory4, advisory5, contact, advisory6, advisory7, advisory12, customAdvisory, Str(primary ? 32867 : 32993), letter.Phonetic, Str(primary ? 32940 : 4971) });
+            spokenText = string.Concat(new string[] { text, remarksText, remarks, departures, arrivals, advisory1, advisory2, advisory3, advisory8, advisory9, advisory10, advisory11, notams, advisory4, advisory5, contact, advisory6, advisory7, advisory12, customAdvisory, Str(primary ? 32867 : 32993), letter.Phonetic, Str(primary ? 32940 : 4971) });
             // spokenText uses invariant upper-casing, while the preview uses the current culture.
-            text11 = text11.Trim().ToUpperInvariant();
-            text11 = ReplaceTexts(text11, 33092, 4963, 33097, 30446, 33102, 4971, 33107, 4971, 33112, 4971, 33122, 4971, 32185, 4963);
-            text11 = text11.Replace(Str(33119), "");
-            text11 = text11.Replace(Str(10368), "");
-            text11 = text11.Replace(Str(10612), "");
-            text11 = Regex.Replace(text11, Str(24787), Str(4963));
+            spokenText = spokenText.Trim().ToUpperInvariant();
+            spokenText = ReplaceTexts(spokenText, 33092, 4963, 33097, 30446, 33102, 4971, 33107, 4971, 33112, 4971, 33122, 4971, 32185, 4963);
+            spokenText = spokenText.Replace(Str(33119), "");
+            spokenText = spokenText.Replace(Str(10368), "");
+            spokenText = spokenText.Replace(Str(10612), "");
+            spokenText = Regex.Replace(spokenText, Str(24787), Str(4963));
             // The SpokenWords pairs run last, on the fully assembled speech text.
-            text11 = ReplacePatterns(text11, SpokenWords);
+            spokenText = ReplacePatterns(spokenText, SpokenWords);
 
             // The summary starts again from the report box, not from the rewritten text.
             string metar = Regex.Replace(boxMetar.Text, Str(40341), "");
@@ -600,24 +600,24 @@ namespace A
             else
                 stationCode = vATISCore.vShared.FacilityIcao.Substring(vATISCore.vShared.FacilityIcao.Length - 3);
 
-            text7 = string.Format(Str(41006), stationCode, selectedLetter, transitionGroup);
-            text7 = text7 + string.Format(Str(41055), timeGroup, windGroup, visibilityGroup, cloudLayers, matchedGroups, extraGroups);
-            text7 = text7 + string.Format(Str(41104), temperature, dewPoint, pressureGroup, pressureSpoken);
-            text7 = text7 + string.Format(Str(41143), remarksText.ToUpper());
-            text7 = text7 + string.Format(Str(41143), departurePhrase.ToUpper().Trim());
-            text7 = text7 + string.Format(Str(41143), txtRemarks.Text.Trim());
-            text7 = text7 + string.Format(Str(41143), arrivalPhrase.ToUpper().Trim());
-            text7 = text7 + string.Format(Str(41055), advisory1.ToUpper().Trim(), advisory2.ToUpper().Trim(), advisory3.ToUpper().Trim(), advisory8.ToUpper().Trim(), advisory9.ToUpper().Trim(), advisory10.ToUpper().Trim());
-            text7 = text7 + string.Format(Str(41152), advisory11.ToUpper().Trim(), notamsSpoken.ToUpper(), advisory4.ToUpper().Trim(), advisory5.ToUpper().Trim(), contactPlain.ToUpper().Trim());
-            text7 = text7 + string.Format(Str(41193), advisory6.ToUpper().Trim(), advisory7.ToUpper().Trim(), advisory12.ToUpper().Trim(), customAdvisory.ToUpper().Trim()).Trim();
-            text7 = text7 + string.Format(Str(primary ? 41226 : 41331), selectedLetter);
-            text7 = text7.Replace(Str(10368), "");
-            text7 = text7.Replace(Str(10612), "");
-            text7 = text7.Replace(Str(33119), "");
-            text7 = ReplaceTexts(text7, 33097, 30446, 33102, 4971, 33107, 4971, 33112, 4971, 10643, 10511);
-            text7 = Regex.Replace(text7, Str(24787), Str(4963));
+            summaryText = string.Format(Str(41006), stationCode, selectedLetter, transitionGroup);
+            summaryText = summaryText + string.Format(Str(41055), timeGroup, windGroup, visibilityGroup, cloudLayers, matchedGroups, extraGroups);
+            summaryText = summaryText + string.Format(Str(41104), temperature, dewPoint, pressureGroup, pressureSpoken);
+            summaryText = summaryText + string.Format(Str(41143), remarksText.ToUpper());
+            summaryText = summaryText + string.Format(Str(41143), departurePhrase.ToUpper().Trim());
+            summaryText = summaryText + string.Format(Str(41143), txtRemarks.Text.Trim());
+            summaryText = summaryText + string.Format(Str(41143), arrivalPhrase.ToUpper().Trim());
+            summaryText = summaryText + string.Format(Str(41055), advisory1.ToUpper().Trim(), advisory2.ToUpper().Trim(), advisory3.ToUpper().Trim(), advisory8.ToUpper().Trim(), advisory9.ToUpper().Trim(), advisory10.ToUpper().Trim());
+            summaryText = summaryText + string.Format(Str(41152), advisory11.ToUpper().Trim(), notamsSpoken.ToUpper(), advisory4.ToUpper().Trim(), advisory5.ToUpper().Trim(), contactPlain.ToUpper().Trim());
+            summaryText = summaryText + string.Format(Str(41193), advisory6.ToUpper().Trim(), advisory7.ToUpper().Trim(), advisory12.ToUpper().Trim(), customAdvisory.ToUpper().Trim()).Trim();
+            summaryText = summaryText + string.Format(Str(primary ? 41226 : 41331), selectedLetter);
+            summaryText = summaryText.Replace(Str(10368), "");
+            summaryText = summaryText.Replace(Str(10612), "");
+            summaryText = summaryText.Replace(Str(33119), "");
+            summaryText = ReplaceTexts(summaryText, 33097, 30446, 33102, 4971, 33107, 4971, 33112, 4971, 10643, 10511);
+            summaryText = Regex.Replace(summaryText, Str(24787), Str(4963));
             // Multiline makes the pattern's anchors apply to each line.
-            text7 = Regex.Replace(text7, Str(41380), "", RegexOptions.Multiline);
+            summaryText = Regex.Replace(summaryText, Str(41380), "", RegexOptions.Multiline);
         }
 
         /// <summary>

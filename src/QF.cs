@@ -44,29 +44,29 @@ namespace A
 
         private static string text1;
 
-        public static Version Version1;
+        public static Version LatestVersion;
 
-        public static Version Version2;
+        public static Version CurrentVersion;
 
-        public static string Text2;
+        public static string LatestVersionName;
 
         public static string Text3;
 
-        private static string text4;
+        private static string frequencyCode;
 
-        private static string text5;
+        private static string facilityId;
 
-        private static double value1;
+        private static double latitude;
 
-        private static double value2;
+        private static double longitude;
 
-        private static string text6;
+        private static string facilityDataFile;
 
-        private static string text7;
+        private static string summaryText;
 
-        private static string text8;
+        private static string currentMetar;
 
-        private static bool flag1 = false;
+        private static bool metarReceived = false;
 
         private static string text9;
 
@@ -74,15 +74,15 @@ namespace A
 
         private static string remarksText = "";
 
-        private static string text11 = "";
+        private static string spokenText = "";
 
-        private static bool flag2 = false;
+        private static bool metarChanged = false;
 
-        private static int number1;
+        private static int voiceChannel;
 
-        private string text12;
+        private string profileName;
 
-        private bool flag3;
+        private bool disconnecting;
 
         public static Version ClientVersion;
 
@@ -90,15 +90,15 @@ namespace A
 
         private VC vcInstance;
 
-        private BackgroundWorker backgroundWorker1;
+        private BackgroundWorker versionWorker;
 
-        private BackgroundWorker backgroundWorker2;
+        private BackgroundWorker textWorker;
 
-        private BackgroundWorker backgroundWorker3;
+        private BackgroundWorker metarWorker;
 
-        private BackgroundWorker backgroundWorker4;
+        private BackgroundWorker voiceWorker;
 
-        private BackgroundWorker backgroundWorker5;
+        private BackgroundWorker atisWorker;
 
         private CB cbInstance;
 
@@ -108,7 +108,7 @@ namespace A
 
         private bool flag4;
 
-        private bool flag5;
+        private bool disposed;
 
         /// <summary>
         /// This runs once, before the form is first used. If anything in it throws, every later use

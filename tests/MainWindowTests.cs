@@ -94,8 +94,8 @@ namespace Tests
         private string Build(string metar)
         {
             vShared.FacilityIcao = "KBOS";
-            Field("text8", metar);
-            Field("flag1", true);
+            Field("currentMetar", metar);
+            Field("metarReceived", true);
             Call("ws_DonePositioning", null, null);
             return form.txtAtisText.Text;
         }
@@ -109,8 +109,8 @@ namespace Tests
             string preview = Build("KBOS 141254Z 27015KT 10SM");
             Assert.Equal("KBOS 141254Z 27015KT 10SM", form.boxMetar.Text);
             Assert.Equal("15587 141254Z 27015KT 10SM" + "32344" + "32867" + "32940", preview);
-            Assert.Contains("141254Z 27015KT 10SM", (string)Field("text11"));
-            Assert.StartsWith("41006", (string)Field("text7"));
+            Assert.Contains("141254Z 27015KT 10SM", (string)Field("spokenText"));
+            Assert.StartsWith("41006", (string)Field("summaryText"));
             vShared.EuParse = ZF.A(10975);
             Assert.EndsWith("32993" + "4971", Build("KBOS 141254Z 27015KT 10SM"));
         }
@@ -158,7 +158,7 @@ namespace Tests
         public void Remarks_toggles_give_one_wrapped_text_or_a_joined_list_with_the_last_marked()
         {
             Field("dataFilePath", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"));
-            Field("text12", "DAY");
+            Field("profileName", "DAY");
             form.lblRefresh.Checked = true;
             Call("RemarksPanel_MouseUp", null, null);
             Assert.Equal("4963" + "Refresh" + "11911", (string)Field("remarksText"));
@@ -181,7 +181,7 @@ namespace Tests
             vShared.FacilityIcao = "KBOS";
             form.lstAtisLayout.Items.Add("27");
             form.lstAtisPresets.Items.Add("33L");
-            Field("text12", "DAY");
+            Field("profileName", "DAY");
             form.lblNotamLine2.Checked = form.Label8.Checked = true;
             form.txtRemarks.Text = "remark";
             form.txtAddPresetContent.Text = "118.300";
@@ -209,13 +209,13 @@ namespace Tests
             Field("dataFilePath", path);
             vShared.FacilityIcao = "KBOS";
             vShared.Subscribers.Add("PILOT");
-            Field("text12", "DAY");
+            Field("profileName", "DAY");
             form.lstAtisLayout.Items.Add("27");
             TargetInvocationException error = Assert.Throws<TargetInvocationException>(() => Call("ShowErrorLogForm", null, EventArgs.Empty));
             Assert.IsType<System.Xml.XPath.XPathException>(error.InnerException);
             Assert.StartsWith("K", shown.Single());
             Assert.Empty(vShared.Subscribers);
-            Assert.Null(Field("text12"));
+            Assert.Null(Field("profileName"));
             Assert.Empty(form.lstAtisLayout.Items);
             Assert.Equal("11818", form.btnShowErrorLog.Text);
             File.Delete(path);
@@ -231,7 +231,7 @@ namespace Tests
             TcpListener listener = Listen();
             vShared.FacilityIcao = "KBOS";
             form.comboAtis.SelectedIndex = 0;
-            Field("text12", profile);
+            Field("profileName", profile);
             form.txtAddPresetTitle.Text = server;
             form.txtAddPresetContent.Text = frequency;
             using (listener.AcceptTcpClient())
@@ -335,8 +335,8 @@ namespace Tests
             vShared.FacilityIcao = "KBOS";
             vShared.Subscribers.Clear();
             vShared.Subscribers.Add("PILOT");
-            Field("flag2", false);
-            Field("text12", "DAY");
+            Field("metarChanged", false);
+            Field("profileName", "DAY");
             form.comboAtis.SelectedIndex = 0;
             using (TcpClient server = listener.AcceptTcpClient())
             using (StreamReader reader = new StreamReader(server.GetStream()))
@@ -377,8 +377,8 @@ namespace Tests
             vShared.FacilityIcao = "KBOS";
             vShared.Subscribers.Clear();
             vShared.Subscribers.Add("PILOT");
-            Field("text8", "KBOS 00000KT");
-            Field("text12", "DAY");
+            Field("currentMetar", "KBOS 00000KT");
+            Field("profileName", "DAY");
             Assert.NotEqual(IntPtr.Zero, form.boxMetar.Handle);
             using (TcpClient server = listener.AcceptTcpClient())
             using (StreamReader reader = new StreamReader(server.GetStream()))
@@ -386,11 +386,11 @@ namespace Tests
                 server.ReceiveTimeout = 5000;
                 OffTheWindowThread(() => Call("HandleNotam", null, new ValueEventArgs<MetarResponse>(new MetarResponse("SERVER", "X", "KBOS 27015KT"), null)));
                 Assert.Equal("KBOS 27015KT", form.boxMetar.Text);
-                Assert.True((bool)Field("flag1"));
+                Assert.True((bool)Field("metarReceived"));
                 form.comboAtis.SelectedIndex = 0;
                 OffTheWindowThread(Tick);
                 Assert.Equal(1, form.comboAtis.SelectedIndex);
-                Assert.False((bool)Field("flag2"));
+                Assert.False((bool)Field("metarChanged"));
                 // The weather request may go out first; the publish line follows.
                 string line;
                 do
@@ -448,17 +448,17 @@ namespace Tests
         {
             try
             {
-                QF.Text2 = "0.1";
+                QF.LatestVersionName = "0.1";
                 Call("CheckVersionCompleted", null, null);
                 Assert.Empty(shown);
-                QF.Text2 = "99.0";
+                QF.LatestVersionName = "99.0";
                 Call("CheckVersionCompleted", null, null);
                 Assert.NotEmpty(shown);
                 Assert.All(shown, text => Assert.StartsWith("KC", text));
             }
             finally
             {
-                QF.Text2 = null;
+                QF.LatestVersionName = null;
             }
         }
 
