@@ -42,14 +42,14 @@ namespace A
             metarWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
             metarWorker.RunWorkerCompleted += Worker_RunWorkerCompleted;
             voiceWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
-            voiceWorker.RunWorkerCompleted += E;
+            voiceWorker.RunWorkerCompleted += OnVoiceWorkerCompleted;
             atisWorker = new BackgroundWorker();
             atisWorker.RunWorkerCompleted += OnAtisWorkerCompleted;
             systemTimer = new System.Timers.Timer(60000);
             flag4 = true;
-            Session.ServerIdentificationReceived += A;
-            Session.Connected += A;
-            Session.Disconnected += A;
+            Session.ServerIdentificationReceived += OnServerIdentification;
+            Session.Connected += OnConnected;
+            Session.Disconnected += OnDisconnected;
             Session.ErrorReceived += HandleServerCommand;
             Session.PingReceived += HandlePing;
             Session.VersionRequestReceived += HandleVersionRequest;
@@ -60,9 +60,9 @@ namespace A
             Session.AtcPositionReceived += OnCapabilitiesRequested;
             Session.TextMessageReceived += OnTextMessageReceived;
             Session.OtherLineReceived += HandleQEReceived;
-            // R and EB set these combos themselves, so Q and R answer only the user's choice.
-            comboAtis.SelectionChangeCommitted += Q;
-            comboKeyWords.SelectionChangeCommitted += R;
+            // OnProfileChosen and EB set these combos themselves, so OnLetterChosen and OnProfileChosen answer only the user's choice.
+            comboAtis.SelectionChangeCommitted += OnLetterChosen;
+            comboKeyWords.SelectionChangeCommitted += OnProfileChosen;
             lstAtisLayout.DrawItem += ListBox_DrawItem;
             lstAtisPresets.DrawItem += ListBox_DrawItem;
             Label8.MouseUp += ToggleButton_MouseUp;
@@ -92,7 +92,7 @@ namespace A
             txtAddPresetContent.Leave += PresetTest;
             txtRemarks.KeyPress += TextBox_KeyPress;
             txtNotamManual.KeyPress += TextBox2_KeyPress;
-            pnlMain.MouseDown += C;
+            pnlMain.MouseDown += DragWindow;
             // The handler calls Application.Exit, which raises FormClosing again with this reason.
             FormClosing += (sender, e) => { if (e.CloseReason != CloseReason.ApplicationExitCall) HandleFormClosing(sender, e); };
             Load += ShowSetupDialog;
@@ -147,7 +147,7 @@ namespace A
 
         private string ReorderMatchedGroups(string text)
         {
-            return B(text);
+            return DescribeWind(text);
         }
 
         private string ExpandNotamMatch(Match match)
@@ -162,7 +162,7 @@ namespace A
 
         private string ExpandNotamThirdMatch(Match match)
         {
-            return A(Convert.ToDouble(match.Value, CultureInfo.InvariantCulture));
+            return FrequencyText(Convert.ToDouble(match.Value, CultureInfo.InvariantCulture));
         }
 
         private string ExpandContactMatch(Match match)
@@ -349,7 +349,7 @@ namespace A
 
         private void EB()
         {
-            A(comboAtis);
+            AdvanceLetter(comboAtis);
         }
 
         private void FB()

@@ -21,9 +21,9 @@ namespace A
     {
         /// <summary>
         /// Runs once connected. It passes ClientIdentification, AddAtc, the IsValidATC query, the PublicIP query and then
-        /// the AtcPosition from D() to Session.Send, in that order.
+        /// the AtcPosition from SendPosition() to Session.Send, in that order.
         /// </summary>
-        private void A(object sender, ValueEventArgs<ServerIdentification> e)
+        private void OnServerIdentification(object sender, ValueEventArgs<ServerIdentification> e)
         {
             var rating = (Metacraft.Vatsim.Network.NetworkRating)IcInstance.fa.SelectedIndex;
             Session.Send(new ClientIdentification(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 22431, ZF.A(221), ClientVersion.Major, ClientVersion.Minor, IcInstance.fb.Text, null, ""));
@@ -38,8 +38,8 @@ namespace A
             payload.Add(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao));
             client.Send(new ClientQuery(callsign, recipient, queryType, payload));
             Session.Send(new ClientQuery(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.PublicIP, null));
-            // D is shared with M and O, which call it again to resend the frequency.
-            D();
+            // SendPosition is shared with ShowSettingsForm and TimerATIS, which call it again to resend the frequency.
+            SendPosition();
             if (btnDeleteVatis.InvokeRequired)
             {
                 btnDeleteVatis.Invoke(new MethodInvoker(S));
@@ -48,12 +48,12 @@ namespace A
             {
                 btnDisconnect.Invoke(new MethodInvoker(T));
             }
-            // Clears the flag set in E, so a later disconnect again runs the teardown in the disconnect
+            // Clears the flag set in Disconnect, so a later disconnect again runs the teardown in the disconnect
             // handler.
             disconnecting = false;
         }
 
-        private void A(object sender, ConnectedEventArgs e)
+        private void OnConnected(object sender, ConnectedEventArgs e)
         {
         }
 
@@ -62,7 +62,7 @@ namespace A
         /// the ZF.A(43970) pattern; otherwise 99998 is sent. frequencyCode is written only on the matching
         /// path.
         /// </summary>
-        internal void D()
+        internal void SendPosition()
         {
             var rating = (Metacraft.Vatsim.Network.NetworkRating)IcInstance.fa.SelectedIndex;
             var frequencyPattern = new Regex(ZF.A(43970));
@@ -70,7 +70,7 @@ namespace A
             {
                 if (txtAddPresetContent.Text != string.Empty)
                 {
-                    frequencyCode = B(double.Parse(txtAddPresetContent.Text, CultureInfo.InvariantCulture));
+                    frequencyCode = FrequencyCode(double.Parse(txtAddPresetContent.Text, CultureInfo.InvariantCulture));
                 }
                 else
                 {
@@ -91,7 +91,7 @@ namespace A
         /// ZF.A(44019) text at once. When a fractional part is present, its digits are also read as
         /// a number.
         /// </summary>
-        internal static string A(double frequency)
+        internal static string FrequencyText(double frequency)
         {
             var result = "";
             if (frequency > 199.999 | frequency < 100)
@@ -141,10 +141,10 @@ namespace A
 
         /// <summary>
         /// Encodes a frequency as its offset above 100 in thousandths: 118.300 gives (118.3 − 100)
-        /// × 1000 = 18300. Out-of-range input gives the text of 99998, the same value D sends when
+        /// × 1000 = 18300. Out-of-range input gives the text of 99998, the same value SendPosition sends when
         /// txtAddPresetContent fails the pattern.
         /// </summary>
-        internal static string B(double frequency)
+        internal static string FrequencyCode(double frequency)
         {
             if (frequency > 199.999 | frequency < 100)
             {
@@ -155,7 +155,7 @@ namespace A
             return value.ToString();
         }
 
-        private void C(object sender, MouseEventArgs e)
+        private void DragWindow(object sender, MouseEventArgs e)
         {
             ReleaseCapture();
             SendMessage(this.Handle, 161, 2, 0);
@@ -212,10 +212,10 @@ namespace A
         }
 
         /// <summary>
-        /// disconnecting is true only while E is tearing the link down itself. Skipping here keeps Y, Session.Disconnect()
+        /// disconnecting is true only while Disconnect is tearing the link down itself. Skipping here keeps Y, Session.Disconnect()
         /// and Z from running a second time.
         /// </summary>
-        private void A(object sender, DisconnectedEventArgs e)
+        private void OnDisconnected(object sender, DisconnectedEventArgs e)
         {
             if (!disconnecting)
             {
@@ -239,7 +239,7 @@ namespace A
 
         /// <summary>
         /// Checks IcInstance.fc, then IcInstance.fb (filled and accepted by Regex.IsMatch with ZF.A(44428)), then IcInstance.fd.
-        /// Only the first failing field is reported, and B() runs only when all three pass.
+        /// Only the first failing field is reported, and Connect() runs only when all three pass.
         /// </summary>
         private void DeleteVatis(object sender, EventArgs e)
         {
@@ -288,9 +288,9 @@ namespace A
         }
 
         /// <summary>
-        /// A new U is made on each call, so no state carries over between texts.
+        /// A new WindParser is made on each call, so no state carries over between texts.
         /// </summary>
-        private string B(string text)
+        private string DescribeWind(string text)
         {
             var converter = new WindParser();
             converter.Parse(text);
@@ -368,14 +368,14 @@ namespace A
                     if (txtAddPresetContent.Text != "")
                     {
                         var frequencyPattern = new Regex(ZF.A(43970));
-                        // With btnSettings checked and txtAddPresetContent matching, D() resends the frequency before voiceWorker
+                        // With btnSettings checked and txtAddPresetContent matching, SendPosition() resends the frequency before voiceWorker
                         // starts. E() then runs on this thread.
                         if (btnSettings.Checked)
                         {
                             if (frequencyPattern.IsMatch(txtAddPresetContent.Text))
                             {
                                 btnSettings.Text = ZF.A(45260);
-                                D();
+                                SendPosition();
                                 if (!voiceWorker.IsBusy)
                                 {
                                     voiceWorker.RunWorkerAsync();
@@ -415,7 +415,7 @@ namespace A
         /// by cbInstance.B, then read back and converted into the second file. Only after both using blocks
         /// have closed their streams does File.Delete run on the first file and on the ZF.A(45631) file.
         /// </summary>
-        private void E(object sender, RunWorkerCompletedEventArgs e)
+        private void OnVoiceWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             btnSettings.Text = ZF.A(45260);
             try
@@ -457,7 +457,7 @@ namespace A
 
         private void TimerATIS(object sender, EventArgs e)
         {
-            D();
+            SendPosition();
         }
 
         /// <summary>
@@ -475,8 +475,8 @@ namespace A
                 systemTimer.Stop();
                 btnConnect.Checked = false;
             }
-            systemTimer.Elapsed -= new ElapsedEventHandler(A);
-            systemTimer.Elapsed += new ElapsedEventHandler(A);
+            systemTimer.Elapsed -= new ElapsedEventHandler(OnAutoUpdateElapsed);
+            systemTimer.Elapsed += new ElapsedEventHandler(OnAutoUpdateElapsed);
         }
 
         /// <summary>
@@ -484,7 +484,7 @@ namespace A
         /// value of 2 becomes 0, and -1 becomes 0. With no items, the int modulo divides by zero
         /// and throws DivideByZeroException.
         /// </summary>
-        private void A(ComboBox comboBox)
+        private void AdvanceLetter(ComboBox comboBox)
         {
             int next = (comboBox.SelectedIndex + 1) % comboBox.Items.Count;
             comboBox.SelectedIndex = next;
@@ -494,7 +494,7 @@ namespace A
         /// Handler for systemTimer ticks. System.Timers.Timer raises Elapsed on a pool thread unless a
         /// synchronizing object is set, which is why form work here goes through this.Invoke(...).
         /// </summary>
-        private void A(object sender, ElapsedEventArgs e)
+        private void OnAutoUpdateElapsed(object sender, ElapsedEventArgs e)
         {
             if (!metarWorker.IsBusy)
             {
@@ -562,7 +562,7 @@ namespace A
             }
         }
 
-        private void Q(object sender, EventArgs e)
+        private void OnLetterChosen(object sender, EventArgs e)
         {
             if (Session.IsConnected)
             {
@@ -589,7 +589,7 @@ namespace A
         /// profile settings, because the runway checks at the end can only mark items already in lstAtisPresets
         /// and lstAtisLayout.
         /// </summary>
-        private void R(object sender, EventArgs e)
+        private void OnProfileChosen(object sender, EventArgs e)
         {
             if (comboKeyWords.SelectedItem != null)
             {

@@ -503,7 +503,7 @@ namespace A
 							current2.VoiceServer = txtAddPresetTitle.Text;
 							current2.Frequency = txtAddPresetContent.Text;
 							current2.DepArrNotice = txtRemarks.Text;
-							// Flags are stored as the ZF.A(10986) and ZF.A(10975) strings that R
+							// Flags are stored as the ZF.A(10986) and ZF.A(10975) strings that OnProfileChosen
 							// and HandleNotam compare against.
 							current2.EUParse = Label8.Checked ? ZF.A(10986) : ZF.A(10975);
 							current2.IncludeNoiseAbatement = lblNotamLine7.Checked ? ZF.A(10986) : ZF.A(10975);

@@ -190,7 +190,7 @@ namespace Tests
             Assert.False(form.lblNotamLine2.Checked);
             form.comboKeyWords.Items.Add(new E("DAY", "DAY"));
             form.comboKeyWords.SelectedIndex = 0;
-            Call("R", form.comboKeyWords, EventArgs.Empty);
+            Call("OnProfileChosen", form.comboKeyWords, EventArgs.Empty);
             Assert.True(form.lblNotamLine2.Checked);
             Assert.True(form.Label8.Checked);
             Assert.False(form.lblNotamLine1.Checked);
@@ -299,7 +299,7 @@ namespace Tests
             using (TcpClient server = listener.AcceptTcpClient())
             using (StreamReader reader = new StreamReader(server.GetStream()))
             {
-                Call("A", null, new ValueEventArgs<ServerIdentification>(new ServerIdentification("SERVER", "CLIENT", "FSD", "abc"), null));
+                Call("OnServerIdentification", null, new ValueEventArgs<ServerIdentification>(new ServerIdentification("SERVER", "CLIENT", "FSD", "abc"), null));
                 Assert.StartsWith("$ID10958:SERVER:579f:221:53423:0:1444280", reader.ReadLine());
                 Assert.StartsWith("#AA10958:SERVER:", reader.ReadLine());
                 Assert.Equal("$CQ10958:10565:" + ClientQueryType.IsValidATC.A() + ":10958", reader.ReadLine());
@@ -355,7 +355,7 @@ namespace Tests
 
         private void Tick()
         {
-            typeof(QF).GetMethod("A", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(System.Timers.ElapsedEventArgs) }, null).Invoke(form, new object[] { null, null });
+            typeof(QF).GetMethod("OnAutoUpdateElapsed", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(System.Timers.ElapsedEventArgs) }, null).Invoke(form, new object[] { null, null });
         }
 
         private static void OffTheWindowThread(Action action)

@@ -48,8 +48,8 @@ namespace Tests
         [InlineData(99.9, "44019", "99998")]
         public void Frequency_gives_its_text_and_its_position_code(double frequency, string text, string code)
         {
-            Assert.Equal(text, QF.A(frequency));
-            Assert.Equal(code, QF.B(frequency));
+            Assert.Equal(text, QF.FrequencyText(frequency));
+            Assert.Equal(code, QF.FrequencyCode(frequency));
         }
     }
 }
