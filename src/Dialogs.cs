@@ -86,43 +86,43 @@ namespace A
     /// Connect dialog. The rating items are the NetworkRating values in order, so SelectedIndex is
     /// the rating; the servers come from the data file's SERVER elements.
     /// </summary>
-    public sealed class IC : DarkDialog
+    public sealed class ConnectDialog : DarkDialog
     {
         public Panel em;
 
-        public ComboBox fa = new ComboBox();
+        public ComboBox cmbRating = new ComboBox();
 
-        public TextBox fb = new TextBox();
+        public TextBox txtNetworkId = new TextBox();
 
-        public TextBox fc = new TextBox();
+        public TextBox txtName = new TextBox();
 
-        public TextBox fd = new TextBox();
+        public TextBox txtPassword = new TextBox();
 
-        public ComboBox fe = new ComboBox();
+        public ComboBox cmbServer = new ComboBox();
 
-        public IC() : base(302, 230)
+        public ConnectDialog() : base(302, 230)
         {
             this.em = this.pnlMain;
-            this.AddField("Name", this.fc, 16);
-            this.AddField("Network ID", this.fb, 50);
-            this.AddField("Password", this.fd, 84);
-            this.AddField("Rating", this.fa, 118);
-            this.AddField("Server", this.fe, 152);
-            this.fd.PasswordChar = '*';
-            this.fa.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.fe.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.AddField("Name", this.txtName, 16);
+            this.AddField("Network ID", this.txtNetworkId, 50);
+            this.AddField("Password", this.txtPassword, 84);
+            this.AddField("Rating", this.cmbRating, 118);
+            this.AddField("Server", this.cmbServer, 152);
+            this.txtPassword.PasswordChar = '*';
+            this.cmbRating.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cmbServer.DropDownStyle = ComboBoxStyle.DropDownList;
             foreach (object rating in Enum.GetValues(typeof(Metacraft.Vatsim.Network.NetworkRating)))
             {
-                this.fa.Items.Add(rating);
+                this.cmbRating.Items.Add(rating);
             }
-            this.fa.SelectedIndex = 0;
+            this.cmbRating.SelectedIndex = 0;
             foreach (XmlElement server in DataElements("profiles/SERVER"))
             {
-                this.fe.Items.Add(new SD(server.GetAttribute("Name"), server.GetAttribute("Address")));
+                this.cmbServer.Items.Add(new ServerItem(server.GetAttribute("Name"), server.GetAttribute("Address")));
             }
-            if (this.fe.Items.Count > 0)
+            if (this.cmbServer.Items.Count > 0)
             {
-                this.fe.SelectedIndex = 0;
+                this.cmbServer.SelectedIndex = 0;
             }
             this.AcceptButton = this.AddButton("OK", DialogResult.OK, 52, 188);
             this.CancelButton = this.AddButton("Cancel", DialogResult.Cancel, 154, 188);
@@ -130,9 +130,9 @@ namespace A
     }
 
     /// <summary>
-    /// Message dialog: A sets what it shows, then the caller shows it.
+    /// Message dialog: SetMessage sets what it shows, then the caller shows it.
     /// </summary>
-    public sealed class TF : DarkDialog
+    public sealed class MessageDialog : DarkDialog
     {
         private Label lblCaption;
 
@@ -140,7 +140,7 @@ namespace A
 
         private FlatButton btnClose;
 
-        public TF() : base(360, 200)
+        public MessageDialog() : base(360, 200)
         {
             this.lblCaption = this.AddLabel("", 16, 12, 328, 30);
             this.lblCaption.Font = new Font("Segoe UI", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
@@ -156,7 +156,7 @@ namespace A
         /// The flag is accepted as the callers pass it (always true); what it chose is not known,
         /// so it changes nothing.
         /// </summary>
-        public void A(string caption, string text, bool flag, string buttonText, float fontSize)
+        public void SetMessage(string caption, string text, bool flag, string buttonText, float fontSize)
         {
             this.lblCaption.Text = caption;
             this.lblText.Text = text;
@@ -169,11 +169,11 @@ namespace A
     /// Facility dialog: lists the facility codes of the data file, takes a typed one too, and on
     /// OK makes the code the current facility.
     /// </summary>
-    public sealed class K : DarkDialog
+    public sealed class FacilityDialog : DarkDialog
     {
         private ComboBox cmbFacility = new ComboBox();
 
-        public K() : base(302, 100)
+        public FacilityDialog() : base(302, 100)
         {
             this.AddField("Facility", this.cmbFacility, 16);
             foreach (XmlElement facility in DataElements("profiles/PROFILE/VATSIM"))
@@ -194,11 +194,11 @@ namespace A
     }
 
     /// <summary>
-    /// The window opened from QF's handler K; what it held is not known, so it only closes.
+    /// The window opened from QF's PauseVoice handler; what it held is not known, so it only closes.
     /// </summary>
-    public sealed class A : DarkDialog
+    public sealed class PauseVoiceDialog : DarkDialog
     {
-        public A() : base(302, 120)
+        public PauseVoiceDialog() : base(302, 120)
         {
             this.CancelButton = this.AddButton("Close", DialogResult.Cancel, 103, 76);
         }
@@ -207,9 +207,9 @@ namespace A
     /// <summary>
     /// Update notice: shows the newer version name read from the update file.
     /// </summary>
-    public sealed class KC : DarkDialog
+    public sealed class UpdateDialog : DarkDialog
     {
-        public KC() : base(305, 190)
+        public UpdateDialog() : base(305, 190)
         {
             Label lblVersion = this.AddLabel(QF.LatestVersionName, 16, 40, 273, 60);
             lblVersion.Font = new Font("Segoe UI", 36f, FontStyle.Bold, GraphicsUnit.Point, 0);
@@ -231,19 +231,19 @@ namespace A
     }
 
     /// <summary>
-    /// Combo item: shows its text and carries its value in B.
+    /// Combo item: shows its text and carries its value in Value.
     /// </summary>
-    public sealed class E
+    public sealed class ComboItem
     {
         private string text;
 
-        public E(string text, string value)
+        public ComboItem(string text, string value)
         {
             this.text = text;
-            this.B = value;
+            this.Value = value;
         }
 
-        public string B { get; }
+        public string Value { get; }
 
         public override string ToString()
         {
@@ -254,11 +254,11 @@ namespace A
     /// <summary>
     /// Server list item: shows its name and carries the host address.
     /// </summary>
-    public sealed class SD
+    public sealed class ServerItem
     {
         private string name;
 
-        public SD(string name, string address)
+        public ServerItem(string name, string address)
         {
             this.name = name;
             this.Address = address;

@@ -267,8 +267,8 @@ namespace A
 
         private void ShowServerError(ServerErrorType type)
         {
-            TfInstance.A(ZF.A(1744), type.ToString(), true, ZF.A(4981), 12f);
-            TfInstance.ShowDialog();
+            MessageDialogInstance.SetMessage(ZF.A(1744), type.ToString(), true, ZF.A(4981), 12f);
+            MessageDialogInstance.ShowDialog();
         }
 
         private void Q()
@@ -378,8 +378,8 @@ namespace A
 
             internal void A()
             {
-                TfInstance.A(ZF.A(1744), vb.Value.Reason, true, ZF.A(4981), 12f);
-                TfInstance.ShowDialog(va);
+                MessageDialogInstance.SetMessage(ZF.A(1744), vb.Value.Reason, true, ZF.A(4981), 12f);
+                MessageDialogInstance.ShowDialog(va);
             }
         }
 

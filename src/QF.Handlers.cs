@@ -25,9 +25,9 @@ namespace A
         /// </summary>
         private void OnServerIdentification(object sender, ValueEventArgs<ServerIdentification> e)
         {
-            var rating = (Metacraft.Vatsim.Network.NetworkRating)IcInstance.fa.SelectedIndex;
-            Session.Send(new ClientIdentification(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 22431, ZF.A(221), ClientVersion.Major, ClientVersion.Minor, IcInstance.fb.Text, null, ""));
-            Session.Send(new AddAtc(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), IcInstance.fc.Text, IcInstance.fb.Text, IcInstance.fd.Text, rating, DD.D));
+            var rating = (Metacraft.Vatsim.Network.NetworkRating)ConnectDialogInstance.cmbRating.SelectedIndex;
+            Session.Send(new ClientIdentification(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 22431, ZF.A(221), ClientVersion.Major, ClientVersion.Minor, ConnectDialogInstance.txtNetworkId.Text, null, ""));
+            Session.Send(new AddAtc(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ConnectDialogInstance.txtName.Text, ConnectDialogInstance.txtNetworkId.Text, ConnectDialogInstance.txtPassword.Text, rating, DD.D));
             var client = Session;
             var callsign = string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao);
             var recipient = ZF.A(10565);
@@ -64,7 +64,7 @@ namespace A
         /// </summary>
         internal void SendPosition()
         {
-            var rating = (Metacraft.Vatsim.Network.NetworkRating)IcInstance.fa.SelectedIndex;
+            var rating = (Metacraft.Vatsim.Network.NetworkRating)ConnectDialogInstance.cmbRating.SelectedIndex;
             var frequencyPattern = new Regex(ZF.A(43970));
             if (frequencyPattern.IsMatch(txtAddPresetContent.Text))
             {
@@ -238,32 +238,32 @@ namespace A
         }
 
         /// <summary>
-        /// Checks IcInstance.fc, then IcInstance.fb (filled and accepted by Regex.IsMatch with ZF.A(44428)), then IcInstance.fd.
+        /// Checks ConnectDialogInstance.txtName, then ConnectDialogInstance.txtNetworkId (filled and accepted by Regex.IsMatch with ZF.A(44428)), then ConnectDialogInstance.txtPassword.
         /// Only the first failing field is reported, and Connect() runs only when all three pass.
         /// </summary>
         private void DeleteVatis(object sender, EventArgs e)
         {
-            var result = IcInstance.ShowDialog();
+            var result = ConnectDialogInstance.ShowDialog();
             if (result == DialogResult.OK)
             {
-                if (IcInstance.fc.Text == string.Empty)
+                if (ConnectDialogInstance.txtName.Text == string.Empty)
                 {
-                    TfInstance.A(ZF.A(44263), ZF.A(44288), true, ZF.A(4981), 10f);
-                    TfInstance.ShowDialog();
+                    MessageDialogInstance.SetMessage(ZF.A(44263), ZF.A(44288), true, ZF.A(4981), 10f);
+                    MessageDialogInstance.ShowDialog();
                 }
                 else
                 {
-                    if (IcInstance.fb.Text == string.Empty || !Regex.IsMatch(IcInstance.fb.Text, ZF.A(44428)))
+                    if (ConnectDialogInstance.txtNetworkId.Text == string.Empty || !Regex.IsMatch(ConnectDialogInstance.txtNetworkId.Text, ZF.A(44428)))
                     {
-                        TfInstance.A(ZF.A(44453), ZF.A(44476), true, ZF.A(4981), 10f);
-                        TfInstance.ShowDialog();
+                        MessageDialogInstance.SetMessage(ZF.A(44453), ZF.A(44476), true, ZF.A(4981), 10f);
+                        MessageDialogInstance.ShowDialog();
                     }
                     else
                     {
-                        if (IcInstance.fd.Text == string.Empty)
+                        if (ConnectDialogInstance.txtPassword.Text == string.Empty)
                         {
-                            TfInstance.A(ZF.A(44614), ZF.A(44647), true, ZF.A(4981), 10f);
-                            TfInstance.ShowDialog();
+                            MessageDialogInstance.SetMessage(ZF.A(44614), ZF.A(44647), true, ZF.A(4981), 10f);
+                            MessageDialogInstance.ShowDialog();
                         }
                         else
                         {
@@ -283,7 +283,7 @@ namespace A
 
         private void PauseVoice(object sender, EventArgs e)
         {
-            var form = new A();
+            var form = new PauseVoiceDialog();
             form.ShowDialog();
         }
 
@@ -321,8 +321,8 @@ namespace A
                 }
                 catch (Exception)
                 {
-                    TfInstance.A(ZF.A(1744), ZF.A(44918), true, ZF.A(4981), 12f);
-                    TfInstance.ShowDialog();
+                    MessageDialogInstance.SetMessage(ZF.A(1744), ZF.A(44918), true, ZF.A(4981), 12f);
+                    MessageDialogInstance.ShowDialog();
                 }
             }
             else
@@ -348,8 +348,8 @@ namespace A
             else if (profileName == null)
             {
                 btnSettings.Checked = false;
-                TfInstance.A(ZF.A(1744), ZF.A(45068), true, ZF.A(4981), 12f);
-                TfInstance.ShowDialog();
+                MessageDialogInstance.SetMessage(ZF.A(1744), ZF.A(45068), true, ZF.A(4981), 12f);
+                MessageDialogInstance.ShowDialog();
             }
             else
             {
@@ -358,8 +358,8 @@ namespace A
                     if (txtAddPresetTitle.Text == string.Empty || txtAddPresetContent.Text == string.Empty)
                     {
                         btnSettings.Checked = false;
-                        TfInstance.A(ZF.A(1744), ZF.A(45145), true, ZF.A(4981), 12f);
-                        TfInstance.ShowDialog();
+                        MessageDialogInstance.SetMessage(ZF.A(1744), ZF.A(45145), true, ZF.A(4981), 12f);
+                        MessageDialogInstance.ShowDialog();
                         return;
                     }
                 }
@@ -390,8 +390,8 @@ namespace A
                             // that this handler is kept off while btnSettings changes.
                             btnSettings.CheckedChanged -= ShowSettingsForm;
                             btnSettings.Checked = false;
-                            TfInstance.A(ZF.A(45281), ZF.A(45316), true, ZF.A(4981), 11f);
-                            TfInstance.ShowDialog(this);
+                            MessageDialogInstance.SetMessage(ZF.A(45281), ZF.A(45316), true, ZF.A(4981), 11f);
+                            MessageDialogInstance.ShowDialog(this);
                             this.BeginInvoke(new Action(AB));
                             btnSettings.Text = ZF.A(44238);
                             btnSettings.CheckedChanged += ShowSettingsForm;
@@ -434,7 +434,7 @@ namespace A
                 }
                 File.Delete(string.Format(ZF.A(45631), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 File.Delete(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
-                var channel = vcInstance.ConnectChannelByUrl(string.Format(ZF.A(43748), txtAddPresetTitle.Text, vATISCore.vShared.FacilityIcao), string.Format(ZF.A(45682), vATISCore.vShared.FacilityIcao, IcInstance.fb.Text));
+                var channel = vcInstance.ConnectChannelByUrl(string.Format(ZF.A(43748), txtAddPresetTitle.Text, vATISCore.vShared.FacilityIcao), string.Format(ZF.A(45682), vATISCore.vShared.FacilityIcao, ConnectDialogInstance.txtNetworkId.Text));
                 this.BeginInvoke(new Action(DB));
                 vcInstance.JoinChannel(channel);
                 vcInstance.StartBroadcast(string.Format(ZF.A(45586), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
@@ -445,8 +445,8 @@ namespace A
             }
             catch
             {
-                TfInstance.A(ZF.A(1744), ZF.A(45711), true, ZF.A(4981), 12f);
-                TfInstance.ShowDialog();
+                MessageDialogInstance.SetMessage(ZF.A(1744), ZF.A(45711), true, ZF.A(4981), 12f);
+                MessageDialogInstance.ShowDialog();
             }
         }
 
@@ -596,9 +596,9 @@ namespace A
                 this.BeginInvoke(new Action(HB));
                 btnSettings.Checked = false;
                 btnSettings.Text = ZF.A(44238);
-                E selected = (E)comboKeyWords.SelectedItem;
-                profileName = selected.B;
-                comboKeyWords.Text = selected.B;
+                ComboItem selected = (ComboItem)comboKeyWords.SelectedItem;
+                profileName = selected.Value;
+                comboKeyWords.Text = selected.Value;
                 comboAtis.Text = "";
                 comboAtis.SelectedIndex = -1;
                 ClearControls(this);
@@ -649,8 +649,8 @@ namespace A
                 {
                     // A load failure only shows this message. The profile settings below are still
                     // applied, with lstAtisPresets and lstAtisLayout possibly empty or partial.
-                    TfInstance.A(ZF.A(46092), ZF.A(46135), true, ZF.A(4981), 12f);
-                    TfInstance.ShowDialog();
+                    MessageDialogInstance.SetMessage(ZF.A(46092), ZF.A(46135), true, ZF.A(4981), 12f);
+                    MessageDialogInstance.ShowDialog();
                 }
                 var settings = global::A.D.A(dataFilePath);
                 foreach (vFacility facility in settings.Facilities)
@@ -953,7 +953,7 @@ namespace A
             {
                 if (MessageBox.Show(this, string.Format(ZF.A(46293), comboKeyWords.SelectedItem.ToString()), ZF.A(2478), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    _ = (E)comboKeyWords.SelectedItem;
+                    _ = (ComboItem)comboKeyWords.SelectedItem;
                     XmlDocument document = new XmlDocument();
                     document.XmlResolver = null;
                     document.Load(dataFilePath);
@@ -975,7 +975,7 @@ namespace A
                     XmlNodeList profileNodes = reloaded.SelectNodes(string.Concat(ZF.A(2507), vATISCore.vShared.FacilityIcao, ZF.A(11861)));
                     foreach (XmlNode node in profileNodes)
                     {
-                        comboKeyWords.Items.Add(new E(node[ZF.A(11902)].InnerText, node[ZF.A(11902)].InnerText));
+                        comboKeyWords.Items.Add(new ComboItem(node[ZF.A(11902)].InnerText, node[ZF.A(11902)].InnerText));
                     }
                 }
             }
@@ -1018,7 +1018,7 @@ namespace A
                             var profile = new vProfile();
                             profile.Name = dialog.txtResult.Text;
                             profileName = dialog.txtResult.Text;
-                            comboKeyWords.Items.Add(new E(profileName, profileName));
+                            comboKeyWords.Items.Add(new ComboItem(profileName, profileName));
                             facility.Profiles.Add(profile);
                         }
                     }

@@ -12,7 +12,7 @@ namespace A
 	{
 		private void ShowErrorLogForm(object A, EventArgs B)
 		{
-			K k = new K();
+			FacilityDialog k = new FacilityDialog();
 			// Nothing is stopped or reset unless the dialog returns OK.
 			if ((k.ShowDialog() == DialogResult.OK))
 			{
@@ -55,7 +55,7 @@ namespace A
 					while (enumerator.MoveNext())
 					{
 						XmlNode xmlNode = (XmlNode)enumerator.Current;
-						this.comboKeyWords.Items.Add(new E(xmlNode[ZF.A(11902)].InnerText, xmlNode[ZF.A(11902)].InnerText));
+						this.comboKeyWords.Items.Add(new ComboItem(xmlNode[ZF.A(11902)].InnerText, xmlNode[ZF.A(11902)].InnerText));
 					}
 				}
 				finally

@@ -221,14 +221,14 @@ namespace A
 
 		private void Connect()
 		{
-			IcInstance.em.Focus();
+			ConnectDialogInstance.em.Focus();
 
 			XmlDocument xmlDocument = new XmlDocument();
 			// With no resolver, loading the file never fetches external DTDs or entities.
 			xmlDocument.XmlResolver = null;
 			comboAtis.SelectedIndex = -1;
 			comboAtis.Text = "";
-			SD server = (SD)IcInstance.fe.SelectedItem;
+			ServerItem server = (ServerItem)ConnectDialogInstance.cmbServer.SelectedItem;
 			// The connection starts before the profile lookup. Both failure paths below call
 			// Session.Disconnect() to drop it again.
 			Session.Connect(server.Address, 6809);
@@ -247,8 +247,8 @@ namespace A
 				}
 				else
 				{
-					TfInstance.A("1744", "42025", true, "4981", 12f);
-					TfInstance.ShowDialog();
+					MessageDialogInstance.SetMessage("1744", "42025", true, "4981", 12f);
+					MessageDialogInstance.ShowDialog();
 					comboAtis.Text = "";
 					btnDisconnect.Visible = false;
 					btnDeleteVatis.Visible = true;
@@ -257,8 +257,8 @@ namespace A
 			}
 			catch
 			{
-				TfInstance.A("1744", "42025", true, "4981", 12f);
-				TfInstance.ShowDialog();
+				MessageDialogInstance.SetMessage("1744", "42025", true, "4981", 12f);
+				MessageDialogInstance.ShowDialog();
 				comboAtis.Text = "";
 				btnDeleteVatis.Visible = true;
 				btnDisconnect.Visible = false;
@@ -319,8 +319,8 @@ namespace A
 			}
 			if (profileName == null)
 			{
-				TfInstance.A("1744", "42155", true, "4981", 12f);
-				TfInstance.ShowDialog();
+				MessageDialogInstance.SetMessage("1744", "42155", true, "4981", 12f);
+				MessageDialogInstance.ShowDialog();
 				tabMain.SelectTab(GroupBox3);
 				return;
 			}
@@ -478,8 +478,8 @@ namespace A
 				// flag4 is false while the controls are being reset, so this block cannot run again
 				// if it is re-entered during that time.
 				flag4 = false;
-				TfInstance.A("1744", "42820", true, "4981", 11f);
-				TfInstance.ShowDialog();
+				MessageDialogInstance.SetMessage("1744", "42820", true, "4981", 11f);
+				MessageDialogInstance.ShowDialog();
 				ClearControls(this);
 				txtAddPresetContent.Text = "42947";
 				tabMain.SelectTab(GroupBox3);
@@ -568,7 +568,7 @@ namespace A
 			LatestVersion = new Version(LatestVersionName);
 			if (LatestVersion > CurrentVersion)
 			{
-				KC updateForm = new KC();
+				UpdateDialog updateForm = new UpdateDialog();
 				updateForm.ShowDialog(this);
 			}
 		}
@@ -705,7 +705,7 @@ namespace A
 		{
 			// The rating combo's item order must match the NetworkRating values. With no
 			// selection, the index is -1.
-			NetworkRating networkRating = (NetworkRating)IcInstance.fa.SelectedIndex;
+			NetworkRating networkRating = (NetworkRating)ConnectDialogInstance.cmbRating.SelectedIndex;
 			switch (e.Value.QueryType)
 			{
 			case ClientQueryType.Capabilities:
@@ -720,7 +720,7 @@ namespace A
 			case ClientQueryType.RealName:
 			{
 				List<string> list2 = new List<string>();
-				list2.Add(IcInstance.fc.Text);
+				list2.Add(ConnectDialogInstance.txtName.Text);
 				list2.Add(string.Format("43699", vATISCore.vShared.FacilityIcao));
 				int rating = (int)networkRating;
 				list2.Add(rating.ToString());
@@ -767,14 +767,14 @@ namespace A
 			{
 				string info = string.Format("43808", new object[]
 				{
-					IcInstance.fb.Text,
+					ConnectDialogInstance.txtNetworkId.Text,
 					"221",
 					ClientVersion,
 					GetLocalIpAddress(),
 					text1,
 					latitude,
 					longitude,
-					IcInstance.fc.Text
+					ConnectDialogInstance.txtName.Text
 				});
 				Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, info));
 				return;

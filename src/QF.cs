@@ -34,9 +34,9 @@ namespace A
 
         public const int HT_Caption = 2;
 
-        public static IC IcInstance = new IC();
+        public static ConnectDialog ConnectDialogInstance = new ConnectDialog();
 
-        public static TF TfInstance = new TF();
+        public static MessageDialog MessageDialogInstance = new MessageDialog();
 
         private SoundPlayer soundPlayer;
 
@@ -274,7 +274,7 @@ namespace A
 
         private void ShowSetupDialog(object sender, EventArgs e)
         {
-            K k = new K();
+            FacilityDialog k = new FacilityDialog();
             k.ShowDialog();
             btnShowErrorLog.Text = string.Format(ZF.A(11818), vATISCore.vShared.FacilityIcao);
             btnPresetTest.Enabled = true;
@@ -298,7 +298,7 @@ namespace A
                     {
                         XmlNode xmlNode = (XmlNode)enumerator.Current;
                         // The same node value is passed as both arguments to E.
-                        comboKeyWords.Items.Add(new E(xmlNode[ZF.A(11902)].InnerText, xmlNode[ZF.A(11902)].InnerText));
+                        comboKeyWords.Items.Add(new ComboItem(xmlNode[ZF.A(11902)].InnerText, xmlNode[ZF.A(11902)].InnerText));
                     }
                 }
                 finally

@@ -40,7 +40,7 @@ namespace Tests
                 {
                     open.VisibleChanged += delegate { handled.Remove(open); };
                     shown.Add(open.GetType().Name + " " + Texts(open));
-                    open.DialogResult = open is IC || open is K ? DialogResult.OK : DialogResult.Cancel;
+                    open.DialogResult = open is ConnectDialog || open is FacilityDialog ? DialogResult.OK : DialogResult.Cancel;
                 }
             };
             closer.Start();
@@ -188,7 +188,7 @@ namespace Tests
             Call("SaveProfile", false, false);
             Call("ClearControls", form);
             Assert.False(form.lblNotamLine2.Checked);
-            form.comboKeyWords.Items.Add(new E("DAY", "DAY"));
+            form.comboKeyWords.Items.Add(new ComboItem("DAY", "DAY"));
             form.comboKeyWords.SelectedIndex = 0;
             Call("OnProfileChosen", form.comboKeyWords, EventArgs.Empty);
             Assert.True(form.lblNotamLine2.Checked);
@@ -213,7 +213,7 @@ namespace Tests
             form.lstAtisLayout.Items.Add("27");
             TargetInvocationException error = Assert.Throws<TargetInvocationException>(() => Call("ShowErrorLogForm", null, EventArgs.Empty));
             Assert.IsType<System.Xml.XPath.XPathException>(error.InnerException);
-            Assert.StartsWith("K", shown.Single());
+            Assert.StartsWith("FacilityDialog", shown.Single());
             Assert.Empty(vShared.Subscribers);
             Assert.Null(Field("profileName"));
             Assert.Empty(form.lstAtisLayout.Items);
@@ -264,7 +264,7 @@ namespace Tests
                 Assert.Equal("$PO10958:SERVER:99", reader.ReadLine());
                 Call("HandleClientQuery", null, new ValueEventArgs<ClientQuery>(new ClientQuery("PILOT", "X", ClientQueryType.Capabilities, null), null));
                 Assert.StartsWith("$CR10958:PILOT:" + ClientQueryType.Capabilities.A() + ":43661:43680", reader.ReadLine());
-                QF.IcInstance.fc.Text = "Real Name";
+                QF.ConnectDialogInstance.txtName.Text = "Real Name";
                 Call("HandleClientQuery", null, new ValueEventArgs<ClientQuery>(new ClientQuery("PILOT", "X", ClientQueryType.RealName, null), null));
                 Assert.StartsWith("$CR10958:PILOT:" + ClientQueryType.RealName.A() + ":Real Name:43699", reader.ReadLine());
                 form.txtAddPresetTitle.Text = "voice.example";
@@ -295,7 +295,7 @@ namespace Tests
         {
             TcpListener listener = Listen();
             vShared.FacilityIcao = "KBOS";
-            QF.IcInstance.fb.Text = "1444280";
+            QF.ConnectDialogInstance.txtNetworkId.Text = "1444280";
             using (TcpClient server = listener.AcceptTcpClient())
             using (StreamReader reader = new StreamReader(server.GetStream()))
             {
@@ -319,12 +319,12 @@ namespace Tests
         [InlineData("Name", "1444280", "", "44647")]
         public void Connect_dialog_refuses_each_empty_or_bad_field(string name, string id, string password, string message)
         {
-            QF.IcInstance.fc.Text = name;
-            QF.IcInstance.fb.Text = id;
-            QF.IcInstance.fd.Text = password;
+            QF.ConnectDialogInstance.txtName.Text = name;
+            QF.ConnectDialogInstance.txtNetworkId.Text = id;
+            QF.ConnectDialogInstance.txtPassword.Text = password;
             Call("DeleteVatis", null, EventArgs.Empty);
-            Assert.StartsWith("IC", shown.First());
-            Assert.StartsWith("TF", shown.Last());
+            Assert.StartsWith("ConnectDialog", shown.First());
+            Assert.StartsWith("MessageDialog", shown.Last());
             Assert.Contains(message, shown.Last());
         }
 
@@ -454,7 +454,7 @@ namespace Tests
                 QF.LatestVersionName = "99.0";
                 Call("CheckVersionCompleted", null, null);
                 Assert.NotEmpty(shown);
-                Assert.All(shown, text => Assert.StartsWith("KC", text));
+                Assert.All(shown, text => Assert.StartsWith("UpdateDialog", text));
             }
             finally
             {
