@@ -38,7 +38,7 @@ namespace A
             versionWorker.DoWork += CheckVersionDoWork;
             versionWorker.RunWorkerCompleted += CheckVersionCompleted;
             textWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
-            textWorker.RunWorkerCompleted += ws_DonePositioning;
+            textWorker.RunWorkerCompleted += OnTextWorkerCompleted;
             metarWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
             metarWorker.RunWorkerCompleted += Worker_RunWorkerCompleted;
             voiceWorker = new BackgroundWorker { WorkerSupportsCancellation = true };
@@ -50,16 +50,16 @@ namespace A
             Session.ServerIdentificationReceived += OnServerIdentification;
             Session.Connected += OnConnected;
             Session.Disconnected += OnDisconnected;
-            Session.ErrorReceived += HandleServerCommand;
+            Session.ErrorReceived += HandleServerError;
             Session.PingReceived += HandlePing;
             Session.VersionRequestReceived += HandleVersionRequest;
-            Session.MetarResponseReceived += HandleNotam;
-            Session.KillRequestReceived += HandleServerNotice;
+            Session.MetarResponseReceived += HandleMetarResponse;
+            Session.KillRequestReceived += HandleKill;
             Session.ClientQueryReceived += HandleClientQuery;
-            Session.ClientQueryResponseReceived += OnClientQueryReceived;
-            Session.AtcPositionReceived += OnCapabilitiesRequested;
+            Session.ClientQueryResponseReceived += OnClientQueryResponseReceived;
+            Session.AtcPositionReceived += OnAtcPositionReceived;
             Session.TextMessageReceived += OnTextMessageReceived;
-            Session.OtherLineReceived += HandleQEReceived;
+            Session.OtherLineReceived += HandleUnknownLine;
             // OnProfileChosen and EB set these combos themselves, so OnLetterChosen and OnProfileChosen answer only the user's choice.
             comboAtis.SelectionChangeCommitted += OnLetterChosen;
             comboKeyWords.SelectionChangeCommitted += OnProfileChosen;
@@ -354,7 +354,7 @@ namespace A
 
         private void FB()
         {
-            Update_Renamed(this, EventArgs.Empty);
+            UpdateAtis(this, EventArgs.Empty);
         }
 
         private void GB()

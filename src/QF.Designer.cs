@@ -477,7 +477,7 @@ namespace A
             btnUpdate.TabIndex = 31;
             btnUpdate.Text = "Update";
             btnUpdate.UseVisualStyleBackColor = true;
-            btnUpdate.Click += new EventHandler(Update_Renamed);
+            btnUpdate.Click += new EventHandler(UpdateAtis);
             // 
             // btnSaveVoice
             // 

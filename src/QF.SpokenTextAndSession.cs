@@ -310,7 +310,7 @@ namespace A
 			form.ShowDialog(this);
 		}
 
-		private void Update_Renamed(object sender, EventArgs e)
+		private void UpdateAtis(object sender, EventArgs e)
 		{
 			// Does nothing unless Session.IsConnected is true.
 			if (!Session.IsConnected)
@@ -504,7 +504,7 @@ namespace A
 							current2.Frequency = txtAddPresetContent.Text;
 							current2.DepArrNotice = txtRemarks.Text;
 							// Flags are stored as the ZF.A(10986) and ZF.A(10975) strings that OnProfileChosen
-							// and HandleNotam compare against.
+							// and HandleMetarResponse compare against.
 							current2.EUParse = Label8.Checked ? ZF.A(10986) : ZF.A(10975);
 							current2.IncludeNoiseAbatement = lblNotamLine7.Checked ? ZF.A(10986) : ZF.A(10975);
 							current2.IncludeGuidance = lblHours.Checked ? ZF.A(10986) : ZF.A(10975);
@@ -573,11 +573,11 @@ namespace A
 			}
 		}
 
-		private void HandleQEReceived(object sender, ValueEventArgs<UnknownLine> e)
+		private void HandleUnknownLine(object sender, ValueEventArgs<UnknownLine> e)
 		{
 		}
 
-		private void HandleServerCommand(object sender, ValueEventArgs<ServerError> e)
+		private void HandleServerError(object sender, ValueEventArgs<ServerError> e)
 		{
 			switch (e.Value.Type)
 			{
@@ -625,7 +625,7 @@ namespace A
 			Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, string.Format("8959", "221", ClientVersion)));
 		}
 
-		private void HandleNotam(object sender, ValueEventArgs<MetarResponse> e)
+		private void HandleMetarResponse(object sender, ValueEventArgs<MetarResponse> e)
 		{
 			RunwayNotam = "";
 			AerodromeNotam = "";
@@ -689,7 +689,7 @@ namespace A
 			}
 		}
 
-		private void HandleServerNotice(object sender, ValueEventArgs<Kill> e)
+		private void HandleKill(object sender, ValueEventArgs<Kill> e)
 		{
 			QF.OF closure = new QF.OF();
 			closure.vb = e;

@@ -95,7 +95,7 @@ namespace A
         /// Runs when the background worker finishes. It rebuilds three outputs from the current
         /// report and form state: the preview box, spokenText and summaryText.
         /// </summary>
-        private void ws_DonePositioning(object sender, RunWorkerCompletedEventArgs e)
+        private void OnTextWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // If no report has arrived yet, leave every output as it was.
             if (!metarReceived)

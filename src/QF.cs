@@ -197,7 +197,7 @@ namespace A
             this.TopMost = previous;
         }
 
-        private void OnClientQueryReceived(object sender, ValueEventArgs<ClientQueryResponse> e)
+        private void OnClientQueryResponseReceived(object sender, ValueEventArgs<ClientQueryResponse> e)
         {
             ClientQueryType clientQueryType = e.Value.QueryType;
             // Only capability queries are handled; every other query type is ignored.
@@ -216,7 +216,7 @@ namespace A
             }
         }
 
-        private void OnCapabilitiesRequested(object sender, ValueEventArgs<AtcPosition> e)
+        private void OnAtcPositionReceived(object sender, ValueEventArgs<AtcPosition> e)
         {
             // The reply goes back to the requester, addressed by e.Value.From.
             Session.Send(new ClientQuery(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.Capabilities, new List<string>()));

@@ -96,7 +96,7 @@ namespace Tests
             vShared.FacilityIcao = "KBOS";
             Field("currentMetar", metar);
             Field("metarReceived", true);
-            Call("ws_DonePositioning", null, null);
+            Call("OnTextWorkerCompleted", null, null);
             return form.txtAtisText.Text;
         }
 
@@ -342,7 +342,7 @@ namespace Tests
             using (StreamReader reader = new StreamReader(server.GetStream()))
             {
                 server.ReceiveTimeout = 5000;
-                Call("Update_Renamed", null, EventArgs.Empty);
+                Call("UpdateAtis", null, EventArgs.Empty);
                 Assert.Equal("#TM10958:PILOT:42279", reader.ReadLine());
                 // The weather request goes out when its worker completes on the window's thread.
                 OffTheWindowThread(() => System.Threading.Thread.Sleep(1000));
@@ -384,7 +384,7 @@ namespace Tests
             using (StreamReader reader = new StreamReader(server.GetStream()))
             {
                 server.ReceiveTimeout = 5000;
-                OffTheWindowThread(() => Call("HandleNotam", null, new ValueEventArgs<MetarResponse>(new MetarResponse("SERVER", "X", "KBOS 27015KT"), null)));
+                OffTheWindowThread(() => Call("HandleMetarResponse", null, new ValueEventArgs<MetarResponse>(new MetarResponse("SERVER", "X", "KBOS 27015KT"), null)));
                 Assert.Equal("KBOS 27015KT", form.boxMetar.Text);
                 Assert.True((bool)Field("metarReceived"));
                 form.comboAtis.SelectedIndex = 0;
@@ -468,12 +468,12 @@ namespace Tests
             TcpListener listener = Listen();
             using (TcpClient server = listener.AcceptTcpClient())
             {
-                Call("HandleServerCommand", null, new ValueEventArgs<ServerError>(ServerError.Parse("SERVER:X:001:X:in use".Split(':')), null));
+                Call("HandleServerError", null, new ValueEventArgs<ServerError>(ServerError.Parse("SERVER:X:001:X:in use".Split(':')), null));
                 Assert.False(QF.Session.IsConnected);
                 QF.Session.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
                 using (listener.AcceptTcpClient())
                 {
-                    Call("HandleServerNotice", null, new ValueEventArgs<Kill>(new Kill("SERVER", "X", "reason"), null));
+                    Call("HandleKill", null, new ValueEventArgs<Kill>(new Kill("SERVER", "X", "reason"), null));
                     Assert.False(QF.Session.IsConnected);
                     Assert.Contains("reason", shown.Last());
                 }
