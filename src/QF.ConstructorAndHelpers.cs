@@ -33,7 +33,7 @@ namespace A
             dataFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS", "profiles.xml");
             vcInstance = new VC();
             vcInstance.Initialize();
-            cbInstance = new CB();
+            cbInstance = new SpeechEngine();
             versionWorker = new BackgroundWorker();
             versionWorker.DoWork += CheckVersionDoWork;
             versionWorker.RunWorkerCompleted += CheckVersionCompleted;

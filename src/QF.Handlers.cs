@@ -316,7 +316,7 @@ namespace A
                 {
                     cbInstance.Speaker = vATIS.PlaybackState.C;
                     cbInstance.Rate = 175u;
-                    cbInstance.B(string.Format(ZF.A(44812), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), string.Concat(ZF.A(44862), spokenText, ZF.A(44899)));
+                    cbInstance.SpeakToFile(string.Format(ZF.A(44812), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), string.Concat(ZF.A(44862), spokenText, ZF.A(44899)));
                     soundPlayer.PlayLooping();
                 }
                 catch (Exception)
@@ -412,7 +412,7 @@ namespace A
 
         /// <summary>
         /// Runs when voiceWorker finishes. The order matters. The first file is passed to File.Delete, rewritten
-        /// by cbInstance.B, then read back and converted into the second file. Only after both using blocks
+        /// by cbInstance.SpeakToFile, then read back and converted into the second file. Only after both using blocks
         /// have closed their streams does File.Delete run on the first file and on the ZF.A(45631) file.
         /// </summary>
         private void OnVoiceWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -423,7 +423,7 @@ namespace A
                 File.Delete(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 cbInstance.Speaker = vATIS.PlaybackState.C;
                 cbInstance.Rate = 175u;
-                cbInstance.B(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao), string.Concat(ZF.A(45531), spokenText));
+                cbInstance.SpeakToFile(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao), string.Concat(ZF.A(45531), spokenText));
                 using (var reader = new WaveFileReader(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao)))
                 {
                     var format = new WaveFormat(7350, 16, 1);

@@ -100,7 +100,7 @@ namespace A
 
         private BackgroundWorker atisWorker;
 
-        private CB cbInstance;
+        private SpeechEngine cbInstance;
 
         private System.Timers.Timer systemTimer;
 

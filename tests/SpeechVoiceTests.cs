@@ -12,11 +12,11 @@ namespace Tests
         private static string Speak(string text)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wav");
-            using (CB cb = new CB())
+            using (SpeechEngine cb = new SpeechEngine())
             {
                 cb.Speaker = vATIS.PlaybackState.C;
                 cb.Rate = 175u;
-                cb.B(path, text);
+                cb.SpeakToFile(path, text);
             }
             return path;
         }

@@ -4,28 +4,28 @@ using vATIS;
 
 namespace A
 {
-    public sealed partial class CB
+    public sealed partial class SpeechEngine
     {
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechStartLang")]
-        private static extern uint A([MarshalAs(UnmanagedType.LPStr)] string language);
+        private static extern uint TextToSpeechStartLang([MarshalAs(UnmanagedType.LPStr)] string language);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechSelectLang")]
-        private static extern bool A(IntPtr handle, uint language);
+        private static extern bool TextToSpeechSelectLang(IntPtr handle, uint language);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechStartupEx")]
-        private static extern MmResult A(out IntPtr handle, uint deviceNumber, uint deviceOptions, CB.X callback, ref IntPtr callbackParameter);
+        private static extern MmResult TextToSpeechStartupEx(out IntPtr handle, uint deviceNumber, uint deviceOptions, SpeechEngine.Callback callback, ref IntPtr callbackParameter);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechSpeak")]
-        private static extern MmResult A(IntPtr handle, [MarshalAs(UnmanagedType.LPStr)] string text, uint flags);
+        private static extern MmResult TextToSpeechSpeak(IntPtr handle, [MarshalAs(UnmanagedType.LPStr)] string text, uint flags);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechAddBuffer")]
-        private static extern MmResult A(IntPtr handle, IntPtr buffer);
+        private static extern MmResult TextToSpeechAddBuffer(IntPtr handle, IntPtr buffer);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechReset")]
-        private static extern MmResult A(IntPtr handle, bool reset);
+        private static extern MmResult TextToSpeechReset(IntPtr handle, bool reset);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechShutdown")]
-        private static extern MmResult A(IntPtr handle);
+        private static extern MmResult TextToSpeechShutdown(IntPtr handle);
 
         [DllImport("dectalk.dll", EntryPoint = "TextToSpeechSetSpeaker")]
         private static extern MmResult SetSpeaker(IntPtr handle, PlaybackState speaker);
@@ -34,7 +34,7 @@ namespace A
         {
             set
             {
-                CB.A(SetSpeaker(cb, value));
+                Check(SetSpeaker(handle, value));
             }
         }
 
@@ -42,40 +42,40 @@ namespace A
         {
             set
             {
-                CB.A(brz(cb, value));
+                Check(TextToSpeechSetRate(handle, value));
             }
         }
 
-        private void F()
+        private void Sync()
         {
-            CB.A(D(cb));
+            Check(TextToSpeechSync(handle));
         }
 
-        private void H()
+        private void CloseInMemory()
         {
-            CB.A(E(cb));
+            Check(TextToSpeechCloseInMemory(handle));
         }
 
-        private CB.BB A()
+        private SpeechEngine.BufferScope AddBuffer()
         {
-            ch = new OB();
-            CB.A(CB.A(cb, ch.Handle));
-            return new CB.BB(this);
+            buffer = new SpeechBuffer();
+            Check(TextToSpeechAddBuffer(handle, buffer.Handle));
+            return new SpeechEngine.BufferScope(this);
         }
     }
 
     /// <summary>
     /// An unmanaged TTS_BUFFER_T and its data area, which the engine fills and hands back.
     /// </summary>
-    internal sealed class OB : IDisposable
+    internal sealed class SpeechBuffer : IDisposable
     {
         private const int Size = 16384;
         private readonly IntPtr data = Marshal.AllocHGlobal(Size);
-        private readonly IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(OB.T)));
+        private readonly IntPtr buffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(SpeechBuffer.TtsBuffer)));
 
-        public OB()
+        public SpeechBuffer()
         {
-            bsd();
+            Reset();
         }
 
         public IntPtr Handle
@@ -90,20 +90,20 @@ namespace A
         {
             get
             {
-                return ((OB.T)Marshal.PtrToStructure(buffer, typeof(OB.T))).Length;
+                return ((SpeechBuffer.TtsBuffer)Marshal.PtrToStructure(buffer, typeof(SpeechBuffer.TtsBuffer))).Length;
             }
         }
 
-        public byte[] A()
+        public byte[] ToArray()
         {
             byte[] bytes = new byte[Length];
             Marshal.Copy(data, bytes, 0, bytes.Length);
             return bytes;
         }
 
-        public void bsd()
+        public void Reset()
         {
-            Marshal.StructureToPtr(new OB.T { Data = data, MaximumLength = Size }, buffer, false);
+            Marshal.StructureToPtr(new SpeechBuffer.TtsBuffer { Data = data, MaximumLength = Size }, buffer, false);
         }
 
         public void Dispose()
@@ -113,7 +113,7 @@ namespace A
         }
 
         [StructLayout(LayoutKind.Sequential)]
-        private struct T
+        private struct TtsBuffer
         {
             public IntPtr Data;
             public IntPtr PhonemeArray;
@@ -128,9 +128,9 @@ namespace A
         }
     }
 
-    public sealed class HB : EventArgs
+    public sealed class PhonemeEventArgs : EventArgs
     {
-        public HB(char phoneme, ushort duration)
+        public PhonemeEventArgs(char phoneme, ushort duration)
         {
             Phoneme = phoneme;
             Duration = duration;
@@ -141,13 +141,13 @@ namespace A
         public ushort Duration { get; }
     }
 
-    internal sealed class DB : Exception
+    internal sealed class SpeechException : Exception
     {
-        public DB(string message) : base(message)
+        public SpeechException(string message) : base(message)
         {
         }
 
-        public DB(MmResult result) : base("The speech engine returned " + result + ".")
+        public SpeechException(MmResult result) : base("The speech engine returned " + result + ".")
         {
         }
     }
