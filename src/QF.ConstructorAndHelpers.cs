@@ -31,9 +31,9 @@ namespace A
             InitializeComponent();
             soundPlayer = new SoundPlayer(string.Format(ZF.A(44812), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ZF.A(44839)));
             dataFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS", "profiles.xml");
-            vcInstance = new VC();
-            vcInstance.Initialize();
-            cbInstance = new SpeechEngine();
+            voiceClient = new VoiceClient();
+            voiceClient.Initialize();
+            speechEngine = new SpeechEngine();
             versionWorker = new BackgroundWorker();
             versionWorker.DoWork += CheckVersionDoWork;
             versionWorker.RunWorkerCompleted += CheckVersionCompleted;
@@ -222,7 +222,7 @@ namespace A
 
         private void H()
         {
-            vcInstance.StopBroadcast();
+            voiceClient.StopBroadcast();
         }
 
         private void I()
@@ -303,8 +303,8 @@ namespace A
 
         private void V()
         {
-            vcInstance.StopBroadcast();
-            vcInstance.LeaveChannel(voiceChannel);
+            voiceClient.StopBroadcast();
+            voiceClient.LeaveChannel(voiceChannel);
         }
 
         private void W()
@@ -329,7 +329,7 @@ namespace A
 
         private void AB()
         {
-            vcInstance.StopBroadcast();
+            voiceClient.StopBroadcast();
         }
 
         private void BB()

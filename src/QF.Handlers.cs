@@ -314,9 +314,9 @@ namespace A
             {
                 try
                 {
-                    cbInstance.Speaker = vATIS.PlaybackState.C;
-                    cbInstance.Rate = 175u;
-                    cbInstance.SpeakToFile(string.Format(ZF.A(44812), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), string.Concat(ZF.A(44862), spokenText, ZF.A(44899)));
+                    speechEngine.Speaker = vATIS.PlaybackState.C;
+                    speechEngine.Rate = 175u;
+                    speechEngine.SpeakToFile(string.Format(ZF.A(44812), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ZF.A(44839)), string.Concat(ZF.A(44862), spokenText, ZF.A(44899)));
                     soundPlayer.PlayLooping();
                 }
                 catch (Exception)
@@ -412,7 +412,7 @@ namespace A
 
         /// <summary>
         /// Runs when voiceWorker finishes. The order matters. The first file is passed to File.Delete, rewritten
-        /// by cbInstance.SpeakToFile, then read back and converted into the second file. Only after both using blocks
+        /// by speechEngine.SpeakToFile, then read back and converted into the second file. Only after both using blocks
         /// have closed their streams does File.Delete run on the first file and on the ZF.A(45631) file.
         /// </summary>
         private void OnVoiceWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -421,9 +421,9 @@ namespace A
             try
             {
                 File.Delete(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
-                cbInstance.Speaker = vATIS.PlaybackState.C;
-                cbInstance.Rate = 175u;
-                cbInstance.SpeakToFile(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao), string.Concat(ZF.A(45531), spokenText));
+                speechEngine.Speaker = vATIS.PlaybackState.C;
+                speechEngine.Rate = 175u;
+                speechEngine.SpeakToFile(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao), string.Concat(ZF.A(45531), spokenText));
                 using (var reader = new WaveFileReader(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao)))
                 {
                     var format = new WaveFormat(7350, 16, 1);
@@ -434,11 +434,11 @@ namespace A
                 }
                 File.Delete(string.Format(ZF.A(45631), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 File.Delete(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
-                var channel = vcInstance.ConnectChannelByUrl(string.Format(ZF.A(43748), txtAddPresetTitle.Text, vATISCore.vShared.FacilityIcao), string.Format(ZF.A(45682), vATISCore.vShared.FacilityIcao, ConnectDialogInstance.txtNetworkId.Text));
+                var channel = voiceClient.ConnectChannelByUrl(string.Format(ZF.A(43748), txtAddPresetTitle.Text, vATISCore.vShared.FacilityIcao), string.Format(ZF.A(45682), vATISCore.vShared.FacilityIcao, ConnectDialogInstance.txtNetworkId.Text));
                 this.BeginInvoke(new Action(DB));
-                vcInstance.JoinChannel(channel);
-                vcInstance.StartBroadcast(string.Format(ZF.A(45586), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
-                vcInstance.SetChannelRouting(channel, true, true, false);
+                voiceClient.JoinChannel(channel);
+                voiceClient.StartBroadcast(string.Format(ZF.A(45586), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
+                voiceClient.SetChannelRouting(channel, true, true, false);
                 // voiceChannel is assigned last, so a failure in any step above leaves the earlier channel
                 // in voiceChannel and only shows the message.
                 voiceChannel = channel;
@@ -452,7 +452,7 @@ namespace A
 
         private void TimerDisconnect(object sender, EventArgs e)
         {
-            vcInstance.Poll();
+            voiceClient.Poll();
         }
 
         private void TimerATIS(object sender, EventArgs e)

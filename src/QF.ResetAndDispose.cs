@@ -21,10 +21,10 @@ namespace A
 				this.metarWorker.CancelAsync();
 				this.voiceWorker.CancelAsync();
 				this.disconnecting = true;
-				this.vcInstance.StopBroadcast();
+				this.voiceClient.StopBroadcast();
 				if (this.btnSettings.Checked)
 				{
-					this.vcInstance.LeaveChannel(QF.voiceChannel);
+					this.voiceClient.LeaveChannel(QF.voiceChannel);
 				}
 				QF.Session.Disconnect();
 				this.btnDisconnect.Visible = false;

@@ -88,7 +88,7 @@ namespace A
 
         public static FsdSession Session;
 
-        private VC vcInstance;
+        private VoiceClient voiceClient;
 
         private BackgroundWorker versionWorker;
 
@@ -100,7 +100,7 @@ namespace A
 
         private BackgroundWorker atisWorker;
 
-        private SpeechEngine cbInstance;
+        private SpeechEngine speechEngine;
 
         private System.Timers.Timer systemTimer;
 

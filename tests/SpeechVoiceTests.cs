@@ -69,7 +69,7 @@ namespace Tests
         [InlineData(2)]
         public void RefusesAChannelItDoesNotHold(int call)
         {
-            VC vc = new VC();
+            VoiceClient vc = new VoiceClient();
             Action[] calls = { () => vc.JoinChannel(7), () => vc.LeaveChannel(7), () => vc.SetChannelRouting(7, false, true, false) };
             Assert.Equal(ZF.A(8742), Assert.Throws<ArgumentException>(calls[call]).Message);
         }
@@ -77,7 +77,7 @@ namespace Tests
         [Fact]
         public void ChannelUrlWithoutAPortUsesTheGivenPort()
         {
-            VC vc = new VC();
+            VoiceClient vc = new VoiceClient();
             vc.Initialize();
             Assert.Equal(vc.ConnectChannel("127.0.0.1", 3290, "8667", "EGLL_ATIS"), vc.ConnectChannelByUrl("http://127.0.0.1/8667", 3290, "EGLL_ATIS"));
         }
@@ -85,13 +85,13 @@ namespace Tests
         [Fact]
         public void LinesNeedAnAddressAndDisposeReleasesThemAndTheBroadcast()
         {
-            VC vc = new VC();
+            VoiceClient vc = new VoiceClient();
             vc.Initialize();
             Assert.Equal(0, vc.ConnectSharedLine("no address", 3290, "EGLL_ATIS", "EGLL"));
             int line = vc.ConnectSharedLine("127.0.0.1", 3290, "EGLL_ATIS", "EGLL");
             Assert.NotEqual(0, line);
-            nint link = ((System.Collections.Generic.Dictionary<int, nint>)typeof(VC).GetField("lines", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vc))[line];
-            nint player = (nint)typeof(VC).GetField("broadcastPlayer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vc);
+            nint link = ((System.Collections.Generic.Dictionary<int, nint>)typeof(VoiceClient).GetField("lines", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vc))[line];
+            nint player = (nint)typeof(VoiceClient).GetField("broadcastPlayer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vc);
             vc.StartBroadcast(Speak("Alpha."));
             Assert.Equal(1, vATIS.VvlNative.ConcatenatedFilePlayerIsPlaying(player));
             vc.Dispose();
@@ -103,7 +103,7 @@ namespace Tests
         [Fact]
         public void RefusesToTransmitWithoutReceiving()
         {
-            VC vc = new VC();
+            VoiceClient vc = new VoiceClient();
             vc.Initialize();
             int channel = vc.ConnectChannel("127.0.0.1", "EGLL", "EGLL_ATIS");
             Assert.Equal(ZF.A(8821), Assert.Throws<ArgumentException>(() => vc.SetChannelRouting(channel, true, false, false)).Message);

@@ -10,9 +10,9 @@ using vATIS;
 
 namespace A
 {
-	public sealed partial class VC : IDisposable
+	public sealed partial class VoiceClient : IDisposable
 	{
-		internal struct SC
+		internal struct PlayerInfo
 		{
 			public short Index;
 
@@ -31,7 +31,7 @@ namespace A
 			public int Address;
 		}
 
-		public delegate void TC(string playerName);
+		public delegate void PlayerListCallback(string playerName);
 
 		private const int DefaultFlags = 0;
 
@@ -65,13 +65,13 @@ namespace A
 
 		private int nextId = 1;
 
-		private EventHandler<OC> channelConnected;
+		private EventHandler<ChannelEventArgs> channelConnected;
 
-		private EventHandler<OC> channelDisconnected;
+		private EventHandler<ChannelEventArgs> channelDisconnected;
 
-		private EventHandler<OC> channelEventC;
+		private EventHandler<ChannelEventArgs> channelEventC;
 
-		private EventHandler<OC> channelEventD;
+		private EventHandler<ChannelEventArgs> channelEventD;
 
 		private nint broadcastPlayer;
 
@@ -89,7 +89,7 @@ namespace A
 
 		private List<string> outputDeviceNames;
 
-		private Dictionary<int, PC> channels;
+		private Dictionary<int, VoiceChannelInfo> channels;
 
 		private Dictionary<int, VvlNative.ChannelMessageCallback> channelCallbacks;
 
@@ -271,122 +271,122 @@ namespace A
 			}
 		}
 
-		public event EventHandler<OC> ChannelConnected
+		public event EventHandler<ChannelEventArgs> ChannelConnected
 		{
 			add
 			{
-				EventHandler<OC> eventHandler = channelConnected;
-				EventHandler<OC> eventHandler2;
+				EventHandler<ChannelEventArgs> eventHandler = channelConnected;
+				EventHandler<ChannelEventArgs> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Combine(eventHandler2, value);
+					EventHandler<ChannelEventArgs> value2 = (EventHandler<ChannelEventArgs>)Delegate.Combine(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelConnected, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
 			}
 			remove
 			{
-				EventHandler<OC> eventHandler = channelConnected;
-				EventHandler<OC> eventHandler2;
+				EventHandler<ChannelEventArgs> eventHandler = channelConnected;
+				EventHandler<ChannelEventArgs> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Remove(eventHandler2, value);
+					EventHandler<ChannelEventArgs> value2 = (EventHandler<ChannelEventArgs>)Delegate.Remove(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelConnected, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
 			}
 		}
 
-		public event EventHandler<OC> ChannelDisconnected
+		public event EventHandler<ChannelEventArgs> ChannelDisconnected
 		{
 			add
 			{
-				EventHandler<OC> eventHandler = channelDisconnected;
-				EventHandler<OC> eventHandler2;
+				EventHandler<ChannelEventArgs> eventHandler = channelDisconnected;
+				EventHandler<ChannelEventArgs> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Combine(eventHandler2, value);
+					EventHandler<ChannelEventArgs> value2 = (EventHandler<ChannelEventArgs>)Delegate.Combine(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelDisconnected, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
 			}
 			remove
 			{
-				EventHandler<OC> eventHandler = channelDisconnected;
-				EventHandler<OC> eventHandler2;
+				EventHandler<ChannelEventArgs> eventHandler = channelDisconnected;
+				EventHandler<ChannelEventArgs> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Remove(eventHandler2, value);
+					EventHandler<ChannelEventArgs> value2 = (EventHandler<ChannelEventArgs>)Delegate.Remove(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelDisconnected, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
 			}
 		}
 
-		public event EventHandler<OC> ChannelEventC
+		public event EventHandler<ChannelEventArgs> ChannelEventC
 		{
 			add
 			{
-				EventHandler<OC> eventHandler = channelEventC;
-				EventHandler<OC> eventHandler2;
+				EventHandler<ChannelEventArgs> eventHandler = channelEventC;
+				EventHandler<ChannelEventArgs> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Combine(eventHandler2, value);
+					EventHandler<ChannelEventArgs> value2 = (EventHandler<ChannelEventArgs>)Delegate.Combine(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelEventC, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
 			}
 			remove
 			{
-				EventHandler<OC> eventHandler = channelEventC;
-				EventHandler<OC> eventHandler2;
+				EventHandler<ChannelEventArgs> eventHandler = channelEventC;
+				EventHandler<ChannelEventArgs> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Remove(eventHandler2, value);
+					EventHandler<ChannelEventArgs> value2 = (EventHandler<ChannelEventArgs>)Delegate.Remove(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelEventC, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
 			}
 		}
 
-		public event EventHandler<OC> ChannelEventD
+		public event EventHandler<ChannelEventArgs> ChannelEventD
 		{
 			add
 			{
-				EventHandler<OC> eventHandler = channelEventD;
-				EventHandler<OC> eventHandler2;
+				EventHandler<ChannelEventArgs> eventHandler = channelEventD;
+				EventHandler<ChannelEventArgs> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Combine(eventHandler2, value);
+					EventHandler<ChannelEventArgs> value2 = (EventHandler<ChannelEventArgs>)Delegate.Combine(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelEventD, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
 			}
 			remove
 			{
-				EventHandler<OC> eventHandler = channelEventD;
-				EventHandler<OC> eventHandler2;
+				EventHandler<ChannelEventArgs> eventHandler = channelEventD;
+				EventHandler<ChannelEventArgs> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
-					EventHandler<OC> value2 = (EventHandler<OC>)Delegate.Remove(eventHandler2, value);
+					EventHandler<ChannelEventArgs> value2 = (EventHandler<ChannelEventArgs>)Delegate.Remove(eventHandler2, value);
 					eventHandler = Interlocked.CompareExchange(ref channelEventD, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
 			}
 		}
 
-		public VC()
+		public VoiceClient()
 		{
 			initialized = false;
-			channels = new Dictionary<int, PC>();
+			channels = new Dictionary<int, VoiceChannelInfo>();
 			channelCallbacks = new Dictionary<int, VvlNative.ChannelMessageCallback>();
 			lines = new Dictionary<int, nint>();
 		}
@@ -402,7 +402,7 @@ namespace A
 
 		public void Close()
 		{
-			D();
+			Shutdown();
 		}
 
 		private int NextId()
@@ -540,18 +540,18 @@ namespace A
 			{
 				return 0;
 			}
-			PC pC = new PC();
+			VoiceChannelInfo pC = new VoiceChannelInfo();
 			pC.ServerHostname = host;
 			pC.ServerIP = serverIp;
 			pC.ServerPort = (port == 0) ? 3782 : port;
 			pC.RoomName = roomName;
 			pC.Callsign = callsign;
-			PC uv = pC;
+			VoiceChannelInfo uv = pC;
 			lock (syncRoot)
 			{
 				if (channels.ContainsValue(uv))
 				{
-					return Enumerable.First(Enumerable.Select(Enumerable.Where(channels.Values, (PC p) => p.Equals(uv)), GetChannelId));
+					return Enumerable.First(Enumerable.Select(Enumerable.Where(channels.Values, (VoiceChannelInfo p) => p.Equals(uv)), GetChannelId));
 				}
 				uv.ChannelID = NextId();
 				channels.Add(uv.ChannelID, uv);
@@ -651,9 +651,9 @@ namespace A
 		{
 			if (channelConnected != null)
 			{
-				EventHandler<OC> eventHandler = channelConnected;
-				VC sender = this;
-				OC oC = new OC();
+				EventHandler<ChannelEventArgs> eventHandler = channelConnected;
+				VoiceClient sender = this;
+				ChannelEventArgs oC = new ChannelEventArgs();
 				oC.ChannelID = channelId;
 				eventHandler(sender, oC);
 			}
@@ -663,9 +663,9 @@ namespace A
 		{
 			if (channelDisconnected != null)
 			{
-				EventHandler<OC> eventHandler = channelDisconnected;
-				VC sender = this;
-				OC oC = new OC();
+				EventHandler<ChannelEventArgs> eventHandler = channelDisconnected;
+				VoiceClient sender = this;
+				ChannelEventArgs oC = new ChannelEventArgs();
 				oC.ChannelID = channelId;
 				eventHandler(sender, oC);
 			}
@@ -675,9 +675,9 @@ namespace A
 		{
 			if (channelEventC != null)
 			{
-				EventHandler<OC> eventHandler = channelEventC;
-				VC sender = this;
-				OC oC = new OC();
+				EventHandler<ChannelEventArgs> eventHandler = channelEventC;
+				VoiceClient sender = this;
+				ChannelEventArgs oC = new ChannelEventArgs();
 				oC.ChannelID = channelId;
 				eventHandler(sender, oC);
 			}
@@ -687,9 +687,9 @@ namespace A
 		{
 			if (channelEventD != null)
 			{
-				EventHandler<OC> eventHandler = channelEventD;
-				VC sender = this;
-				OC oC = new OC();
+				EventHandler<ChannelEventArgs> eventHandler = channelEventD;
+				VoiceClient sender = this;
+				ChannelEventArgs oC = new ChannelEventArgs();
 				oC.ChannelID = channelId;
 				eventHandler(sender, oC);
 			}
@@ -825,7 +825,7 @@ namespace A
 			return VvlNative.LocalCodecGetInputSquelch(headset);
 		}
 
-		public void EnumeratePlayers(int channelId, TC callback)
+		public void EnumeratePlayers(int channelId, PlayerListCallback callback)
 		{
 			if (!channels.ContainsKey(channelId))
 			{
@@ -871,12 +871,12 @@ namespace A
 			Monitor.Enter(obj = syncRoot);
 			try
 			{
-				Dictionary<int, PC>.ValueCollection.Enumerator enumerator = channels.Values.GetEnumerator();
+				Dictionary<int, VoiceChannelInfo>.ValueCollection.Enumerator enumerator = channels.Values.GetEnumerator();
 				try
 				{
 					while (enumerator.MoveNext())
 					{
-						PC current = enumerator.Current;
+						VoiceChannelInfo current = enumerator.Current;
 						VvlNative.DestroyVoiceChannel(current.VoiceChannel);
 					}
 				}
@@ -1210,7 +1210,7 @@ namespace A
 			}
 		}
 
-		private static int GetChannelId(PC channel)
+		private static int GetChannelId(VoiceChannelInfo channel)
 		{
 			return channel.ChannelID;
 		}

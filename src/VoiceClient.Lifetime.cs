@@ -4,7 +4,7 @@ using System;
 
 namespace A
 {
-	public sealed partial class VC
+	public sealed partial class VoiceClient
 	{
 		/// <summary>
 		/// Creates the transport, the two local codecs, the mixer, the recorder and the broadcast
@@ -32,7 +32,7 @@ namespace A
 			UpdateRouting();
 		}
 
-		private void D()
+		private void Shutdown()
 		{
 			Dispose();
 			VvlNative.DestroyConcatenatedFilePlayer(broadcastPlayer);
@@ -40,7 +40,7 @@ namespace A
 		}
 	}
 
-	public class OC : EventArgs
+	public class ChannelEventArgs : EventArgs
 	{
 		public int ChannelID { get; set; }
 	}

@@ -4,7 +4,7 @@ using vATIS;
 
 namespace A
 {
-	internal sealed class PC
+	internal sealed class VoiceChannelInfo
 	{
 		private int channelId;
 		private nint voiceChannel;
@@ -14,7 +14,7 @@ namespace A
 		private string roomName;
 		private string callsign;
 		private ChannelMode status;
-		private VC.TC enumeratePlayerListCallback;
+		private VoiceClient.PlayerListCallback enumeratePlayerListCallback;
 
 		internal int ChannelID
 		{
@@ -112,7 +112,7 @@ namespace A
 			}
 		}
 
-		internal VC.TC EnumeratePlayerListCallback
+		internal VoiceClient.PlayerListCallback EnumeratePlayerListCallback
 		{
 			get
 			{
@@ -126,7 +126,7 @@ namespace A
 
 		public override bool Equals(object obj)
 		{
-			PC pC = obj as PC;
+			VoiceChannelInfo pC = obj as VoiceChannelInfo;
 			if (pC == null)
 			{
 				return false;
