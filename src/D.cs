@@ -9,12 +9,12 @@ namespace A
     {
         public List<vATISCore.vFacility> Facilities { get; set; } = new List<vATISCore.vFacility>();
 
-        public static D A(string path)
+        public static D Load(string path)
         {
             return XmlHelper.Load<D>(path);
         }
 
-        public void bru(string path)
+        public void Save(string path)
         {
             XmlHelper.Save(this, path);
         }

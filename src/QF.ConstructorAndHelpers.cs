@@ -370,33 +370,33 @@ namespace A
         /// <summary>
         /// Shows the reason a server kill gave, after the link is closed.
         /// </summary>
-        internal sealed class OF
+        internal sealed class KillNotice
         {
-            public QF va;
+            public QF Owner;
 
-            public ValueEventArgs<Kill> vb;
+            public ValueEventArgs<Kill> Args;
 
-            internal void A()
+            internal void Show()
             {
-                MessageDialogInstance.SetMessage(ZF.A(1744), vb.Value.Reason, true, ZF.A(4981), 12f);
-                MessageDialogInstance.ShowDialog(va);
+                MessageDialogInstance.SetMessage(ZF.A(1744), Args.Value.Reason, true, ZF.A(4981), 12f);
+                MessageDialogInstance.ShowDialog(Owner);
             }
         }
 
         /// <summary>
         /// Pushes the information text to the facility's address once it has answered.
         /// </summary>
-        internal sealed class PF
+        internal sealed class IdsUpload
         {
-            public string vc;
+            public string Url;
 
-            public QF vd;
+            public QF Owner;
 
-            internal void A()
+            internal void Upload()
             {
                 using (WebClient client = new WebClient())
                 {
-                    client.UploadString(vc, vd.txtAtisText.Text);
+                    client.UploadString(Url, Owner.txtAtisText.Text);
                 }
             }
         }

@@ -369,7 +369,7 @@ namespace A
                     {
                         var frequencyPattern = new Regex(ZF.A(43970));
                         // With btnSettings checked and txtAddPresetContent matching, SendPosition() resends the frequency before voiceWorker
-                        // starts. E() then runs on this thread.
+                        // starts. UpdateIds() then runs on this thread.
                         if (btnSettings.Checked)
                         {
                             if (frequencyPattern.IsMatch(txtAddPresetContent.Text))
@@ -380,7 +380,7 @@ namespace A
                                 {
                                     voiceWorker.RunWorkerAsync();
                                 }
-                                E();
+                                UpdateIds();
                                 return;
                             }
                         }
@@ -509,27 +509,27 @@ namespace A
                 {
                     this.Invoke(new Action(FB));
                 }
-                E();
+                UpdateIds();
             }
         }
 
         /// <summary>
         /// Collects facilities whose ID equals vATISCore.vShared.FacilityIcao and whose IDS is filled. If several match,
         /// the last one's IDS is used. With no match, ids lacks vATISCore.vShared.FacilityIcao and no request is made, so
-        /// state.vc is never requested while empty.
+        /// state.Url is never requested while empty.
         /// </summary>
-        internal void E()
+        internal void UpdateIds()
         {
-            var state = new PF();
-            state.vd = this;
+            var state = new IdsUpload();
+            state.Owner = this;
             string path = string.Format(ZF.A(3683), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
             D settings = new D();
             if (File.Exists(path))
             {
-                settings = global::A.D.A(path);
+                settings = global::A.D.Load(path);
             }
             var ids = new List<string>();
-            state.vc = string.Empty;
+            state.Url = string.Empty;
             foreach (vFacility facility in settings.Facilities)
             {
                 if (facility.IDS != "")
@@ -537,23 +537,23 @@ namespace A
                     if (facility.ID == vATISCore.vShared.FacilityIcao)
                     {
                         ids.Add(facility.ID);
-                        state.vc = facility.IDS;
+                        state.Url = facility.IDS;
                     }
                 }
             }
             if (ids.Contains(vATISCore.vShared.FacilityIcao))
             {
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(state.vc);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(state.Url);
                 request.Timeout = 15000;
                 request.Method = ZF.A(45845);
                 try
                 {
-                    // HttpWebRequest reports error statuses and timeouts as WebException. state.A
+                    // HttpWebRequest reports error statuses and timeouts as WebException. state.Upload
                     // therefore runs only after a successful response, and those failures are
                     // ignored. Any other exception type still propagates.
                     using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                     {
-                        this.Invoke(new Action(state.A));
+                        this.Invoke(new Action(state.Upload));
                     }
                 }
                 catch (WebException)
@@ -652,7 +652,7 @@ namespace A
                     MessageDialogInstance.SetMessage(ZF.A(46092), ZF.A(46135), true, ZF.A(4981), 12f);
                     MessageDialogInstance.ShowDialog();
                 }
-                var settings = global::A.D.A(dataFilePath);
+                var settings = global::A.D.Load(dataFilePath);
                 foreach (vFacility facility in settings.Facilities)
                 {
                     if (facility.ID == vATISCore.vShared.FacilityIcao)
@@ -990,7 +990,7 @@ namespace A
             D settings = new D();
             if (File.Exists(dataFilePath))
             {
-                settings = global::A.D.A(dataFilePath);
+                settings = global::A.D.Load(dataFilePath);
             }
             FrmDialogSave dialog = new FrmDialogSave(ZF.A(46564), ZF.A(46651), true, "", ZF.A(46702), 0);
             DialogResult result = dialog.ShowDialog(this);
@@ -1022,7 +1022,7 @@ namespace A
                             facility.Profiles.Add(profile);
                         }
                     }
-                    settings.bru(dataFilePath);
+                    settings.Save(dataFilePath);
                 }
             }
         }

@@ -366,7 +366,7 @@ namespace A
 				SoundPlayer soundPlayer = new SoundPlayer(Properties.Resources.Online);
 				soundPlayer.Play();
 				metarChanged = false;
-				E();
+				UpdateIds();
 				global::A.M.A(this);
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
@@ -400,7 +400,7 @@ namespace A
 				{
 					voiceWorker.RunWorkerAsync();
 				}
-				E();
+				UpdateIds();
 				return;
 			}
 			if (comboAtis.SelectedItem != null)
@@ -490,7 +490,7 @@ namespace A
 			// to update.
 			if (File.Exists(dataFilePath))
 			{
-				d = global::A.D.A(dataFilePath);
+				d = global::A.D.Load(dataFilePath);
 			}
 			foreach (vATISCore.vFacility current in d.Facilities)
 			{
@@ -545,7 +545,7 @@ namespace A
 			// The file is written only when a profile name is set, even if no profile matched.
 			if (profileName != null)
 			{
-				d.bru(dataFilePath);
+				d.Save(dataFilePath);
 			}
 			if (Session.IsConnected)
 			{
@@ -691,14 +691,14 @@ namespace A
 
 		private void HandleKill(object sender, ValueEventArgs<Kill> e)
 		{
-			QF.OF closure = new QF.OF();
-			closure.vb = e;
-			closure.va = this;
+			QF.KillNotice closure = new QF.KillNotice();
+			closure.Args = e;
+			closure.Owner = this;
 			SoundPlayer soundPlayer = new SoundPlayer(Properties.Resources.Message);
 			soundPlayer.Play();
 			Invoke(new Action(R));
 			Session.Disconnect();
-			Invoke(new Action(closure.A));
+			Invoke(new Action(closure.Show));
 		}
 
 		private void HandleClientQuery(object sender, ValueEventArgs<ClientQuery> e)

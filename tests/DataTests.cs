@@ -69,11 +69,11 @@ namespace vATIS.Tests
             d.Facilities.Add(new vFacility { ID = "KBOS", IDS = "" });
             d.Facilities[0].Profiles.Add(new vProfile { Name = "DEFAULT", Frequency = "135.000", DepartingRwys = "4R,9" });
             string path = Path.GetTempFileName();
-            d.bru(path);
+            d.Save(path);
             XmlDocument document = new XmlDocument();
             document.Load(path);
             Assert.Equal("DEFAULT", document.SelectSingleNode("D/Facilities/Facility[ID='KBOS']/Profiles/Profile/Name").InnerText);
-            vProfile loaded = D.A(path).Facilities.Single().Profiles.Single();
+            vProfile loaded = D.Load(path).Facilities.Single().Profiles.Single();
             File.Delete(path);
             Assert.Equal(new[] { "DEFAULT", "135.000", "4R,9", null }, new[] { loaded.Name, loaded.Frequency, loaded.DepartingRwys, loaded.NOTAM });
         }

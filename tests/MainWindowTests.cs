@@ -176,7 +176,7 @@ namespace Tests
             string path = Path.GetTempFileName();
             D settings = new D();
             settings.Facilities.Add(new vFacility { ID = "KBOS", Profiles = new List<vProfile> { new vProfile { Name = "DAY" } } });
-            settings.bru(path);
+            settings.Save(path);
             Field("dataFilePath", path);
             vShared.FacilityIcao = "KBOS";
             form.lstAtisLayout.Items.Add("27");
@@ -205,7 +205,7 @@ namespace Tests
         public void Facility_dialog_resets_the_window_then_stops_at_the_hidden_profile_path()
         {
             string path = Path.GetTempFileName();
-            new D().bru(path);
+            new D().Save(path);
             Field("dataFilePath", path);
             vShared.FacilityIcao = "KBOS";
             vShared.Subscribers.Add("PILOT");
