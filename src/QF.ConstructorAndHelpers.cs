@@ -100,37 +100,37 @@ namespace A
             versionWorker.RunWorkerAsync();
         }
 
-        private static bool A(char c)
+        private static bool IsLetter(char c)
         {
             return char.IsLetter(c);
         }
 
-        private static string B(char c)
+        private static string SpellLetter(char c)
         {
             return letterWords[char.ToUpperInvariant(c)];
         }
 
-        private static string btt(char c)
+        private static string SpellLetterBeforeDigits(char c)
         {
-            return B(c);
+            return SpellLetter(c);
         }
 
-        private static bool A(DarkCheckBox button)
+        private static bool IsChecked(DarkCheckBox button)
         {
             return button.Checked;
         }
 
-        private static string bto(DarkCheckBox button)
+        private static string TextOf(DarkCheckBox button)
         {
             return button.Text;
         }
 
-        private static string C(string text)
+        private static string SortKey(string text)
         {
             return text;
         }
 
-        private static string K(Match match)
+        private static string MatchValue(Match match)
         {
             return match.Value;
         }

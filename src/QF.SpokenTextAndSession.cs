@@ -26,16 +26,16 @@ namespace A
 			// Letters and digits are split apart, so all digits anywhere in the text form one
 			// number: "A1B2" gives 12. int.Parse throws OverflowException once that run exceeds
 			// int.MaxValue.
-			string letters = new string(text.Where<char>(A).ToArray());
+			string letters = new string(text.Where<char>(IsLetter).ToArray());
 			string digits = new string(text.Where(char.IsDigit).ToArray());
 
 			digits = digits.Replace("25039", "41405");
 
-			// Letters use the btt selector when digits are present and B when they are not. The
+			// Letters use the SpellLetterBeforeDigits selector when digits are present and SpellLetter when they are not. The
 			// number's words come after all the letters.
 			if (digits != string.Empty)
-				return string.Join("4963", letters.Select<char, string>(btt).ToArray()) + "4963" + NumberToWords(int.Parse(digits));
-			return string.Join("4963", letters.Select<char, string>(B).ToArray());
+				return string.Join("4963", letters.Select<char, string>(SpellLetterBeforeDigits).ToArray()) + "4963" + NumberToWords(int.Parse(digits));
+			return string.Join("4963", letters.Select<char, string>(SpellLetter).ToArray());
 		}
 
 		/// <summary>
@@ -742,7 +742,7 @@ namespace A
 				if (!string.IsNullOrEmpty(summaryText))
 				{
 					Regex regex = new Regex("(\\d+).*freq.*(\\d+\\.\\d+)(\\/(\\d+\\.\\d+))?");
-					List<string> lines = regex.Matches(summaryText).Cast<Match>().Select<Match, string>(K).ToList<string>();
+					List<string> lines = regex.Matches(summaryText).Cast<Match>().Select<Match, string>(MatchValue).ToList<string>();
 					foreach (string current in lines)
 					{
 						num++;

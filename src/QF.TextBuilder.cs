@@ -395,7 +395,7 @@ namespace A
             // optionsText is a field and is reused in the summary. No option gives an empty
             // string, and one option is wrapped alone. With several, the last gets a prefix before
             // joining, so three options put it only on the third.
-            List<string> options = pnlInformation.Controls.OfType<DarkCheckBox>().Where(A).Select(bto).OrderBy(C).ToList();
+            List<string> options = pnlInformation.Controls.OfType<DarkCheckBox>().Where(IsChecked).Select(TextOf).OrderBy(SortKey).ToList();
             if (options.Count == 0)
             {
                 remarksText = "";

@@ -335,14 +335,14 @@ namespace A
 
         private void RemarksPanel_MouseUp(object sender, MouseEventArgs e)
         {
-            // The list is rebuilt from the current state of the panel's XB buttons on every call.
+            // The list is rebuilt from the current state of the panel's check boxes on every call.
             // Earlier results are never reused.
             IEnumerable<DarkCheckBox> buttons = Enumerable.Cast<DarkCheckBox>(Enumerable.OfType<DarkCheckBox>(pnlInformation.Controls));
-            IEnumerable<DarkCheckBox> selected = Enumerable.Where<DarkCheckBox>(buttons, A);
-            IEnumerable<string> texts = Enumerable.Select<DarkCheckBox, string>(selected, bto);
-            // Sorting by C makes the text order independent of the order the buttons sit in the
+            IEnumerable<DarkCheckBox> selected = Enumerable.Where<DarkCheckBox>(buttons, IsChecked);
+            IEnumerable<string> texts = Enumerable.Select<DarkCheckBox, string>(selected, TextOf);
+            // Sorting by SortKey makes the text order independent of the order the buttons sit in the
             // panel.
-            List<string> list = Enumerable.ToList<string>(Enumerable.OrderBy<string, string>(texts, C));
+            List<string> list = Enumerable.ToList<string>(Enumerable.OrderBy<string, string>(texts, SortKey));
             // With nothing selected the remarks become the empty string, not null.
             if (list.Count == 0)
             {
