@@ -60,7 +60,7 @@ namespace A
             Session.AtcPositionReceived += OnAtcPositionReceived;
             Session.TextMessageReceived += OnTextMessageReceived;
             Session.OtherLineReceived += HandleUnknownLine;
-            // OnProfileChosen and EB set these combos themselves, so OnLetterChosen and OnProfileChosen answer only the user's choice.
+            // OnProfileChosen and AdvanceAtisLetter set these combos themselves, so OnLetterChosen and OnProfileChosen answer only the user's choice.
             comboAtis.SelectionChangeCommitted += OnLetterChosen;
             comboKeyWords.SelectionChangeCommitted += OnProfileChosen;
             lstAtisLayout.DrawItem += ListBox_DrawItem;
@@ -220,49 +220,9 @@ namespace A
             return runway.ToString();
         }
 
-        private void H()
+        private void StopVoiceBroadcast()
         {
             voiceClient.StopBroadcast();
-        }
-
-        private void I()
-        {
-            H();
-        }
-
-        private void J()
-        {
-            ShowServerError(ServerErrorType.B);
-        }
-
-        private void K()
-        {
-            ShowServerError(ServerErrorType.K);
-        }
-
-        private void L()
-        {
-            ShowServerError(ServerErrorType.R);
-        }
-
-        private void M()
-        {
-            ShowServerError(ServerErrorType.H);
-        }
-
-        private void N()
-        {
-            ShowServerError(ServerErrorType.C);
-        }
-
-        private void O()
-        {
-            ShowServerError(ServerErrorType.O);
-        }
-
-        private void P()
-        {
-            ShowServerError(ServerErrorType.M);
         }
 
         private void ShowServerError(ServerErrorType type)
@@ -271,7 +231,7 @@ namespace A
             MessageDialogInstance.ShowDialog();
         }
 
-        private void Q()
+        private void ShowMetar()
         {
             boxMetar.Text = currentMetar;
             if (!textWorker.IsBusy)
@@ -280,91 +240,46 @@ namespace A
             }
         }
 
-        private void R()
+        private void RunDisconnect()
         {
             Disconnect(this, EventArgs.Empty);
         }
 
-        private void S()
+        private void HideDeleteVatisButton()
         {
             btnDeleteVatis.Visible = false;
         }
 
-        private void T()
+        private void ShowDisconnectButton()
         {
             btnDisconnect.Visible = true;
         }
 
-        private void U()
+        private void StopAutoUpdate()
         {
             systemTimer.Stop();
             vATISCore.vShared.Subscribers.Clear();
         }
 
-        private void V()
+        private void LeaveVoiceChannel()
         {
             voiceClient.StopBroadcast();
             voiceClient.LeaveChannel(voiceChannel);
         }
 
-        private void W()
-        {
-            U();
-        }
-
-        private void X()
-        {
-            V();
-        }
-
-        private void Y()
-        {
-            U();
-        }
-
-        private void Z()
-        {
-            Disconnect(this, EventArgs.Empty);
-        }
-
-        private void AB()
-        {
-            voiceClient.StopBroadcast();
-        }
-
-        private void BB()
-        {
-            V();
-        }
-
-        private void CB()
-        {
-            AB();
-        }
-
-        private void DB()
+        private void StopSound()
         {
             soundPlayer.Stop();
         }
 
-        private void EB()
+        private void AdvanceAtisLetter()
         {
             AdvanceLetter(comboAtis);
         }
 
-        private void FB()
+        private void RunUpdate()
         {
             UpdateAtis(this, EventArgs.Empty);
-        }
-
-        private void GB()
-        {
-            AB();
-        }
-
-        private void HB()
-        {
-            AB();
         }
 
         /// <summary>

@@ -42,11 +42,11 @@ namespace A
             SendPosition();
             if (btnDeleteVatis.InvokeRequired)
             {
-                btnDeleteVatis.Invoke(new MethodInvoker(S));
+                btnDeleteVatis.Invoke(new MethodInvoker(HideDeleteVatisButton));
             }
             if (btnDisconnect.InvokeRequired)
             {
-                btnDisconnect.Invoke(new MethodInvoker(T));
+                btnDisconnect.Invoke(new MethodInvoker(ShowDisconnectButton));
             }
             // Clears the flag set in Disconnect, so a later disconnect again runs the teardown in the disconnect
             // handler.
@@ -174,10 +174,10 @@ namespace A
                 // Set before Session.Disconnect(), because the disconnect handler only does its own teardown while disconnecting is
                 // false.
                 disconnecting = true;
-                this.BeginInvoke(new Action(U));
+                this.BeginInvoke(new Action(StopAutoUpdate));
                 if (btnSettings.Checked)
                 {
-                    this.BeginInvoke(new Action(V));
+                    this.BeginInvoke(new Action(LeaveVoiceChannel));
                 }
                 Session.Disconnect();
                 btnDisconnect.Visible = false;
@@ -203,17 +203,17 @@ namespace A
                 txtAtisText.Text = "";
                 comboAtis.SelectedIndex = -1;
                 lblConnectionInfo.Visible = false;
-                this.BeginInvoke(new Action(W));
+                this.BeginInvoke(new Action(StopAutoUpdate));
                 if (btnSettings.Checked)
                 {
-                    this.BeginInvoke(new Action(X));
+                    this.BeginInvoke(new Action(LeaveVoiceChannel));
                 }
             }
         }
 
         /// <summary>
-        /// disconnecting is true only while Disconnect is tearing the link down itself. Skipping here keeps Y, Session.Disconnect()
-        /// and Z from running a second time.
+        /// disconnecting is true only while Disconnect is tearing the link down itself. Skipping here keeps StopAutoUpdate, Session.Disconnect()
+        /// and RunDisconnect from running a second time.
         /// </summary>
         private void OnDisconnected(object sender, DisconnectedEventArgs e)
         {
@@ -221,9 +221,9 @@ namespace A
             {
                 var player = new SoundPlayer(Properties.Resources.Message);
                 player.Play();
-                this.BeginInvoke(new Action(Y));
+                this.BeginInvoke(new Action(StopAutoUpdate));
                 Session.Disconnect();
-                this.BeginInvoke(new Action(Z));
+                this.BeginInvoke(new Action(RunDisconnect));
             }
         }
 
@@ -392,20 +392,20 @@ namespace A
                             btnSettings.Checked = false;
                             MessageDialogInstance.SetMessage(ZF.A(45281), ZF.A(45316), true, ZF.A(4981), 11f);
                             MessageDialogInstance.ShowDialog(this);
-                            this.BeginInvoke(new Action(AB));
+                            this.BeginInvoke(new Action(StopVoiceBroadcast));
                             btnSettings.Text = ZF.A(44238);
                             btnSettings.CheckedChanged += ShowSettingsForm;
                         }
                         else
                         {
-                            this.BeginInvoke(new Action(BB));
+                            this.BeginInvoke(new Action(LeaveVoiceChannel));
                             btnSettings.Text = ZF.A(44238);
                             btnSettings.Checked = false;
                         }
                         return;
                     }
                 }
-                this.BeginInvoke(new Action(CB));
+                this.BeginInvoke(new Action(StopVoiceBroadcast));
                 btnSettings.Checked = false;
             }
         }
@@ -435,7 +435,7 @@ namespace A
                 File.Delete(string.Format(ZF.A(45631), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 File.Delete(string.Format(ZF.A(45484), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 var channel = voiceClient.ConnectChannelByUrl(string.Format(ZF.A(43748), txtAddPresetTitle.Text, vATISCore.vShared.FacilityIcao), string.Format(ZF.A(45682), vATISCore.vShared.FacilityIcao, ConnectDialogInstance.txtNetworkId.Text));
-                this.BeginInvoke(new Action(DB));
+                this.BeginInvoke(new Action(StopSound));
                 voiceClient.JoinChannel(channel);
                 voiceClient.StartBroadcast(string.Format(ZF.A(45586), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), vATISCore.vShared.FacilityIcao));
                 voiceClient.SetChannelRouting(channel, true, true, false);
@@ -504,10 +504,10 @@ namespace A
             if (currentMetar != vATISCore.vShared.oldMetar)
             {
                 metarChanged = true;
-                this.Invoke(new Action(EB));
+                this.Invoke(new Action(AdvanceAtisLetter));
                 if (!textWorker.IsBusy)
                 {
-                    this.Invoke(new Action(FB));
+                    this.Invoke(new Action(RunUpdate));
                 }
                 UpdateIds();
             }
@@ -574,7 +574,7 @@ namespace A
                     }
                     if (btnSettings.Checked)
                     {
-                        this.BeginInvoke(new Action(GB));
+                        this.BeginInvoke(new Action(StopVoiceBroadcast));
                         if (!voiceWorker.IsBusy)
                         {
                             voiceWorker.RunWorkerAsync();
@@ -593,7 +593,7 @@ namespace A
         {
             if (comboKeyWords.SelectedItem != null)
             {
-                this.BeginInvoke(new Action(HB));
+                this.BeginInvoke(new Action(StopVoiceBroadcast));
                 btnSettings.Checked = false;
                 btnSettings.Text = ZF.A(44238);
                 ComboItem selected = (ComboItem)comboKeyWords.SelectedItem;

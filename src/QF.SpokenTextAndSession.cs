@@ -348,7 +348,7 @@ namespace A
 			// is checked.
 			if (metarChanged)
 			{
-				Invoke(new Action(H));
+				Invoke(new Action(StopVoiceBroadcast));
 				// The IsBusy checks are needed because RunWorkerAsync throws
 				// InvalidOperationException if the worker is already running.
 				if (!textWorker.IsBusy)
@@ -387,7 +387,7 @@ namespace A
 			}
 			if (btnSettings.Checked && !metarChanged)
 			{
-				Invoke(new Action(I));
+				Invoke(new Action(StopVoiceBroadcast));
 				if (!metarWorker.IsBusy)
 				{
 					metarWorker.RunWorkerAsync();
@@ -585,31 +585,31 @@ namespace A
 			// Other command types are ignored.
 			case ServerErrorType.B:
 				Session.Disconnect();
-				Invoke(new Action(J));
+				Invoke(new Action(() => ShowServerError(ServerErrorType.B)));
 				return;
 			case ServerErrorType.K:
 				Session.Disconnect();
-				Invoke(new Action(K));
+				Invoke(new Action(() => ShowServerError(ServerErrorType.K)));
 				return;
 			case ServerErrorType.R:
 				Session.Disconnect();
-				Invoke(new Action(L));
+				Invoke(new Action(() => ShowServerError(ServerErrorType.R)));
 				return;
 			case ServerErrorType.H:
 				Session.Disconnect();
-				Invoke(new Action(M));
+				Invoke(new Action(() => ShowServerError(ServerErrorType.H)));
 				return;
 			case ServerErrorType.C:
 				Session.Disconnect();
-				Invoke(new Action(N));
+				Invoke(new Action(() => ShowServerError(ServerErrorType.C)));
 				return;
 			case ServerErrorType.O:
 				Session.Disconnect();
-				Invoke(new Action(O));
+				Invoke(new Action(() => ShowServerError(ServerErrorType.O)));
 				return;
 			case ServerErrorType.M:
 				Session.Disconnect();
-				Invoke(new Action(P));
+				Invoke(new Action(() => ShowServerError(ServerErrorType.M)));
 				return;
 			}
 		}
@@ -681,11 +681,11 @@ namespace A
 				ExtraNotam = ExtraNotam + string.Format("43640", match9.Groups[1].Value, match9.Groups[2].Value, match9.Groups[3].Value);
 			}
 			metarReceived = true;
-			// Q runs only when this handler is called off the UI thread. On the UI thread it is
+			// ShowMetar runs only when this handler is called off the UI thread. On the UI thread it is
 			// not run at all.
 			if (boxMetar.InvokeRequired)
 			{
-				boxMetar.Invoke(new MethodInvoker(Q));
+				boxMetar.Invoke(new MethodInvoker(ShowMetar));
 			}
 		}
 
@@ -696,7 +696,7 @@ namespace A
 			closure.Owner = this;
 			SoundPlayer soundPlayer = new SoundPlayer(Properties.Resources.Message);
 			soundPlayer.Play();
-			Invoke(new Action(R));
+			Invoke(new Action(RunDisconnect));
 			Session.Disconnect();
 			Invoke(new Action(closure.Show));
 		}
