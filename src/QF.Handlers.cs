@@ -526,7 +526,7 @@ namespace A
             D settings = new D();
             if (File.Exists(path))
             {
-                settings = global::A.D.Load(path);
+                settings = D.Load(path);
             }
             var ids = new List<string>();
             state.Url = string.Empty;
@@ -652,7 +652,7 @@ namespace A
                     MessageDialogInstance.SetMessage(ZF.A(46092), ZF.A(46135), true, ZF.A(4981), 12f);
                     MessageDialogInstance.ShowDialog();
                 }
-                var settings = global::A.D.Load(dataFilePath);
+                var settings = D.Load(dataFilePath);
                 foreach (vFacility facility in settings.Facilities)
                 {
                     if (facility.ID == vATISCore.vShared.FacilityIcao)
@@ -990,7 +990,7 @@ namespace A
             D settings = new D();
             if (File.Exists(dataFilePath))
             {
-                settings = global::A.D.Load(dataFilePath);
+                settings = D.Load(dataFilePath);
             }
             FrmDialogSave dialog = new FrmDialogSave(ZF.A(46564), ZF.A(46651), true, "", ZF.A(46702), 0);
             DialogResult result = dialog.ShowDialog(this);

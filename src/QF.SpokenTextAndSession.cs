@@ -367,7 +367,7 @@ namespace A
 				soundPlayer.Play();
 				metarChanged = false;
 				UpdateIds();
-				global::A.M.A(this);
+				M.A(this);
 				foreach (string current in vATISCore.vShared.EuroSubscribers)
 				{
 					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
@@ -485,12 +485,12 @@ namespace A
 				tabMain.SelectTab(GroupBox3);
 				flag4 = true;
 			}
-			global::A.D d = new global::A.D();
+			D d = new D();
 			// Starts from an empty D when no file exists yet, so the loop below finds no facility
 			// to update.
 			if (File.Exists(dataFilePath))
 			{
-				d = global::A.D.Load(dataFilePath);
+				d = D.Load(dataFilePath);
 			}
 			foreach (vATISCore.vFacility current in d.Facilities)
 			{
