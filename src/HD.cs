@@ -11,8 +11,8 @@ namespace A
             string a = value.ToUpper();
             if (a != null)
             {
-                // The table is built on first use and kept in VF.A, so later calls reuse it.
-                if (VF.A == null)
+                // The table is built on first use and kept in LookupTables.FlightRulesCodes, so later calls reuse it.
+                if (LookupTables.FlightRulesCodes == null)
                 {
                     Dictionary<string, int> i = new Dictionary<string, int>(8)
                     {
@@ -25,10 +25,10 @@ namespace A
                         { ZF.A(9006), 6 },
                         { ZF.A(9009), 7 },
                     };
-                    VF.A = i;
+                    LookupTables.FlightRulesCodes = i;
                 }
                 int num = 0;
-                if (VF.A.TryGetValue(a, out num))
+                if (LookupTables.FlightRulesCodes.TryGetValue(a, out num))
                 {
                     // Two table keys lead to each flight-rule value, in the pairs 0-1, 2-3, 4-5
                     // and 6-7.

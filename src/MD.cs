@@ -13,10 +13,10 @@ namespace A
             string a = value.ToUpper();
             if (a != null)
             {
-                // Built once on first use and kept in VF.B. Each key's number selects a case
+                // Built once on first use and kept in LookupTables.ClientQueryCodes. Each key's number selects a case
                 // below. Adding a query type means a new key, a new case, and a matching branch in
                 // the text conversion further down.
-                if (VF.B == null)
+                if (LookupTables.ClientQueryCodes == null)
                 {
                     System.Collections.Generic.Dictionary<string, int> i = new System.Collections.Generic.Dictionary<string, int>(23)
                     {
@@ -44,12 +44,12 @@ namespace A
                         { ZF.A(9186), 21 },
                         { ZF.A(9191), 22 },
                     };
-                    VF.B = i;
+                    LookupTables.ClientQueryCodes = i;
                 }
                 int num = 0;
                 // num stays 0 when the lookup fails, but only a successful lookup reaches the
                 // switch.
-                if (VF.B.TryGetValue(a, out num))
+                if (LookupTables.ClientQueryCodes.TryGetValue(a, out num))
                 {
                     switch (num)
                     {

@@ -163,7 +163,7 @@ namespace A
         {
             // The window is activated before the message is handed on, so it is restored and
             // brought forward even if the handler does nothing else.
-            if (m.Msg == UB.B)
+            if (m.Msg == ActivationMessage.Id)
             {
                 ActivateWindow();
             }

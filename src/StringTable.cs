@@ -12,9 +12,9 @@ namespace A
 
     internal static class StringTable { internal static string Get(int id) { return ZF.A(id); } }
 
-    internal static class VF { internal static Dictionary<string, int> A; internal static Dictionary<string, int> B; }
+    internal static class LookupTables { internal static Dictionary<string, int> FlightRulesCodes; internal static Dictionary<string, int> ClientQueryCodes; }
 
-    internal static class UB { [DllImport("user32.dll", EntryPoint = "RegisterWindowMessage")] private static extern int A([MarshalAs(UnmanagedType.LPStr)] string messageName); internal static int B = A(Application.ProductName); }
+    internal static class ActivationMessage { [DllImport("user32.dll", EntryPoint = "RegisterWindowMessage")] private static extern int RegisterWindowMessage([MarshalAs(UnmanagedType.LPStr)] string messageName); internal static int Id = RegisterWindowMessage(Application.ProductName); }
 }
 
 namespace vATIS
