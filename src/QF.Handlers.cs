@@ -28,15 +28,11 @@ namespace A
             var rating = (Metacraft.Vatsim.Network.NetworkRating)ConnectDialogInstance.cmbRating.SelectedIndex;
             Session.Send(new ClientIdentification(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 22431, ZF.A(221), ClientVersion.Major, ClientVersion.Minor, ConnectDialogInstance.txtNetworkId.Text, null, ""));
             Session.Send(new AddAtc(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ConnectDialogInstance.txtName.Text, ConnectDialogInstance.txtNetworkId.Text, ConnectDialogInstance.txtPassword.Text, rating, DD.D));
-            var client = Session;
-            var callsign = string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao);
-            var recipient = ZF.A(10565);
-            var queryType = Metacraft.Vatsim.Network.ClientQueryType.IsValidATC;
             // The IsValidATC payload holds one item, the same callsign string; the PublicIP query
             // below sends null.
             var payload = new List<string>();
             payload.Add(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao));
-            client.Send(new ClientQuery(callsign, recipient, queryType, payload));
+            Session.Send(new ClientQuery(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.IsValidATC, payload));
             Session.Send(new ClientQuery(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ZF.A(10565), Metacraft.Vatsim.Network.ClientQueryType.PublicIP, null));
             // SendPosition is shared with ShowSettingsForm and TimerATIS, which call it again to resend the frequency.
             SendPosition();
@@ -276,9 +272,7 @@ namespace A
 
         private void TimerListener(object sender, EventArgs e)
         {
-            FlatButton label = lblClock;
-            DateTime now = DateTime.UtcNow;
-            label.Text = now.ToString(ZF.A(44795));
+            lblClock.Text = DateTime.UtcNow.ToString(ZF.A(44795));
         }
 
         private void PauseVoice(object sender, EventArgs e)

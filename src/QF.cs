@@ -120,11 +120,10 @@ namespace A
             // a minor part.
             ClientVersion = new Version(ZF.A(53423) + ".0");
             string clientName = ZF.A(221);
-            Version version = ClientVersion;
             int clientId = 0;
             string keyFormat = ZF.A(53430);
             object[] keyParts = new object[] { 0u, 0u, 0u, 0u };
-            Session = new FsdSession(new BD(clientName, version, (ushort)clientId, string.Format(keyFormat, keyParts)));
+            Session = new FsdSession(new BD(clientName, ClientVersion, (ushort)clientId, string.Format(keyFormat, keyParts)));
             string[] letters = new string[]
             {
                 ZF.A(15285),

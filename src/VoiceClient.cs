@@ -546,21 +546,20 @@ namespace A
 			pC.ServerPort = (port == 0) ? 3782 : port;
 			pC.RoomName = roomName;
 			pC.Callsign = callsign;
-			VoiceChannelInfo uv = pC;
 			lock (syncRoot)
 			{
-				if (channels.ContainsValue(uv))
+				if (channels.ContainsValue(pC))
 				{
-					return Enumerable.First(Enumerable.Select(Enumerable.Where(channels.Values, (VoiceChannelInfo p) => p.Equals(uv)), GetChannelId));
+					return Enumerable.First(Enumerable.Select(Enumerable.Where(channels.Values, (VoiceChannelInfo p) => p.Equals(pC)), GetChannelId));
 				}
-				uv.ChannelID = NextId();
-				channels.Add(uv.ChannelID, uv);
-				channelCallbacks.Add(uv.ChannelID, new VvlNative.ChannelMessageCallback(OnChannelStatus));
-				uv.VoiceChannel = VvlNative.CreateVoiceChannel(uv.ServerIP.ToString(), (ushort)uv.ServerPort, uv.RoomName, uv.Callsign, 0, 0, "", transport, channelCallbacks[uv.ChannelID], (IntPtr)uv.ChannelID);
+				pC.ChannelID = NextId();
+				channels.Add(pC.ChannelID, pC);
+				channelCallbacks.Add(pC.ChannelID, new VvlNative.ChannelMessageCallback(OnChannelStatus));
+				pC.VoiceChannel = VvlNative.CreateVoiceChannel(pC.ServerIP.ToString(), (ushort)pC.ServerPort, pC.RoomName, pC.Callsign, 0, 0, "", transport, channelCallbacks[pC.ChannelID], (IntPtr)pC.ChannelID);
 			}
-			VvlNative.Connect(uv.VoiceChannel, 0, mixer, (int)uv.VoiceChannel);
-			VvlNative.Connect(mixer, (int)uv.VoiceChannel, uv.VoiceChannel, 0);
-			return uv.ChannelID;
+			VvlNative.Connect(pC.VoiceChannel, 0, mixer, (int)pC.VoiceChannel);
+			VvlNative.Connect(mixer, (int)pC.VoiceChannel, pC.VoiceChannel, 0);
+			return pC.ChannelID;
 		}
 
 		public void JoinChannel(int channelId)
@@ -607,9 +606,7 @@ namespace A
 		private void OnChannelStatus(nint channel, nint statusCode, nint userData)
 		{
 			int num = (int)userData;
-			Priority qC = (Priority)((int)statusCode);
-			Priority qC2 = qC;
-			switch (qC2)
+			switch ((Priority)(int)statusCode)
 			{
 			default:
 				return;
@@ -652,10 +649,9 @@ namespace A
 			if (channelConnected != null)
 			{
 				EventHandler<ChannelEventArgs> eventHandler = channelConnected;
-				VoiceClient sender = this;
 				ChannelEventArgs oC = new ChannelEventArgs();
 				oC.ChannelID = channelId;
-				eventHandler(sender, oC);
+				eventHandler(this, oC);
 			}
 		}
 
@@ -664,10 +660,9 @@ namespace A
 			if (channelDisconnected != null)
 			{
 				EventHandler<ChannelEventArgs> eventHandler = channelDisconnected;
-				VoiceClient sender = this;
 				ChannelEventArgs oC = new ChannelEventArgs();
 				oC.ChannelID = channelId;
-				eventHandler(sender, oC);
+				eventHandler(this, oC);
 			}
 		}
 
@@ -676,10 +671,9 @@ namespace A
 			if (channelEventC != null)
 			{
 				EventHandler<ChannelEventArgs> eventHandler = channelEventC;
-				VoiceClient sender = this;
 				ChannelEventArgs oC = new ChannelEventArgs();
 				oC.ChannelID = channelId;
-				eventHandler(sender, oC);
+				eventHandler(this, oC);
 			}
 		}
 
@@ -688,10 +682,9 @@ namespace A
 			if (channelEventD != null)
 			{
 				EventHandler<ChannelEventArgs> eventHandler = channelEventD;
-				VoiceClient sender = this;
 				ChannelEventArgs oC = new ChannelEventArgs();
 				oC.ChannelID = channelId;
-				eventHandler(sender, oC);
+				eventHandler(this, oC);
 			}
 		}
 
