@@ -154,7 +154,7 @@ namespace A
         private void DragWindow(object sender, MouseEventArgs e)
         {
             ReleaseCapture();
-            SendMessage(this.Handle, 161, 2, 0);
+            SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_Caption, 0);
         }
 
         /// <summary>

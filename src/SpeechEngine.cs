@@ -12,7 +12,7 @@ namespace A
         public const PlaybackState DefaultSpeaker = PlaybackState.A;
         private const uint MemoryFormat = 4u;
         /// <summary>
-        /// These equal the literals Initialize checks. Results with the 16384 bit set are examined, 32767
+        /// The results Initialize checks. Results with the 16384 bit set are examined, 32767
         /// and 32766 get named errors, and other flagged values fall through to the load attempt.
         /// </summary>
         private const uint DictionaryNotFound = 32767u;
@@ -98,13 +98,13 @@ namespace A
             if (dictionary != "none")
             {
                 uint result = TextToSpeechStartLang(dictionary);
-                if ((result & 16384u) != 0u)
+                if ((result & DictionaryError) != 0u)
                 {
                     switch (result)
                     {
-                        case 32767u:
+                        case DictionaryNotFound:
                             throw new SpeechException("The speech dictionary was not found.");
-                        case 32766u:
+                        case DictionaryUnreadable:
                             throw new SpeechException("The speech dictionary could not be read.");
                     }
                 }
@@ -149,7 +149,7 @@ namespace A
             byte[] result;
             using (memoryStream)
             {
-                using (SpeechEngine.InMemoryScope memory = this.OpenInMemory(4u))
+                using (SpeechEngine.InMemoryScope memory = this.OpenInMemory(MemoryFormat))
                 {
                     using (SpeechEngine.BufferScope buffers = this.AddBuffer())
                     {
@@ -170,7 +170,7 @@ namespace A
         public void SpeakToStream(Stream output, string text)
         {
             this.output = output;
-            using (SpeechEngine.InMemoryScope memory = this.OpenInMemory(4u))
+            using (SpeechEngine.InMemoryScope memory = this.OpenInMemory(MemoryFormat))
             {
                 using (SpeechEngine.BufferScope buffers = this.AddBuffer())
                 {

@@ -502,7 +502,7 @@ namespace A
 
 		public int ConnectChannelByUrl(string url, string callsign)
 		{
-			return ConnectChannelByUrl(url, 3782, callsign);
+			return ConnectChannelByUrl(url, DefaultPort, callsign);
 		}
 
 		public int ConnectChannelByUrl(string url, int port, string callsign)
@@ -521,7 +521,7 @@ namespace A
 
 		public int ConnectChannel(string host, string roomName, string callsign)
 		{
-			return ConnectChannel(host, 3782, roomName, callsign);
+			return ConnectChannel(host, DefaultPort, roomName, callsign);
 		}
 
 		public int ConnectChannel(string host, int port, string roomName, string callsign)
@@ -543,7 +543,7 @@ namespace A
 			VoiceChannelInfo pC = new VoiceChannelInfo();
 			pC.ServerHostname = host;
 			pC.ServerIP = serverIp;
-			pC.ServerPort = (port == 0) ? 3782 : port;
+			pC.ServerPort = (port == 0) ? DefaultPort : port;
 			pC.RoomName = roomName;
 			pC.Callsign = callsign;
 			lock (syncRoot)
@@ -732,11 +732,11 @@ namespace A
 				}
 				float num = VvlNative.AudioMixerGetLastInputTime(mixer, (int)handle);
 				float num2 = VvlNative.AudioMixerGetLastOutputTime(mixer, (int)handle);
-				if (num < 0.6f && (double)num != -1.0)
+				if (num < QualityThreshold && (double)num != -1.0)
 				{
 					lC |= FeatureFlags.H;
 				}
-				if (num2 < 0.6f && (double)num2 != -1.0)
+				if (num2 < QualityThreshold && (double)num2 != -1.0)
 				{
 					lC |= FeatureFlags.I;
 				}
