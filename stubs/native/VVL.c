@@ -1,15 +1,15 @@
-/* Stand-in for VVL.dll (the voice library VC calls): every entry point VvlNative declares. It hands out handles and keeps each object's state (mixer connections, channel status, player and recorder state) but opens no network connection and no sound device, so no audio flows. */
+/* Stand-in for VVL.dll (the voice library VoiceClient calls): every entry point VvlNative declares. It hands out handles and keeps each object's state (mixer connections, channel status, player and recorder state) but opens no network connection and no sound device, so no audio flows. */
 #include <stdint.h>
 #include <stdlib.h>
 #include <string.h>
 #include <time.h>
 #include <unistd.h>
 
-/* VC uses each handle as the handle's port number on the mixer, so handles start above the mixer's numbered buses. */
+/* VoiceClient uses each handle as the handle's port number on the mixer, so handles start above the mixer's numbered buses. */
 #define FIRST_HANDLE 1000
 #define MAX_OBJECTS 1024
 #define MAX_CONNECTIONS 4096
-/* The channel status codes VC reads: 0 joined the room, 1 left it. */
+/* The channel status codes VoiceClient reads: 0 joined the room, 1 left it. */
 #define STATUS_NONE (-1)
 #define STATUS_CONNECTED 0
 #define STATUS_DISCONNECTED 1

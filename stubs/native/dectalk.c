@@ -1,4 +1,4 @@
-/* Stand-in for dectalk.dll (the DECtalk text-to-speech engine): the entry points CB calls; speaks through espeak-ng into the caller's in-memory buffers as 11025 Hz 16-bit mono PCM. */
+/* Stand-in for dectalk.dll (the DECtalk text-to-speech engine): the entry points SpeechEngine calls; speaks through espeak-ng into the caller's in-memory buffers as 11025 Hz 16-bit mono PCM. */
 #include <espeak-ng/speak_lib.h>
 #include <pthread.h>
 #include <stdint.h>
@@ -17,7 +17,7 @@
 #define OUTPUT_RATE 11025
 #define MAX_BUFFERS 64
 
-/* The window-message ids come from the user32 stand-in, so they equal the ids CB registers. */
+/* The window-message ids come from the user32 stand-in, so they equal the ids SpeechEngine registers. */
 extern unsigned int RegisterWindowMessage(const char *name);
 
 typedef struct {
