@@ -61,9 +61,9 @@ namespace A
 
         private NetworkRating rating;
 
-        private DD protocol;
+        private ProtocolRevision protocol;
 
-        public AddAtc(string from, string realName, string cid, string password, NetworkRating rating, DD protocol) : base(from, "SERVER")
+        public AddAtc(string from, string realName, string cid, string password, NetworkRating rating, ProtocolRevision protocol) : base(from, "SERVER")
         {
             this.realName = realName;
             this.cid = cid;

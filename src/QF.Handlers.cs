@@ -27,7 +27,7 @@ namespace A
         {
             var rating = (Metacraft.Vatsim.Network.NetworkRating)ConnectDialogInstance.cmbRating.SelectedIndex;
             Session.Send(new ClientIdentification(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), 22431, ZF.A(221), ClientVersion.Major, ClientVersion.Minor, ConnectDialogInstance.txtNetworkId.Text, null, ""));
-            Session.Send(new AddAtc(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ConnectDialogInstance.txtName.Text, ConnectDialogInstance.txtNetworkId.Text, ConnectDialogInstance.txtPassword.Text, rating, DD.D));
+            Session.Send(new AddAtc(string.Format(ZF.A(10958), vATISCore.vShared.FacilityIcao), ConnectDialogInstance.txtName.Text, ConnectDialogInstance.txtNetworkId.Text, ConnectDialogInstance.txtPassword.Text, rating, ProtocolRevision.D));
             // The IsValidATC payload holds one item, the same callsign string; the PublicIP query
             // below sends null.
             var payload = new List<string>();

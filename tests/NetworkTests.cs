@@ -63,7 +63,7 @@ namespace Tests
         {
             Assert.Equal("$IDX:SERVER:579f:N:1:2:123:U", new ClientIdentification("X", 22431, "N", 1, 2, "123", "U", "").Serialize());
             Assert.Equal("$IDX:SERVER:579f:N:1:2:123::ch", new ClientIdentification("X", 22431, "N", 1, 2, "123", null, "ch").Serialize());
-            Assert.Equal("#AAX:SERVER:Name:123:pw:4:100", new AddAtc("X", "Name", "123", "pw", NetworkRating.C1, DD.D).Serialize());
+            Assert.Equal("#AAX:SERVER:Name:123:pw:4:100", new AddAtc("X", "Name", "123", "pw", NetworkRating.C1, ProtocolRevision.D).Serialize());
             Assert.Equal("$AXX:SERVER:METAR:EGLL", new MetarRequest("X", "EGLL").Serialize());
             Assert.Equal("$POX:SERVER:77", new Pong("X", "SERVER", "77").Serialize());
             Assert.Equal("$CQX:SERVER:" + ClientQueryType.PublicIP.A(), new ClientQuery("X", "SERVER", ClientQueryType.PublicIP, null).Serialize());
