@@ -14,7 +14,7 @@ namespace A
 		{
 			FacilityDialog k = new FacilityDialog();
 			// Nothing is stopped or reset unless the dialog returns OK.
-			if ((k.ShowDialog() == DialogResult.OK))
+			if (k.ShowDialog() == DialogResult.OK)
 			{
 				vATISCore.vShared.Subscribers.Clear();
 				this.textWorker.CancelAsync();
@@ -68,7 +68,7 @@ namespace A
 						disposable.Dispose();
 					}
 				}
-				if ((vATISCore.vShared.FacilityIcao != null))
+				if (vATISCore.vShared.FacilityIcao != null)
 				{
 					this.btnShowErrorLog.Visible = true;
 				}
@@ -78,11 +78,11 @@ namespace A
 		protected override void Dispose(bool disposing)
 		{
 			// The flag makes repeated Dispose calls do nothing after the first.
-			if ((!this.disposed))
+			if (!this.disposed)
 			{
 				this.disposed = true;
 				// The components field is released only when disposing is true, and then set to null.
-				if ((disposing & (this.components != null)))
+				if (disposing & (this.components != null))
 				{
 					this.components.Dispose();
 					this.components = null;
