@@ -438,8 +438,8 @@ namespace A
 
 		public bool SetHeadsetInputDevice(int deviceIndex)
 		{
-			int num = VvlNative.LocalCodecIsRecordingAlive(headset);
-			if (num == 0)
+			int alive = VvlNative.LocalCodecIsRecordingAlive(headset);
+			if (alive == 0)
 			{
 				return false;
 			}
@@ -449,8 +449,8 @@ namespace A
 
 		public bool SetHeadsetOutputDevice(int deviceIndex)
 		{
-			int num = VvlNative.LocalCodecIsPlaybackAlive(headset);
-			if (num == 0)
+			int alive = VvlNative.LocalCodecIsPlaybackAlive(headset);
+			if (alive == 0)
 			{
 				return false;
 			}
@@ -460,8 +460,8 @@ namespace A
 
 		public bool SetSpeakerOutputDevice(int deviceIndex)
 		{
-			int num = VvlNative.LocalCodecIsPlaybackAlive(speaker);
-			if (num == 0)
+			int alive = VvlNative.LocalCodecIsPlaybackAlive(speaker);
+			if (alive == 0)
 			{
 				return false;
 			}
@@ -540,26 +540,26 @@ namespace A
 			{
 				return 0;
 			}
-			VoiceChannelInfo pC = new VoiceChannelInfo();
-			pC.ServerHostname = host;
-			pC.ServerIP = serverIp;
-			pC.ServerPort = (port == 0) ? DefaultPort : port;
-			pC.RoomName = roomName;
-			pC.Callsign = callsign;
+			VoiceChannelInfo channel = new VoiceChannelInfo();
+			channel.ServerHostname = host;
+			channel.ServerIP = serverIp;
+			channel.ServerPort = (port == 0) ? DefaultPort : port;
+			channel.RoomName = roomName;
+			channel.Callsign = callsign;
 			lock (syncRoot)
 			{
-				if (channels.ContainsValue(pC))
+				if (channels.ContainsValue(channel))
 				{
-					return Enumerable.First(Enumerable.Select(Enumerable.Where(channels.Values, (VoiceChannelInfo p) => p.Equals(pC)), GetChannelId));
+					return Enumerable.First(Enumerable.Select(Enumerable.Where(channels.Values, (VoiceChannelInfo p) => p.Equals(channel)), GetChannelId));
 				}
-				pC.ChannelID = NextId();
-				channels.Add(pC.ChannelID, pC);
-				channelCallbacks.Add(pC.ChannelID, new VvlNative.ChannelMessageCallback(OnChannelStatus));
-				pC.VoiceChannel = VvlNative.CreateVoiceChannel(pC.ServerIP.ToString(), (ushort)pC.ServerPort, pC.RoomName, pC.Callsign, 0, 0, "", transport, channelCallbacks[pC.ChannelID], (IntPtr)pC.ChannelID);
+				channel.ChannelID = NextId();
+				channels.Add(channel.ChannelID, channel);
+				channelCallbacks.Add(channel.ChannelID, new VvlNative.ChannelMessageCallback(OnChannelStatus));
+				channel.VoiceChannel = VvlNative.CreateVoiceChannel(channel.ServerIP.ToString(), (ushort)channel.ServerPort, channel.RoomName, channel.Callsign, 0, 0, "", transport, channelCallbacks[channel.ChannelID], (IntPtr)channel.ChannelID);
 			}
-			VvlNative.Connect(pC.VoiceChannel, 0, mixer, (int)pC.VoiceChannel);
-			VvlNative.Connect(mixer, (int)pC.VoiceChannel, pC.VoiceChannel, 0);
-			return pC.ChannelID;
+			VvlNative.Connect(channel.VoiceChannel, 0, mixer, (int)channel.VoiceChannel);
+			VvlNative.Connect(mixer, (int)channel.VoiceChannel, channel.VoiceChannel, 0);
+			return channel.ChannelID;
 		}
 
 		public void JoinChannel(int channelId)
@@ -605,24 +605,24 @@ namespace A
 
 		private void OnChannelStatus(nint channel, nint statusCode, nint userData)
 		{
-			int num = (int)userData;
+			int channelId = (int)userData;
 			switch ((Priority)(int)statusCode)
 			{
 			default:
 				return;
 			case Priority.A:
-				channels[num].Status = ChannelMode.D;
-				OnChannelConnected(num);
+				channels[channelId].Status = ChannelMode.D;
+				OnChannelConnected(channelId);
 				return;
 			case Priority.B:
-				channels[num].Status = ChannelMode.A;
-				OnChannelDisconnected(num);
+				channels[channelId].Status = ChannelMode.A;
+				OnChannelDisconnected(channelId);
 				return;
 			case Priority.C:
-				OnChannelEventC(num);
+				OnChannelEventC(channelId);
 				return;
 			case Priority.D:
-				OnChannelEventD(num);
+				OnChannelEventD(channelId);
 				return;
 			}
 		}
@@ -649,9 +649,9 @@ namespace A
 			if (channelConnected != null)
 			{
 				EventHandler<ChannelEventArgs> eventHandler = channelConnected;
-				ChannelEventArgs oC = new ChannelEventArgs();
-				oC.ChannelID = channelId;
-				eventHandler(this, oC);
+				ChannelEventArgs args = new ChannelEventArgs();
+				args.ChannelID = channelId;
+				eventHandler(this, args);
 			}
 		}
 
@@ -660,9 +660,9 @@ namespace A
 			if (channelDisconnected != null)
 			{
 				EventHandler<ChannelEventArgs> eventHandler = channelDisconnected;
-				ChannelEventArgs oC = new ChannelEventArgs();
-				oC.ChannelID = channelId;
-				eventHandler(this, oC);
+				ChannelEventArgs args = new ChannelEventArgs();
+				args.ChannelID = channelId;
+				eventHandler(this, args);
 			}
 		}
 
@@ -671,9 +671,9 @@ namespace A
 			if (channelEventC != null)
 			{
 				EventHandler<ChannelEventArgs> eventHandler = channelEventC;
-				ChannelEventArgs oC = new ChannelEventArgs();
-				oC.ChannelID = channelId;
-				eventHandler(this, oC);
+				ChannelEventArgs args = new ChannelEventArgs();
+				args.ChannelID = channelId;
+				eventHandler(this, args);
 			}
 		}
 
@@ -682,9 +682,9 @@ namespace A
 			if (channelEventD != null)
 			{
 				EventHandler<ChannelEventArgs> eventHandler = channelEventD;
-				ChannelEventArgs oC = new ChannelEventArgs();
-				oC.ChannelID = channelId;
-				eventHandler(this, oC);
+				ChannelEventArgs args = new ChannelEventArgs();
+				args.ChannelID = channelId;
+				eventHandler(this, args);
 			}
 		}
 
@@ -718,43 +718,43 @@ namespace A
 					return FeatureFlags.A;
 				}
 				nint handle = channels[channelId].VoiceChannel;
-				FeatureFlags lC = FeatureFlags.A;
-				bool flag = VvlNative.AudioMixerHasMixerConnection(mixer, (int)handle, 1) != 0;
-				bool flag2 = VvlNative.AudioMixerHasMixerConnection(mixer, (int)handle, 2) != 0;
-				bool flag3 = VvlNative.AudioMixerHasMixerConnection(mixer, 8, (int)handle) != 0;
-				if (flag || flag2)
+				FeatureFlags status = FeatureFlags.A;
+				bool receivingSecondary = VvlNative.AudioMixerHasMixerConnection(mixer, (int)handle, 1) != 0;
+				bool receivingPrimary = VvlNative.AudioMixerHasMixerConnection(mixer, (int)handle, 2) != 0;
+				bool transmitting = VvlNative.AudioMixerHasMixerConnection(mixer, 8, (int)handle) != 0;
+				if (receivingSecondary || receivingPrimary)
 				{
-					lC |= FeatureFlags.B;
+					status |= FeatureFlags.B;
 				}
-				if (flag3)
+				if (transmitting)
 				{
-					lC |= FeatureFlags.C;
+					status |= FeatureFlags.C;
 				}
-				float num = VvlNative.AudioMixerGetLastInputTime(mixer, (int)handle);
-				float num2 = VvlNative.AudioMixerGetLastOutputTime(mixer, (int)handle);
-				if (num < QualityThreshold && (double)num != -1.0)
+				float lastInput = VvlNative.AudioMixerGetLastInputTime(mixer, (int)handle);
+				float lastOutput = VvlNative.AudioMixerGetLastOutputTime(mixer, (int)handle);
+				if (lastInput < QualityThreshold && (double)lastInput != -1.0)
 				{
-					lC |= FeatureFlags.H;
+					status |= FeatureFlags.H;
 				}
-				if (num2 < QualityThreshold && (double)num2 != -1.0)
+				if (lastOutput < QualityThreshold && (double)lastOutput != -1.0)
 				{
-					lC |= FeatureFlags.I;
+					status |= FeatureFlags.I;
 				}
 				switch (channels[channelId].Status)
 				{
 				case ChannelMode.A:
 					break;
 				case ChannelMode.B:
-					lC |= FeatureFlags.D;
+					status |= FeatureFlags.D;
 					break;
 				case ChannelMode.D:
-					lC |= FeatureFlags.F;
+					status |= FeatureFlags.F;
 					break;
 				case ChannelMode.C:
-					lC |= FeatureFlags.E;
+					status |= FeatureFlags.E;
 					break;
 				}
-				return lC;
+				return status;
 			}
 			finally
 			{
@@ -836,8 +836,8 @@ namespace A
 		{
 			if (!string.IsNullOrEmpty(playerName))
 			{
-				int num = (int)userData;
-				channels[num].EnumeratePlayerListCallback(playerName);
+				int channelId = (int)userData;
+				channels[channelId].EnumeratePlayerListCallback(playerName);
 			}
 		}
 
@@ -849,8 +849,8 @@ namespace A
 			try
 			{
 				IPAddress iPAddress = IPAddress.Parse(address);
-				byte[] array = iPAddress.GetAddressBytes();
-				return (uint)((array[0] << 24) | (array[1] << 16) | (array[2] << 8) | array[3]);
+				byte[] bytes = iPAddress.GetAddressBytes();
+				return (uint)((bytes[0] << 24) | (bytes[1] << 16) | (bytes[2] << 8) | bytes[3]);
 			}
 			catch (System.Exception)
 			{
@@ -869,8 +869,8 @@ namespace A
 				{
 					while (enumerator.MoveNext())
 					{
-						VoiceChannelInfo current = enumerator.Current;
-						VvlNative.DestroyVoiceChannel(current.VoiceChannel);
+						VoiceChannelInfo channel = enumerator.Current;
+						VvlNative.DestroyVoiceChannel(channel.VoiceChannel);
 					}
 				}
 				finally
@@ -898,22 +898,22 @@ namespace A
 
 		private void UpdateRouting()
 		{
-			bool flag = (conditionalSpeaker && broadcastIsolated) || receiveOnSpeaker || allOnSpeaker;
-			bool flag2 = linesOnSpeaker || listenLineOnSpeaker || allOnSpeaker;
-			bool flag3 = linesOnSpeaker || sharedLineOnSpeaker || allOnSpeaker;
-			bool flag4 = linesOnSpeaker || receiveLineOnSpeaker || allOnSpeaker;
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 2, (int)headset, (!flag) ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 2, (int)speaker, flag ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 3, (int)headset, (!flag2) ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 3, (int)speaker, flag2 ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 4, (int)headset, (!flag3) ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 4, (int)speaker, flag3 ? 1 : 0);
-			VvlNative.AudioMixerMakeMixerConnection(mixer, 5, (int)headset, (!flag4 && !receiveLineMuted) ? 1 : 0);
+			bool primaryToSpeaker = (conditionalSpeaker && broadcastIsolated) || receiveOnSpeaker || allOnSpeaker;
+			bool listenToSpeaker = linesOnSpeaker || listenLineOnSpeaker || allOnSpeaker;
+			bool sharedToSpeaker = linesOnSpeaker || sharedLineOnSpeaker || allOnSpeaker;
+			bool receiveLineToSpeaker = linesOnSpeaker || receiveLineOnSpeaker || allOnSpeaker;
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 2, (int)headset, (!primaryToSpeaker) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 2, (int)speaker, primaryToSpeaker ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 3, (int)headset, (!listenToSpeaker) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 3, (int)speaker, listenToSpeaker ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 4, (int)headset, (!sharedToSpeaker) ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 4, (int)speaker, sharedToSpeaker ? 1 : 0);
+			VvlNative.AudioMixerMakeMixerConnection(mixer, 5, (int)headset, (!receiveLineToSpeaker && !receiveLineMuted) ? 1 : 0);
 			nint handle = mixer;
 			int a = 5;
 			int handle2 = (int)speaker;
 			int format;
-			if (!flag4 || receiveLineMuted)
+			if (!receiveLineToSpeaker || receiveLineMuted)
 			{
 				format = 0;
 			}
