@@ -41,7 +41,7 @@ namespace A
 		/// <summary>
 		/// Works by recursion on millions, thousands, hundreds, then the last two digits. For 1234,
 		/// the thousands part recurses on 1, the hundreds part recurses on 2, and 34 is built from
-		/// array2[3] and array[4].
+		/// tensWords[3] and unitWords[4].
 		/// </summary>
 		public static string NumberToWords(int number)
 		{
@@ -79,7 +79,7 @@ namespace A
 				{
 					text = text + "11950";
 				}
-				string[] array = new string[]
+				string[] unitWords = new string[]
 				{
 					"41414",
 					"41495",
@@ -102,7 +102,7 @@ namespace A
 					"41694",
 					"41711"
 				};
-				string[] array2 = new string[]
+				string[] tensWords = new string[]
 				{
 					"41414",
 					"41578",
@@ -115,24 +115,24 @@ namespace A
 					"41802",
 					"41815"
 				};
-				// array covers 0–19 by index, and array2 is indexed by the tens digit 2–9. Indexes
-				// 0 and 1 of array2 are never reached here.
+				// unitWords covers 0–19 by index, and tensWords is indexed by the tens digit 2–9. Indexes
+				// 0 and 1 of tensWords are never reached here.
 				if (number < 20)
 				{
-					text = text + array[number];
+					text = text + unitWords[number];
 				}
 				else
 				{
-					text = text + array2[number / 10];
+					text = text + tensWords[number / 10];
 					if (number % 10 > 0)
-						text = text + "3887" + array[number % 10];
+						text = text + "3887" + unitWords[number % 10];
 				}
 			}
 			return text;
 		}
 
 		/// <summary>
-		/// Same grouping as NumberToWords, but the teens and tens tables differ. array2 repeats the
+		/// Same grouping as NumberToWords, but the teens and tens tables differ. tensWords repeats the
 		/// single-digit entries, so 47 comes out as the entry for 4, then the entry for 7.
 		/// </summary>
 		public static string NumberToWordsShort(int number)
@@ -167,7 +167,7 @@ namespace A
 				{
 					text = text + "11950";
 				}
-				string[] array = new string[]
+				string[] unitWords = new string[]
 				{
 					"41414",
 					"41495",
@@ -190,7 +190,7 @@ namespace A
 					"41962",
 					"41981"
 				};
-				string[] array2 = new string[]
+				string[] tensWords = new string[]
 				{
 					"41414",
 					"41495",
@@ -205,15 +205,15 @@ namespace A
 				};
 				if (number < 20)
 				{
-					text = text + array[number];
+					text = text + unitWords[number];
 				}
 				else
 				{
-					text = text + array2[number / 10];
+					text = text + tensWords[number / 10];
 					// This test is always true, so the units entry is always appended, including
 					// index 0 for round tens such as 40.
 					if (number % 10 >= 0)
-						text = text + "4963" + array[number % 10];
+						text = text + "4963" + unitWords[number % 10];
 				}
 			}
 			return text;
@@ -327,13 +327,13 @@ namespace A
 			// On the first publish the block below sends the text, after it starts the workers.
 			if (!metarChanged)
 			{
-				foreach (string current in vATISCore.vShared.EuroSubscribers)
+				foreach (string euroSubscriber in vATISCore.vShared.EuroSubscribers)
 				{
-					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
+					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), euroSubscriber, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
 				}
-				foreach (string current2 in vATISCore.vShared.Subscribers)
+				foreach (string subscriber in vATISCore.vShared.Subscribers)
 				{
-					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
+					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), subscriber, string.Format("42279", new object[]
 					{
 						comboAtis.SelectedItem,
 						vATISCore.vShared.FacilityIcao,
@@ -368,13 +368,13 @@ namespace A
 				metarChanged = false;
 				UpdateIds();
 				M.A(this);
-				foreach (string current in vATISCore.vShared.EuroSubscribers)
+				foreach (string euroSubscriber in vATISCore.vShared.EuroSubscribers)
 				{
-					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
+					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), euroSubscriber, string.Format("42244", vATISCore.vShared.FacilityIcao, comboAtis.SelectedItem)));
 				}
-				foreach (string current2 in vATISCore.vShared.Subscribers)
+				foreach (string subscriber in vATISCore.vShared.Subscribers)
 				{
-					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), current2, string.Format("42279", new object[]
+					Session.Send(new TextMessage(string.Format("10958", vATISCore.vShared.FacilityIcao), subscriber, string.Format("42279", new object[]
 					{
 						comboAtis.SelectedItem,
 						vATISCore.vShared.FacilityIcao,
@@ -440,9 +440,9 @@ namespace A
 				Application.Exit();
 			}
 			// Directory.Delete without recursion throws IOException if the sound folder is not empty.
-			foreach (FileInfo current in new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS")).GetFiles("atis_*"))
+			foreach (FileInfo file in new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS")).GetFiles("atis_*"))
 			{
-				current.Delete();
+				file.Delete();
 			}
 			if (Directory.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "vATIS\\sound")))
 			{
@@ -492,52 +492,52 @@ namespace A
 			{
 				d = D.Load(dataFilePath);
 			}
-			foreach (vATISCore.vFacility current in d.Facilities)
+			foreach (vATISCore.vFacility facility in d.Facilities)
 			{
-				if (current.ID == vATISCore.vShared.FacilityIcao)
+				if (facility.ID == vATISCore.vShared.FacilityIcao)
 				{
-					foreach (vATISCore.vProfile current2 in current.Profiles)
+					foreach (vATISCore.vProfile profile in facility.Profiles)
 					{
-						if (current2.Name == profileName)
+						if (profile.Name == profileName)
 						{
-							current2.VoiceServer = txtAddPresetTitle.Text;
-							current2.Frequency = txtAddPresetContent.Text;
-							current2.DepArrNotice = txtRemarks.Text;
+							profile.VoiceServer = txtAddPresetTitle.Text;
+							profile.Frequency = txtAddPresetContent.Text;
+							profile.DepArrNotice = txtRemarks.Text;
 							// Flags are stored as the ZF.A(10986) and ZF.A(10975) strings that OnProfileChosen
 							// and HandleMetarResponse compare against.
-							current2.EUParse = Label8.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeNoiseAbatement = lblNotamLine7.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeGuidance = lblHours.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeCloudAbove = lblLastVersion.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeConditionsWord = lblMinutes.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeMilitaryExercise = lblRefresh.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeMilitaryNotam = lblStatus.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeRvrNotam = lblYourVersion.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeBirdsaamNotam = lblNotamLine5.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeAccidentsNotam = lblNotamLine3.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeOtherNotam = lblNotamLine6.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeBowMessage = lblNotamLine2.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeWndwsNotam = lblNotamLine4.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeArrFogNotam = lblNotamLine1.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.NOTAM = txtNotamManual.Text;
-							current2.IncludeSid = lblPresetLine6.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeStar = lblPresetLine5.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeApproach = lblPresetAltLine6.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.CtcPosition = txtSetting1.Text;
-							current2.CtcFreq = txtSetting2.Text;
-							current2.IncludeCtc = lblPresetLine4.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeDepFreq = lblPresetAltLine5.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeContactApp = lblPresetLine3.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeAppFreq = Label11.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.NormalUpdateTime = txtFor.Text;
-							current2.IncATandExpApch = lblPositionWind.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeDepartArr = Label6.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.IncludeContactTwr = Label7.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.MagneticDegrees = txtPositionWind.Text;
-							current2.IncludeMetar = lblPresetNote.Checked ? ZF.A(10986) : ZF.A(10975);
-							current2.HazardousWeatherArea = txtSetting3.Text;
-							current2.DepartingRwys = string.Join("30446", lstAtisPresets.Items.Cast<string>().ToArray<string>());
-							current2.ArrivingRwys = string.Join("30446", lstAtisLayout.Items.Cast<string>().ToArray<string>());
+							profile.EUParse = Label8.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeNoiseAbatement = lblNotamLine7.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeGuidance = lblHours.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeCloudAbove = lblLastVersion.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeConditionsWord = lblMinutes.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeMilitaryExercise = lblRefresh.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeMilitaryNotam = lblStatus.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeRvrNotam = lblYourVersion.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeBirdsaamNotam = lblNotamLine5.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeAccidentsNotam = lblNotamLine3.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeOtherNotam = lblNotamLine6.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeBowMessage = lblNotamLine2.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeWndwsNotam = lblNotamLine4.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeArrFogNotam = lblNotamLine1.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.NOTAM = txtNotamManual.Text;
+							profile.IncludeSid = lblPresetLine6.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeStar = lblPresetLine5.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeApproach = lblPresetAltLine6.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.CtcPosition = txtSetting1.Text;
+							profile.CtcFreq = txtSetting2.Text;
+							profile.IncludeCtc = lblPresetLine4.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeDepFreq = lblPresetAltLine5.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeContactApp = lblPresetLine3.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeAppFreq = Label11.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.NormalUpdateTime = txtFor.Text;
+							profile.IncATandExpApch = lblPositionWind.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeDepartArr = Label6.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.IncludeContactTwr = Label7.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.MagneticDegrees = txtPositionWind.Text;
+							profile.IncludeMetar = lblPresetNote.Checked ? ZF.A(10986) : ZF.A(10975);
+							profile.HazardousWeatherArea = txtSetting3.Text;
+							profile.DepartingRwys = string.Join("30446", lstAtisPresets.Items.Cast<string>().ToArray<string>());
+							profile.ArrivingRwys = string.Join("30446", lstAtisLayout.Items.Cast<string>().ToArray<string>());
 						}
 					}
 				}
@@ -710,29 +710,29 @@ namespace A
 			{
 			case ClientQueryType.Capabilities:
 			{
-				List<string> list = new List<string>();
-				list.Add("43661");
-				list.Add("43680");
-				ClientQueryResponse dE = new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.Capabilities, list);
-				Session.Send(dE);
+				List<string> capabilities = new List<string>();
+				capabilities.Add("43661");
+				capabilities.Add("43680");
+				ClientQueryResponse response = new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.Capabilities, capabilities);
+				Session.Send(response);
 				return;
 			}
 			case ClientQueryType.RealName:
 			{
-				List<string> list2 = new List<string>();
-				list2.Add(ConnectDialogInstance.txtName.Text);
-				list2.Add(string.Format("43699", vATISCore.vShared.FacilityIcao));
+				List<string> realName = new List<string>();
+				realName.Add(ConnectDialogInstance.txtName.Text);
+				realName.Add(string.Format("43699", vATISCore.vShared.FacilityIcao));
 				int rating = (int)networkRating;
-				list2.Add(rating.ToString());
-				Session.Send(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.RealName, list2));
+				realName.Add(rating.ToString());
+				Session.Send(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.RealName, realName));
 				return;
 			}
 			case ClientQueryType.ATIS:
 			{
-				int num = 0;
+				int count = 0;
 				if (!string.IsNullOrEmpty(txtAddPresetTitle.Text))
 				{
-					num++;
+					count++;
 					Session.Send(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
 					{
 						"8984",
@@ -743,23 +743,23 @@ namespace A
 				{
 					Regex regex = new Regex("(\\d+).*freq.*(\\d+\\.\\d+)(\\/(\\d+\\.\\d+))?");
 					List<string> lines = regex.Matches(summaryText).Cast<Match>().Select<Match, string>(MatchValue).ToList<string>();
-					foreach (string current in lines)
+					foreach (string line in lines)
 					{
-						num++;
+						count++;
 						Session.Send(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
 						{
 							"15273",
-							current.Trim()
+							line.Trim()
 						}));
 					}
 				}
 				// The final message carries the total count, including itself. For example, a
 				// voice line plus two frequency lines gives 4.
-				num++;
+				count++;
 				Session.Send(new ClientQueryResponse(string.Format("10958", vATISCore.vShared.FacilityIcao), e.Value.From, ClientQueryType.ATIS, new List<string>
 				{
 					"15240",
-					num.ToString()
+					count.ToString()
 				}));
 				return;
 			}
@@ -788,12 +788,12 @@ namespace A
 		{
 			string text = "";
 			IPHostEntry hostEntry = Dns.GetHostEntry(Dns.GetHostName());
-			foreach (IPAddress current in hostEntry.AddressList)
+			foreach (IPAddress address in hostEntry.AddressList)
 			{
 				// Returns the first IPv4 address, or an empty string if the host has none.
-				if (current.AddressFamily == AddressFamily.InterNetwork)
+				if (address.AddressFamily == AddressFamily.InterNetwork)
 				{
-					text = current.ToString();
+					text = address.ToString();
 					break;
 				}
 			}
