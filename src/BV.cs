@@ -8,7 +8,5 @@ namespace vATIS
 		/// Readonly static, fixed once initialized.
 		/// </summary>
 		internal static readonly BV yp;
-
-		internal static System.Drawing.Brush A() { return System.Drawing.Brushes.Silver; }
 	}
 }

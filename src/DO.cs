@@ -8,7 +8,5 @@ namespace vATIS
 		/// Static readonly of its own type.
 		/// </summary>
 		internal static readonly DO abs;
-
-		internal static System.Drawing.Color A() { return System.Drawing.Color.Black; }
 	}
 }

@@ -126,21 +126,21 @@ namespace A
 
 		public override bool Equals(object obj)
 		{
-			VoiceChannelInfo pC = obj as VoiceChannelInfo;
-			if (pC == null)
+			VoiceChannelInfo other = obj as VoiceChannelInfo;
+			if (other == null)
 			{
 				return false;
 			}
-			if (!pC.ServerIP.Equals(this.ServerIP))
+			if (!other.ServerIP.Equals(this.ServerIP))
 			{
 				return false;
 			}
-			int num = pC.ServerPort;
-			if (!num.Equals(this.ServerPort))
+			int otherPort = other.ServerPort;
+			if (!otherPort.Equals(this.ServerPort))
 			{
 				return false;
 			}
-			if (!string.Equals(pC.RoomName, this.RoomName, StringComparison.CurrentCultureIgnoreCase))
+			if (!string.Equals(other.RoomName, this.RoomName, StringComparison.CurrentCultureIgnoreCase))
 			{
 				return false;
 			}

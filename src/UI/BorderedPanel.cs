@@ -14,14 +14,9 @@ namespace vATIS.UI
 		{
 			Graphics graphics = e.Graphics;
 			Pen pen = this.BorderPen;
-			int x = 0;
-			int num = 0;
-			Size clientSize = this.ClientSize;
-			int num2 = clientSize.Width - 1;
-			Size clientSize2 = this.ClientSize;
 			// Minus one keeps the right and bottom lines inside the client area, since
 			// DrawRectangle spans width+1 pixels.
-			graphics.DrawRectangle(pen, x, num, num2, clientSize2.Height - 1);
+			graphics.DrawRectangle(pen, 0, 0, this.ClientSize.Width - 1, this.ClientSize.Height - 1);
 		}
 
 		/// <summary>

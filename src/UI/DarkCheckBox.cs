@@ -24,7 +24,7 @@ namespace vATIS.UI
 			this.SetStyle(ControlStyles.Selectable, false);
 			this.outerBorderPen = new Pen(Color.FromArgb(55, 55, 55));
 			this.innerBorderPen = new Pen(Color.FromArgb(35, 35, 35));
-			this.checkShadowPen = new Pen(DO.A(), 2f);
+			this.checkShadowPen = new Pen(Color.Black, 2f);
 			this.checkPen = new Pen(Color.Silver, 2f);
 		}
 
@@ -87,7 +87,7 @@ namespace vATIS.UI
 			this.textSize = this.graphics.MeasureString(this.Text, this.Font);
 			// The text is vertically centred on y=11, near the middle of the box rows 3 to 17.
 			this.textLocation = new PointF(19f, 11f - this.textSize.Height / 2f);
-			this.graphics.DrawString(this.Text, this.Font, BV.A(), this.textLocation);
+			this.graphics.DrawString(this.Text, this.Font, Brushes.Silver, this.textLocation);
 			if (this.DrawBorder)
 			{
 				this.graphics.DrawRectangle(this.outerBorderPen, 0, 0, this.Width - 1, this.Height - 1);

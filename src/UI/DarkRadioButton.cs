@@ -96,7 +96,7 @@ namespace vATIS.UI
 			// Text starts at Height-3, just past the circle's right edge at Height-5. Height/2
 			// uses integer division, so Height 21 centres on 10.
 			this.textLocation = new PointF((float)(this.Height - 3), (float)(this.Height / 2) - this.textSize.Height / 2f);
-			this.graphics.DrawString(this.Text, this.Font, BV.A(), this.textLocation);
+			this.graphics.DrawString(this.Text, this.Font, Brushes.Silver, this.textLocation);
 			if (this.DrawBorder)
 			{
 				this.graphics.DrawRectangle(this.outerBorderPen, 0, 0, this.Width - 1, this.Height - 1);

@@ -29,15 +29,9 @@ namespace vATIS.UI
 		{
 			base.OnPaint(e);
 			Pen pen = new Pen(this.FlatAppearance.BorderColor, 1f);
-			int x = 0;
-			int num = 0;
-			Rectangle rectangle = default(Rectangle);
-			Size clientSize = this.ClientSize;
-			int num2 = clientSize.Width - 1;
-			Size clientSize2 = this.ClientSize;
 			// Minus one because DrawRectangle with a 1-pixel pen covers width+1 pixels. This keeps
 			// the right and bottom edges visible.
-			rectangle = new Rectangle(x, num, num2, clientSize2.Height - 1);
+			Rectangle rectangle = new Rectangle(0, 0, this.ClientSize.Width - 1, this.ClientSize.Height - 1);
 			e.Graphics.DrawRectangle(pen, rectangle);
 			pen.Dispose();
 		}
