@@ -875,7 +875,7 @@ namespace A
 				}
 				finally
 				{
-					((IDisposable)enumerator).Dispose();
+					enumerator.Dispose();
 				}
 				foreach (nint line in lines.Values)
 				{

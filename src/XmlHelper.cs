@@ -26,7 +26,7 @@ namespace A {
             {
                 if (streamWriter != null)
                 {
-                    ((IDisposable)streamWriter).Dispose();
+                    streamWriter.Dispose();
                 }
             }
         }
@@ -40,11 +40,11 @@ namespace A {
             // while reading.
             using (FileStream fileStream = new FileStream(path, FileMode.Open))
             {
-                result = (T)((object)xmlSerializer.Deserialize(new XmlTextReader(fileStream)
+                result = (T)xmlSerializer.Deserialize(new XmlTextReader(fileStream)
                 {
                     Namespaces = false,
                     XmlResolver = null
-                }));
+                });
             }
             return result;
         }
@@ -62,8 +62,7 @@ namespace A {
                 xmlSerializer.Serialize(memoryStream, value);
                 // Rewind so deserialization starts at the first byte written.
                 memoryStream.Seek(0L, SeekOrigin.Begin);
-                T t = (T)((object)xmlSerializer.Deserialize(memoryStream));
-                result = t;
+                result = (T)xmlSerializer.Deserialize(memoryStream);
             }
             return result;
         }

@@ -436,12 +436,12 @@ namespace A
             this.RawText = text;
             // Splitting on single spaces turns runs of spaces into empty tokens, which TryMatch
             // rejects.
-            string[] array = this.RawText.Split(new char[] { ' ' });
-            int num = array.Length;
+            string[] tokens = this.RawText.Split(new char[] { ' ' });
+            int tokenCount = tokens.Length;
             string[] groups = null;
-            for (int j = 0; j < num; j++)
+            for (int j = 0; j < tokenCount; j++)
             {
-                string token = array[j];
+                string token = tokens[j];
                 // Tokens after the third match are ignored, because Count never goes past
                 // MaxGroups.
                 if (RegexHelper.TryMatch("^(\\d{1,2})(\\d{1,2}G|)(\\d{2}|)(MPS|KT)$", token, ref groups) && this.Count < 3)
@@ -507,19 +507,19 @@ namespace A
                 }
                 if (group.Field4 != "")
                 {
-                    string text2 = "";
+                    string pairs = "";
                     // Field4 is spoken two characters at a time, joined with ".". For example,
                     // "1234" becomes Lookup("12") + "." + Lookup("34"). An odd last character is
                     // dropped.
                     for (int i = 0; i < group.Field4.Length / 2; i++)
                     {
-                        if (text2 != "")
+                        if (pairs != "")
                         {
-                            text2 += ".";
+                            pairs += ".";
                         }
-                        text2 += this.Lookup(group.Field4.Substring(2 * i, 2));
+                        pairs += this.Lookup(group.Field4.Substring(2 * i, 2));
                     }
-                    text += text2;
+                    text += pairs;
                 }
                 else if (group.Field6 != "")
                 {
