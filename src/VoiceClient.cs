@@ -732,11 +732,11 @@ namespace A
 				}
 				float lastInput = VvlNative.AudioMixerGetLastInputTime(mixer, (int)handle);
 				float lastOutput = VvlNative.AudioMixerGetLastOutputTime(mixer, (int)handle);
-				if (lastInput < QualityThreshold && (double)lastInput != -1.0)
+				if (lastInput < QualityThreshold && lastInput != -1.0)
 				{
 					status |= FeatureFlags.H;
 				}
-				if (lastOutput < QualityThreshold && (double)lastOutput != -1.0)
+				if (lastOutput < QualityThreshold && lastOutput != -1.0)
 				{
 					status |= FeatureFlags.I;
 				}
